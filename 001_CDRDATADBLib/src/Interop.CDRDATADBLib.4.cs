@@ -1,0 +1,174 @@
+namespace CDRDATADBLib {
+  using System;
+  using System.Runtime.CompilerServices;
+  using System.Runtime.InteropServices;
+  using System.Runtime.InteropServices.ComTypes;
+  [ComImport()]
+  [Guid("EF04CA4C-DC3F-4288-9A48-9CECCDD47AF4")]
+  [TypeLibType((short)(4160))]
+  public interface ICDRDataSettings {
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1001)]
+    void ShowDialog();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1002)]
+    void LoadSettings();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1003)]
+    void SaveSettings();
+  }
+  
+  [ComImport()]
+  [Guid("A4FD67B2-1ADB-447F-89EF-D746E6950EBB")]
+  [TypeLibType((short)(4160))]
+  public interface ICDRDataSettingsDB : CDRDATADBLib.ICDRDataSettings {
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1001)]
+    new void ShowDialog();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1002)]
+    new void LoadSettings();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1003)]
+    new void SaveSettings();
+  }
+  
+  /// <summary>
+  /// Dual-interface COM import: TypeLibType 4160 marks it dispatchable and dual, so calls go
+  /// through the vtable in declaration order. Reordering members breaks the binding.
+  /// </summary>
+  [ComImport()]
+  [Guid("5DAFC314-673A-415E-81CB-C4ABD9F2394C")]
+  [TypeLibType((short)(4160))]
+  public interface ICDRImage : IDispatchPixels {
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(8)]
+    void FreePixelData();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(9)]
+    void CopyPixelsFrom([In()] [MarshalAs(UnmanagedType.Interface)] CDRDATADBLib.IDispatchPixels Pixels);
+    
+    /// <summary>
+    /// The out parameters are marked optional with default zero, so late-bound callers may omit
+    /// them. Pixels come back as a VARIANT, unwrapped here to object.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1)]
+    [return: MarshalAs(UnmanagedType.Struct)]
+    object GetPixelsSingleDim([Optional(), DefaultParameterValue(0)] out int pWidth, [Optional(), DefaultParameterValue(((short)(0)))] out short pBitDepth);
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(3)]
+    [return: MarshalAs(UnmanagedType.Struct)]
+    object GetPixelsTwoDims([Optional(), DefaultParameterValue(((short)(0)))] out short pBitDepth);
+    
+    /// <summary>
+    /// pVar goes by ref as a VARIANT. Width and bitDepth describe how the flat buffer is laid out
+    /// into rows.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(2)]
+    void PutPixelsSingleDim([In()] int Width, [In()] short bitDepth, [In()] [MarshalAs(UnmanagedType.Struct)] ref object pVar);
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(4)]
+    void PutPixelsTwoDims([In()] short bitDepth, [In()] [MarshalAs(UnmanagedType.Struct)] ref object pVar);
+    
+    [TypeLibFunc(((short)(64)))]
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(5)]
+    [return: MarshalAs(UnmanagedType.I4)]
+    int LockPixels();
+    
+    [TypeLibFunc(((short)(64)))]
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(6)]
+    void ReleasePixels();
+    
+    /// <summary>
+    /// TypeLibFunc 64 hides these lock, release and alloc members from browsers, but they still
+    /// hold vtable slots and must stay in place.
+    /// </summary>
+    [TypeLibFunc(((short)(64)))]
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(7)]
+    void AllocPixelData([In()] [MarshalAs(UnmanagedType.I4)] int nBytes);
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1110)]
+    [return: MarshalAs(UnmanagedType.Interface)]
+    CDRSeries GetSeries();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1111)]
+    bool AddNew();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1112)]
+    bool Update();
+    
+    /// <summary>
+    /// Style defaults to zero when omitted.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1124)]
+    void CopyFrom([In()] [MarshalAs(UnmanagedType.Interface)] CDRDATADBLib.CDRImage pImage, [In()] [Optional(), DefaultParameterValue(0)] int Style);
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1125)]
+    bool IsSameAs([In()] [MarshalAs(UnmanagedType.Interface)] CDRDATADBLib.CDRImage pImage);
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1126)]
+    void Clear();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1130)]
+    [return: MarshalAs(UnmanagedType.Interface)]
+    CDRDATADBLib.ICDRNoteList GetNoteList();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1131)]
+    [return: MarshalAs(UnmanagedType.Interface)]
+    CDRDATADBLib.ICDRChangeList GetChangeList();
+    
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1132)]
+    [return: MarshalAs(UnmanagedType.Interface)]
+    CDRDATADBLib.ICDRImageLUT GetImageLUT();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1210)]
+    bool LoadImageData();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1211)]
+    bool SaveImageData();
+    
+    /// <summary>
+    /// FileName is marshalled as a BSTR. Success comes back as the bool result rather than as an
+    /// exception.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1212)]
+    bool ImportDicomImage([In()] [MarshalAs(UnmanagedType.BStr)] string FileName);
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1213)]
+    bool ExportDicomImage([In()] [MarshalAs(UnmanagedType.BStr)] string FileName);
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1214)]
+    bool ChecksumOK();
+    
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(1215)]
+    bool IsLoaded();
+  }
+}

@@ -1,0 +1,383 @@
+#pragma warning disable 1591
+
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Interop;
+using Microsoft.VisualC;
+
+using ZoomControlWPF;
+
+/// <summary>
+/// Regular managed class
+/// </summary>
+class CManagedData
+{
+    //**********************************************************//
+    // Constructor
+    //**********************************************************//
+
+    public CManagedData(ValueType ptrZoomCtrl)
+    {
+        m_ptrZoomCtrl = ptrZoomCtrl;
+        // Starts unsuppressed so brightness and contrast changes are reported until a caller sets
+        // the guard.
+        m_bSuppressBrightnessContrastChangedEvent = false;         // Set event guard to false by default
+    }
+
+    //**********************************************************// 
+    // Class members
+    //**********************************************************// 
+    public HwndSource m_HwndSource;
+    public ZoomControlWPF.ZoomControl m_ZoomControlWPF;
+    public bool m_bSuppressBrightnessContrastChangedEvent;
+    private ValueType m_ptrZoomCtrl;
+
+    public void OnPreviewMouseButtonEvent(
+        object sender,
+        System.Windows.Input.MouseButtonEventArgs e)
+    {
+    }
+}
+
+/// <summary>
+/// Regular managed class
+/// </summary>
+class CManagedDataExposureMeter
+{
+    // Instance members
+    public HwndSource m_HwndSource;
+    public ZoomControlWPF.ExposureMeter.ExposureMeterCtrl m_ExposureMeterControlWPF;
+}
+
+unsafe internal partial class Module1
+{
+    /// <summary>
+    /// Return the managed data held by a CZoomImageCtrl
+    /// </summary>
+    private static CManagedData ManagedData(CZoomImageCtrl* e)
+    {
+        // The native control stores a GCHandle slot at byte offset 0x1e8; this offset must match
+        // the native class layout or the wrong memory is read as a handle.
+        return Module1.GetManagedData((ManagedHandleRef*)((byte*)e + 0x1e8));
+    }
+
+    /// <summary>
+    /// Close the WPF Zoom control and free all associated resources
+    /// </summary>
+    static internal void DestroyZoomControl(CZoomImageCtrl* e)
+    {
+        // If a WPF control was previously created, close it and free all
+        // associated resources
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            // Handlers are removed with new delegates built on the same target and method;
+            // delegate equality matches these, so the subscriptions really are dropped.
+            ManagedData(e).m_ZoomControlWPF.PreviewMouseDown -= new System.Windows.Input.MouseButtonEventHandler(ManagedData(e).OnPreviewMouseButtonEvent);
+            
+            // Remove the handler from the WPF zoom control's ZoomScaleChanged event
+            ManagedData(e).m_ZoomControlWPF.ZoomScaleChanged -= new ZoomControlWPF.ZoomControl.ZoomScaleChangedHandler(ManagedData(e).OnZoomScaleChangedEvent);
+
+            // Remove the handler from the WPF zoom control's TranslateChanged event
+            ManagedData(e).m_ZoomControlWPF.TranslateChanged -= new ZoomControlWPF.ZoomControl.TranslateChangedHandler(ManagedData(e).OnTranslateChangedEvent);
+
+            // Remove the handler from the WPF zoom control's BrightnessContrastChanged event
+            ManagedData(e).m_ZoomControlWPF.BrightnessContrastChanged -= new ZoomControlWPF.ZoomControl.BrightnessContrastChangedHandler(ManagedData(e).OnBrightnessContrastChangedEvent);
+
+            // Remove the handler from the WPF zoom control's MeasurePixelEvent event
+            ManagedData(e).m_ZoomControlWPF.MeasurePixelEvent -= new ZoomControlWPF.ZoomControl.MeasurePixelHandler(ManagedData(e).OnMeasurePixelValue);
+
+            // Remove the handler from the ZoomControl's underlying Measurements' PropertyChanged event
+            ManagedData(e).m_ZoomControlWPF.Measurements.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ManagedData(e).OnMeasurementsPropertyChangedEvent);
+
+            // Remove the handler from the ZoomControl's image change event
+            ManagedData(e).m_ZoomControlWPF.ImageChanged -= new ZoomControlWPF.ZoomControl.ImageChangedHandler(ManagedData(e).OnImageChangedEvent);
+
+            // Remove the handler from the ZoomControl's MouseModeChanged event
+            ManagedData(e).m_ZoomControlWPF.MouseModeChanged -= new ZoomControlWPF.ZoomControl.MouseModeChangedHandler(ManagedData(e).OnMouseModeChangedEvent);
+
+            // Remove the handler from the ZoomControl's ImageSaved event
+            ManagedData(e).m_ZoomControlWPF.ImageSaved -= new ZoomControlWPF.ZoomControl.ImageSavedHandler(ManagedData(e).OnImageSavedEvent);
+
+            // Remove the handler from the ZoomControl's PropertyChanged event
+            ManagedData(e).m_ZoomControlWPF.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ManagedData(e).OnPropertyChangedEvent);
+
+            // UserProfiles can be null, unlike the other event sources here, so its handler is
+            // detached only when it exists.
+            if (ManagedData(e).m_ZoomControlWPF.UserProfiles != null)
+            {
+                ManagedData(e).m_ZoomControlWPF.UserProfiles.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ManagedData(e).OnUserProfilesPropertyChangedEvent);
+            }
+
+            // Dispose runs only after every handler above is detached, so nothing from this object
+            // can call back into native code while it is being torn down.
+            ManagedData(e).m_ZoomControlWPF.Dispose();
+        }
+
+        // Free the previous instance
+        ManagedData(e).m_ZoomControlWPF = null;
+
+        ManagedData(e).m_HwndSource = null;
+
+        // Clears the GCHandle target but keeps the handle slot at offset 0x1e8 allocated; later
+        // ManagedData calls then return null, so callers that read members straight through it
+        // would throw after teardown.
+        Module1.AssignManagedData((ManagedHandleRef*)((byte*)e + 0x1e8), null);
+        *(int*)((byte*)e + 0x1dc) = 0;
+
+        // Release GDI objects, etc.
+        GCHandle miniZoomHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)e + 0x1ec)));
+        ((MiniZoomWnd)miniZoomHandle.Target).FreeResources();
+        // Clearing the target releases the mini zoom window to the collector only after
+        // FreeResources has already run on it.
+        Module1.AssignMiniZoomWnd((MiniZoomHandleRef*)((byte*)e + 0x1ec), null);
+
+        // Two collections around WaitForPendingFinalizers let objects freed by the detached
+        // control and its finalizers be reclaimed before native code continues.
+        GC.Collect();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+    }
+
+    static internal void InitializeAnnotations(CZoomImageCtrl* e)
+    {
+        try
+        {
+            // Errors from annotation setup are shown to the user rather than let through to the
+            // native caller.
+            ManagedHandleRef* managedData = (ManagedHandleRef*)((byte*)e + 0x1e8);
+            if (Module1.agk(managedData).m_ZoomControlWPF != null)
+            {
+                Module1.agk(managedData).m_ZoomControlWPF.InitializeAnnotations();
+            }
+        }
+        catch (Exception ex)
+        {
+            // Display error message
+            MessageBox.Show(ex.ToString()); 
+        }
+    }
+
+    static internal void ResetCalibration(CZoomImageCtrl* e)
+    {
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            ManagedData(e).m_ZoomControlWPF.ResetCalibration();
+        }
+    }
+
+    static internal void ToggleFlipHorizontal(CZoomImageCtrl* e)
+    {
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            // Each call inverts the current state, so two calls return the image to its original
+            // orientation.
+            ManagedData(e).m_ZoomControlWPF.FlipHorizontal = !ManagedData(e).m_ZoomControlWPF.FlipHorizontal;
+        }
+    }
+
+    static internal void SetSeriesFlipped(CZoomImageCtrl* e, [MarshalAs(UnmanagedType.U1)] bool bVal)
+    {
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            ManagedData(e).m_ZoomControlWPF.SeriesFlipped = bVal;
+        }
+    }
+
+    static internal void ReleaseNoteList(cdrdata_disp.ICDRNoteList* e)
+    {
+        Module1.ank((COleDispatchDriver*)e);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    static internal bool GetAnnotationsMode(CZoomImageCtrl* e)
+    {
+        // Returns false when no WPF control exists, so callers cannot tell "no control" from
+        // "annotations off".
+        bool value = false;
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            value = ManagedData(e).m_ZoomControlWPF.AnnotationsModeVisibility;
+        }
+        return value;
+    }
+
+    static internal void SetAnnotationsMode(CZoomImageCtrl* e, [MarshalAs(UnmanagedType.U1)] bool AnnotationsMode)
+    {
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            ManagedData(e).m_ZoomControlWPF.AnnotationsModeVisibility = AnnotationsMode;
+        }
+    }
+
+    static internal void SetAnnotationsPenWidth(CZoomImageCtrl* e, int penWidth)
+    {
+        // Convert passed value into one used by WPF Skywriter
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            // Only 4, 6 and 8 map to a brush size; any other width leaves the current pen width
+            // unchanged. For example 6 selects MEDIUM.
+            switch (penWidth)
+            {
+                case 4:
+                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.SMALL;
+                    break;
+                case 6:
+                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.MEDIUM;
+                    break;
+                case 8:
+                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.LARGE;
+                    break;
+            }
+        }
+    }
+
+    static internal void EraseAnnotations(CZoomImageCtrl* e)
+    {
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            ManagedData(e).m_ZoomControlWPF.EraseAnnotationsPicture();
+        }
+    }
+
+    static internal void SetAnnotationsColor(CZoomImageCtrl* e, int skywriterPaintColor)
+    {
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            // The color value is passed through unchanged; no range check is done here.
+            ManagedData(e).m_ZoomControlWPF.AnnotationsColor = skywriterPaintColor;
+        }
+    }
+
+    /// <summary>
+    /// Display the change list dialog of the WPF Zoom control
+    /// </summary>
+    static internal void DisplayChangeList(CZoomImageCtrl* e)
+    {
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            ManagedData(e).m_ZoomControlWPF.DisplayChangeListDlg();
+        }
+    }
+
+    /// <summary>
+    /// Display the list of all notes of the WPF Zoom control
+    /// </summary>
+    static internal void DisplayListAllNotes(CZoomImageCtrl* e)
+    {
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            ManagedData(e).m_ZoomControlWPF.DisplayListAllNotesDlg();
+        }
+    }
+
+    static internal int GlobalNote(CZoomImageCtrl* e)
+    {
+        if (ManagedData(e).m_ZoomControlWPF != null)
+        {
+            ManagedData(e).m_ZoomControlWPF.GlobalNoteWPF();
+        }
+        // Always returns 0, whether or not a control exists.
+        return 0;
+    }
+
+    #region ClassMethods
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsDispatchValid(COleDispatchDriver* disp)
+    {
+        // A dispatch driver is treated as valid when its first 32-bit field is nonzero.
+        return *((int*)disp) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool LoadBSTRString(ATL.CComBSTR* e, uint nID)
+    {
+        // Any earlier string is freed first so reloading into the same CComBSTR does not leak it.
+        Module1.SysFreeString(*((char**)e));
+
+        *((char**)e) = null;
+        // The resource image holds a 16-bit length followed by the characters, hence the 2-byte
+        // skip; for example a length of 5 copies 5 UTF-16 characters.
+        ATL.ATLSTRINGRESOURCEIMAGE* image = Module1.amn(nID);
+        if (image != null)
+        {
+            *((char**)e) = Module1.SysAllocStringLen((char*)((byte*)image + 2), *((ushort*)image));
+        }
+        // False when the resource is missing, and the BSTR is then left null.
+        return *((char**)e) != null;
+    }
+
+    [DebuggerStepThrough]
+    internal static MiniZoomHandleRef* AssignMiniZoomWnd(MiniZoomHandleRef* e, MiniZoomWnd t)
+    {
+        // The handle value is read as a 32-bit int, so this layout assumes a 32-bit process.
+        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*((int*)e)));
+        handle.Target = t;
+        return e;
+    }
+
+    /// <summary>
+    /// Return a CZoomImagectrl's managed data
+    /// </summary>
+    internal static CManagedData GetManagedData(ManagedHandleRef* e)
+    {
+        // Throws InvalidCastException if the slot holds something other than CManagedData; a
+        // cleared slot yields null.
+        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*((int*)e)));
+        return (CManagedData)handle.Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static ManagedHandleRef* AssignManagedData(ManagedHandleRef* e, CManagedData t)
+    {
+        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*((int*)e)));
+        handle.Target = t;
+        return e;
+    }
+
+    #endregion
+}
+
+namespace cdrdata_disp
+{
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8), DebugInfoInPDB, MiscellaneousBits(64)]
+    internal struct ICDRImage
+    {
+        // Methods
+        [SpecialName]
+        public static unsafe void Copy(
+            ICDRImage* e,
+            ICDRImage* p0)
+        {
+            Module1.anj((COleDispatchDriver*) e, (COleDispatchDriver*) p0);
+        }
+
+        [SpecialName]
+        public static unsafe void Destroy(ICDRImage* e)
+        {
+            Module1.ank((COleDispatchDriver*)e);
+        }
+    }
+}
+
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 4), DebugInfoInPDB, MiscellaneousBits(64)]
+internal struct SlotHandle
+{
+    // Methods
+    [SpecialName]
+    public static unsafe void Copy(SlotHandle* e, SlotHandle* p0)
+    {
+        Module1.ane(e, p0);
+    }
+
+    [SpecialName]
+    public static unsafe void Destroy(SlotHandle* e)
+    {
+        Module1.anf(e);
+    }
+}
+
+#pragma warning restore 1591

@@ -1,12 +1,5 @@
 namespace CDRDATADBLib
 {
-    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [global::System.Runtime.InteropServices.GuidAttribute("1FD6989C-B1C5-44A4-9CB9-869CCDB2DDF7")]
-    public partial class CDRDataQueryClass : global::CDRDATADBLib.CDRDataQuery, global::CDRDATADBLib.DICDRDataQueryEvents_Event
-    {
-    }
-    
     /// <summary>
     /// CoClass lets `new CDRDataQuery()` create a CDRDataQueryClass instance.
     /// </summary>
@@ -61,19 +54,6 @@ namespace CDRDATADBLib
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
             set;
         }
-    }
-    
-    /// <summary>
-    /// A dispinterface is called by DispId, so ProcessMatch must keep DispId 1.
-    /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
-    [global::System.Runtime.InteropServices.GuidAttribute("A6E429AC-A925-457B-8CA9-441BB9D1DD03")]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
-    internal interface DICDRDataQueryEvents
-    {
-        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
-        void ProcessMatch([global::System.Runtime.InteropServices.InAttribute()] int Uid, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)] object uids, [global::System.Runtime.InteropServices.InAttribute(), global::System.Runtime.InteropServices.OptionalAttribute()] ref object Cancel);
     }
     
     [global::System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(global::CDRDATADBLib.DICDRDataQueryEvents_SourceInterface), typeof(global::CDRDATADBLib.DICDRDataQueryEvents_EventProvider))]
@@ -203,9 +183,40 @@ namespace CDRDATADBLib
         {
             this.m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(pointContainer));
         }
+        /// <summary>
+        /// Unadvises every sink still connected and releases the connection point.
+        /// </summary>
+        private void UnadviseAll()
+        {
+            global::System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (global::CDRDATADBLib.DICDRDataQueryEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    global::System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (global::System.Exception)
+            {
+            }
+            finally
+            {
+                global::System.Threading.Monitor.Exit(this);
+            }
+        }
+        ~DICDRDataQueryEvents_EventProvider()
+        {
+            this.UnadviseAll();
+        }
         public void Dispose()
         {
-            this.Finalize();
+            this.UnadviseAll();
             global::System.GC.SuppressFinalize(this);
         }
     }

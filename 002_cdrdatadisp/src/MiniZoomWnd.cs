@@ -1,4 +1,4 @@
-using CDRDATALib;
+using CDRDATADBLib;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using CDRDATALib;
+using CDRDATADBLib;
 using System.Globalization;
 
 namespace ZoomControlWPF

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Markup;
 using ZoomControlWPF.Utilities;
-using CDRDATALib;
+using CDRDATADBLib;
 using CDRImageProcessLib;
 using ZoomControlWPF.Shaders;
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using ZoomControlWPF.Utilities;
-using CDRDATALib;
+using CDRDATADBLib;
 
 namespace ZoomControlWPF
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using CDRDATALib;
+using CDRDATADBLib;
 using ZoomControlWPF.Utilities;
 
 namespace ZoomControlWPF

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using CDRDATALib;
+using CDRDATADBLib;
 
 namespace ZoomControlWPF
 {

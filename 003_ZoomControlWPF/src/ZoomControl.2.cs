@@ -11,7 +11,7 @@ namespace ZoomControlWPF
     using System.Windows.Media.Imaging;
     using System.Windows.Shapes;
     using System.Windows.Input;
-    using CDRDATALib;
+    using CDRDATADBLib;
     using CDRImageProcessLib;
     using System.Windows.Media.Animation;
     using ZoomControlWPF.MaximusUsers;
@@ -734,7 +734,7 @@ namespace ZoomControlWPF
             return rtb;
         }
 
-        public CDRDATALib.ICDRNoteList GetNoteListWPF()
+        public CDRDATADBLib.ICDRNoteList GetNoteListWPF()
         {
             return CDRImage.GetNoteList();
         }
@@ -747,7 +747,7 @@ namespace ZoomControlWPF
             cv.Children.Clear();
             m_NoteControlList.Clear();
 
-            CDRDATALib.ICDRNoteList noteList = CDRImage.GetNoteList();
+            CDRDATADBLib.ICDRNoteList noteList = CDRImage.GetNoteList();
             if (noteList != null)
             {
                 // The COM note list is 1-based, so the loop runs from 1 to Count inclusive. The
@@ -924,7 +924,7 @@ namespace ZoomControlWPF
             }
 
             // Get the current note list - kick out if we have no valid notes
-            CDRDATALib.ICDRNoteList noteList = CDRImage.GetNoteList();
+            CDRDATADBLib.ICDRNoteList noteList = CDRImage.GetNoteList();
             if (noteList == null)
             {
                 return;
@@ -982,10 +982,10 @@ namespace ZoomControlWPF
                 ptNote.Y = noteArgs.NoteCoordinate.Y;
 
                 // Get the CDRNoteList object from our image - should never be null...
-                CDRDATALib.ICDRNoteList noteList = CDRImage.GetNoteList();
+                CDRDATADBLib.ICDRNoteList noteList = CDRImage.GetNoteList();
 
                 // Create a new CDRNoteItem object - set its fields and then add it to our Note List...
-                CDRDATALib.CDRNoteItem noteItem = new CDRDATALib.CDRNoteItemClass();
+                CDRDATADBLib.CDRNoteItem noteItem = new CDRDATADBLib.CDRNoteItemClass();
                 if (noteItem != null && noteList != null)
                 {
                     // Only the date is stored, with the time of day set to midnight.
@@ -1013,13 +1013,13 @@ namespace ZoomControlWPF
                 ptNote.Y = noteArgs.NoteCoordinate.Y;
 
                 // Get the CDRNoteList object from our image - should never be null...
-                CDRDATALib.CDRNoteList noteList = CDRImage.GetNoteList();
+                CDRDATADBLib.CDRNoteList noteList = CDRImage.GetNoteList();
 
                 //Delete note out of note list
                 // Note lists start at index 1
                 for (int i = 1; i <= noteList.Count; i++)
                 {
-                    CDRDATALib.ICDRNoteItem noteListItem = noteList[i];
+                    CDRDATADBLib.ICDRNoteItem noteListItem = noteList[i];
                     if (noteListItem != null)
                     {
                         // If a valid note...check if the coordinate's match

@@ -269,7 +269,7 @@ namespace ZoomControlWPF
             stdole.IPictureDisp pPictureDisp = null;
             try
             {
-                CDRDATALib.ICDRImage3 pCDRImage = this.CDRImage as CDRDATALib.ICDRImage3;
+                CDRDATADBLib.ICDRImage3 pCDRImage = this.CDRImage as CDRDATADBLib.ICDRImage3;
                 if (pCDRImage != null)
                 {
                     pPictureDisp = pCDRImage.AnnotationsBitmap;
@@ -523,12 +523,12 @@ namespace ZoomControlWPF
 
                 #endregion input validation
 
-                CDRDATALib.ICDRImage cdrImage = image as CDRDATALib.ICDRImage;
+                CDRDATADBLib.ICDRImage cdrImage = image as CDRDATADBLib.ICDRImage;
 
                 // The previous images are cleared and HasBlender is reset before the new copies
                 // are made, so the earlier blend state cannot carry over to this image.
                 ClearCDRImages();
-                CDRDATALib.ICDRDataFactory pFac = (new CDRDATALib.CDRDataFactoryClass()) as CDRDATALib.ICDRDataFactory;
+                CDRDATADBLib.ICDRDataFactory pFac = (new CDRDATADBLib.CDRDataFactoryClass()) as CDRDATADBLib.ICDRDataFactory;
                 CDRImageOriginal = pFac.CreateUnassignedImage();
                 if (CDRImageOriginal != null)
                 {
@@ -560,10 +560,10 @@ namespace ZoomControlWPF
                 // for them. InvertedLut is set to false first so that the changed callback runs
                 // even when the previous image was also inverted.
                 InvertedLut = false;
-                CDRDATALib.ICDRImage2 cdrImage2 = this.CDRImage as CDRDATALib.ICDRImage2;
+                CDRDATADBLib.ICDRImage2 cdrImage2 = this.CDRImage as CDRDATADBLib.ICDRImage2;
                 if (cdrImage2 != null)
                 {
-                    if (cdrImage2.Photometric == CDRDATALib.PHOTOMETRIC_REPRESENTATION.CDRDATALib_MONOCHROME1)
+                    if (cdrImage2.Photometric == CDRDATADBLib.PHOTOMETRIC_REPRESENTATION.PHOTO_REP_MONOCHROME1)
                         InvertedLut = true;
                 }
                 cdrImage2 = null;
@@ -807,7 +807,7 @@ namespace ZoomControlWPF
             }
         }
 
-        public CDRDATALib.ICDRChangeList OriginalChangeList
+        public CDRDATADBLib.ICDRChangeList OriginalChangeList
         {
             get { return m_pOriginalChangeList; }
             set
@@ -820,7 +820,7 @@ namespace ZoomControlWPF
             }
         }
 
-        public CDRDATALib.ICDRChangeList ProcessedChangeList
+        public CDRDATADBLib.ICDRChangeList ProcessedChangeList
         {
             get { return m_pProcessedChangeList; }
             set
@@ -832,7 +832,7 @@ namespace ZoomControlWPF
             }
         }
 
-        public CDRDATALib.ICDRChangeList UndoChangeList
+        public CDRDATADBLib.ICDRChangeList UndoChangeList
         {
             get { return m_pUndoChangeList; }
             set
@@ -847,7 +847,7 @@ namespace ZoomControlWPF
         /// <summary>
         /// Always returns the original image, not the smooth or sharp copy.
         /// </summary>
-        public CDRDATALib.ICDRImage CDRImage
+        public CDRDATADBLib.ICDRImage CDRImage
         {
             get
             {
@@ -856,7 +856,7 @@ namespace ZoomControlWPF
             }
         }
 
-        private CDRDATALib.ICDRImage CDRImageOriginal
+        private CDRDATADBLib.ICDRImage CDRImageOriginal
         {
             get
             {
@@ -871,7 +871,7 @@ namespace ZoomControlWPF
             }
         }
 
-        public CDRDATALib.ICDRImage CDRImageSmooth
+        public CDRDATADBLib.ICDRImage CDRImageSmooth
         {
             get
             {
@@ -886,7 +886,7 @@ namespace ZoomControlWPF
             }
         }
 
-        public CDRDATALib.ICDRImage CDRImageSharp
+        public CDRDATADBLib.ICDRImage CDRImageSharp
         {
             get
             {

@@ -9,7 +9,7 @@ using System.Windows.Media.Effects;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 using System.ComponentModel;
-using CDRDATALib;
+using CDRDATADBLib;
 using CDRImageProcessLib;
 using ZoomControlWPF.Utilities;
 using System.Runtime.InteropServices;

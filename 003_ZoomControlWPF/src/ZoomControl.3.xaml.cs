@@ -20,7 +20,7 @@ namespace ZoomControlWPF
     using System.Windows.Media.Animation;
     using System.Windows.Threading;
     using System.Windows.Controls;
-    using CDRDATALib;
+    using CDRDATADBLib;
     using CDRImageProcessLib;
     using stdole;
     using ZoomControlWPF.MaximusUsers;

@@ -18,7 +18,7 @@ using ZoomControlWPF.Shaders;
 using ZoomControlWPF.Highlight;
 using ZoomControlWPF.MaximusUsers;
 
-using CDRDATALib;
+using CDRDATADBLib;
 using ZoomControlWPF.Utilities;
 
 namespace ZoomControlWPF

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using CDRDATALib;
+using CDRDATADBLib;
 using ZoomControlWPF.Shaders;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;

@@ -53,7 +53,7 @@ partial class MiniZoomWnd : IDisposable
                 m_MiniZoomCtrlWPF.ShowGrid = false;
                 // With no mouse mode the mini control has no tool of its own; clicks only move the
                 // main view's visible area.
-                m_MiniZoomCtrlWPF.MouseMode = ZoomControlWPF.MOUSE_MODE._NONE;
+                m_MiniZoomCtrlWPF.MouseMode = ZoomControlWPF.MOUSE_MODE.MOUSE_MODE_NONE;
                 m_MiniZoomCtrlWPF.UserProfiles = null;
 
                 // Keep this last in the methods so that the loaded state is recorded
@@ -143,7 +143,7 @@ partial class MiniZoomWnd : IDisposable
             Rect r = m_MainZoomCtrlWPF.GetCurrentZoomRect();
             m_MiniZoomCtrlWPF.SetMiniZoomRect(r);
 
-            m_MiniZoomCtrlWPF.MouseMode = ZoomControlWPF.MOUSE_MODE._NONE;
+            m_MiniZoomCtrlWPF.MouseMode = ZoomControlWPF.MOUSE_MODE.MOUSE_MODE_NONE;
 
             CopyImage();
         }
@@ -316,6 +316,27 @@ partial class MiniZoomWnd : IDisposable
     {
         // Swallowing the wheel keeps the overview at its own scale; it never zooms.
         args.Handled = true;    // Stop the event from propagating
+    }
+
+
+    /// <summary>Centre the main view's current zoom rect on a point of the mini view.
+    /// </summary>
+    protected void RepositionZoomRect(Point ptMouse)
+    {
+        ZoomControlWPF.ZoomControl mainZoom = m_MainZoomCtrlWPF;
+
+        if (mainZoom != null && m_MiniZoomCtrlWPF != null)
+        {
+            // Both views show the same image, so a point of the mini image is the same point of
+            // the main image
+            Point ptImage = m_MiniZoomCtrlWPF.MapVisualToImagePoint(m_MiniZoomCtrlWPF, ptMouse);
+
+            Rect r = mainZoom.GetCurrentZoomRect();
+            r.Offset(ptImage.X - (r.Left + r.Width / 2), ptImage.Y - (r.Top + r.Height / 2));
+            mainZoom.SetCurrentZoomRect(r);
+
+            m_MiniZoomCtrlWPF.SetMiniZoomRect(mainZoom.GetCurrentZoomRect());
+        }
     }
 
 

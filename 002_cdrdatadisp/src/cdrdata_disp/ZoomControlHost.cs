@@ -13,7 +13,7 @@ using ZoomControlWPF;
 /// <summary>
 /// Regular managed class
 /// </summary>
-class CManagedData
+unsafe class CManagedData
 {
     //**********************************************************//
     // Constructor
@@ -40,6 +40,70 @@ class CManagedData
         System.Windows.Input.MouseButtonEventArgs e)
     {
     }
+
+    //**********************************************************//
+    // Event handlers: each hands its change on to the native control
+    //**********************************************************//
+
+    private CZoomImageCtrl* ZoomCtrl
+    {
+        get { return (CZoomImageCtrl*)((IntPtr)m_ptrZoomCtrl).ToPointer(); }
+    }
+
+    public void OnZoomScaleChangedEvent(object sender, double newScale)
+    {
+        CZoomImageCtrl.FireZoomScaleChanged(ZoomCtrl, newScale);
+    }
+
+    public void OnTranslateChangedEvent(object sender, double newX, double newY)
+    {
+        CZoomImageCtrl.FireTranslateChanged(ZoomCtrl, newX, newY);
+    }
+
+    public void OnBrightnessContrastChangedEvent(object sender, double newBrightness, double newContrast)
+    {
+        // While the guard is set the change came from the native side and is not reported back.
+        if (!m_bSuppressBrightnessContrastChangedEvent)
+        {
+            CZoomImageCtrl.FireBrightnessContrastChanged(ZoomCtrl, newBrightness, newContrast);
+        }
+    }
+
+    public void OnMeasurePixelValue(object sender, double x, double y, System.Windows.Media.Color color)
+    {
+        // The native side takes the colour as a COLORREF (0x00BBGGRR).
+        CZoomImageCtrl.FirePixelValue(ZoomCtrl, x, y, color.R | (color.G << 8) | (color.B << 16));
+    }
+
+    public void OnMeasurementsPropertyChangedEvent(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        CZoomImageCtrl.FireMeasurementsChanged(ZoomCtrl, ((ZoomControlWPF.Measurement.MeasurementData)sender).TotalDistance);
+    }
+
+    public void OnImageChangedEvent(object sender, CDRDATADBLib.ICDRImage image)
+    {
+        CZoomImageCtrl.FireImageChanged(ZoomCtrl, image);
+    }
+
+    public void OnMouseModeChangedEvent(object sender, MOUSE_MODE mode)
+    {
+        CZoomImageCtrl.FireMouseModeChanged(ZoomCtrl, (int)mode);
+    }
+
+    public void OnImageSavedEvent(object sender, bool wasImageSaved)
+    {
+        CZoomImageCtrl.FireImageSaved(ZoomCtrl, wasImageSaved);
+    }
+
+    public void OnPropertyChangedEvent(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        CZoomImageCtrl.FirePropertyChanged(ZoomCtrl, e.PropertyName);
+    }
+
+    public void OnUserProfilesPropertyChangedEvent(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        CZoomImageCtrl.FireUserProfilesChanged(ZoomCtrl, e.PropertyName);
+    }
 }
 
 /// <summary>
@@ -62,6 +126,62 @@ unsafe internal partial class Module1
         // The native control stores a GCHandle slot at byte offset 0x1e8; this offset must match
         // the native class layout or the wrong memory is read as a handle.
         return Module1.GetManagedData((ManagedHandleRef*)((byte*)e + 0x1e8));
+    }
+
+    /// <summary>
+    /// Create the WPF Zoom control in a child window of the native control, hook its events and
+    /// pair it with the mini zoom shown in the window hWndMiniZoom
+    /// </summary>
+    static internal void CreateZoomControl(CZoomImageCtrl* e, int hWndParent, int hWndMiniZoom)
+    {
+        // The GCHandle slots are allocated once; DestroyZoomControl only clears their targets.
+        Module1.AllocSlot((int*)((byte*)e + 0x1e8));
+        Module1.AllocSlot((int*)((byte*)e + 0x1ec));
+        Module1.AssignManagedData((ManagedHandleRef*)((byte*)e + 0x1e8), new CManagedData(new IntPtr(e)));
+
+        CManagedData data = ManagedData(e);
+        data.m_ZoomControlWPF = new ZoomControlWPF.ZoomControl();
+        data.m_HwndSource = Module1.CreateHwndSource(hWndParent, data.m_ZoomControlWPF);
+        // The native control sizes and shows the hosted window through this handle
+        *(int*)((byte*)e + 0x1dc) = data.m_HwndSource.Handle.ToInt32();
+
+        // The same handlers that DestroyZoomControl removes
+        data.m_ZoomControlWPF.PreviewMouseDown += data.OnPreviewMouseButtonEvent;
+        data.m_ZoomControlWPF.ZoomScaleChanged += data.OnZoomScaleChangedEvent;
+        data.m_ZoomControlWPF.TranslateChanged += data.OnTranslateChangedEvent;
+        data.m_ZoomControlWPF.BrightnessContrastChanged += data.OnBrightnessContrastChangedEvent;
+        data.m_ZoomControlWPF.MeasurePixelEvent += data.OnMeasurePixelValue;
+        data.m_ZoomControlWPF.Measurements.PropertyChanged += data.OnMeasurementsPropertyChangedEvent;
+        data.m_ZoomControlWPF.ImageChanged += data.OnImageChangedEvent;
+        data.m_ZoomControlWPF.MouseModeChanged += data.OnMouseModeChangedEvent;
+        data.m_ZoomControlWPF.ImageSaved += data.OnImageSavedEvent;
+        data.m_ZoomControlWPF.PropertyChanged += data.OnPropertyChangedEvent;
+        if (data.m_ZoomControlWPF.UserProfiles != null)
+        {
+            data.m_ZoomControlWPF.UserProfiles.PropertyChanged += data.OnUserProfilesPropertyChangedEvent;
+        }
+
+        // The overview: its own ZoomControl, following the main one
+        ZoomControlWPF.ZoomControl miniZoom = new ZoomControlWPF.ZoomControl();
+        Module1.CreateHwndSource(hWndMiniZoom, miniZoom);
+        Module1.AssignMiniZoomWnd((MiniZoomHandleRef*)((byte*)e + 0x1ec), new MiniZoomWnd(data.m_ZoomControlWPF, miniZoom));
+    }
+
+    /// <summary>
+    /// Host a visual in a new child window that fills the parent's client area
+    /// </summary>
+    private static HwndSource CreateHwndSource(int hWndParent, System.Windows.Media.Visual rootVisual)
+    {
+        // RECT is left, top, right, bottom; a client rect starts at 0,0
+        int* rect = stackalloc int[4];
+        Module1.GetClientRect(new IntPtr(hWndParent), rect);
+
+        HwndSourceParameters parameters = new HwndSourceParameters("ZoomControlWPF", rect[2], rect[3]);
+        parameters.ParentWindow = new IntPtr(hWndParent);
+        parameters.WindowStyle = 0x50000000;   // WS_CHILD | WS_VISIBLE
+        HwndSource source = new HwndSource(parameters);
+        source.RootVisual = rootVisual;
+        return source;
     }
 
     /// <summary>
@@ -148,9 +268,9 @@ unsafe internal partial class Module1
             // Errors from annotation setup are shown to the user rather than let through to the
             // native caller.
             ManagedHandleRef* managedData = (ManagedHandleRef*)((byte*)e + 0x1e8);
-            if (Module1.agk(managedData).m_ZoomControlWPF != null)
+            if (Module1.GetManagedData(managedData).m_ZoomControlWPF != null)
             {
-                Module1.agk(managedData).m_ZoomControlWPF.InitializeAnnotations();
+                Module1.GetManagedData(managedData).m_ZoomControlWPF.InitializeAnnotations();
             }
         }
         catch (Exception ex)
@@ -218,17 +338,17 @@ unsafe internal partial class Module1
         if (ManagedData(e).m_ZoomControlWPF != null)
         {
             // Only 4, 6 and 8 map to a brush size; any other width leaves the current pen width
-            // unchanged. For example 6 selects MEDIUM.
+            // unchanged. For example 6 selects PAINT_MEDIUM.
             switch (penWidth)
             {
                 case 4:
-                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.SMALL;
+                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.PAINT_SMALL;
                     break;
                 case 6:
-                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.MEDIUM;
+                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.PAINT_MEDIUM;
                     break;
                 case 8:
-                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.LARGE;
+                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.PAINT_BIG;
                     break;
             }
         }
@@ -310,6 +430,26 @@ unsafe internal partial class Module1
         return *((char**)e) != null;
     }
 
+    [DllImport("oleaut32.dll")]
+    internal static extern char* SysAllocStringLen(char* strIn, uint ui);
+
+    [DllImport("oleaut32.dll")]
+    internal static extern void SysFreeString(char* bstrString);
+
+    [DllImport("user32.dll")]
+    private static extern int GetClientRect(IntPtr hWnd, int* lpRect);
+
+    /// <summary>
+    /// Give an empty GCHandle slot (a 32-bit int) a handle with no target
+    /// </summary>
+    private static void AllocSlot(int* slot)
+    {
+        if (*slot == 0)
+        {
+            *slot = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt32();
+        }
+    }
+
     [DebuggerStepThrough]
     internal static MiniZoomHandleRef* AssignMiniZoomWnd(MiniZoomHandleRef* e, MiniZoomWnd t)
     {
@@ -361,6 +501,22 @@ namespace cdrdata_disp
             Module1.ank((COleDispatchDriver*)e);
         }
     }
+}
+
+/// <summary>
+/// GCHandle slot of the native control holding its CManagedData (a 32-bit handle)
+/// </summary>
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 4), DebugInfoInPDB, MiscellaneousBits(64)]
+internal struct ManagedHandleRef
+{
+}
+
+/// <summary>
+/// GCHandle slot of the native control holding its MiniZoomWnd (a 32-bit handle)
+/// </summary>
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 4), DebugInfoInPDB, MiscellaneousBits(64)]
+internal struct MiniZoomHandleRef
+{
 }
 
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 4), DebugInfoInPDB, MiscellaneousBits(64)]

@@ -1,0 +1,24 @@
+// Stands in for the C++/CLI gcroot copy constructor (Module1.ane) and destructor (Module1.anf) that
+// SlotHandle calls: a slot holds a GCHandle as a 32-bit int.
+using System;
+using System.Runtime.InteropServices;
+
+unsafe internal partial class Module1
+{
+    /// <summary>
+    /// Copy a slot: a new handle to the same object
+    /// </summary>
+    internal static void ane(SlotHandle* e, SlotHandle* p0)
+    {
+        object target = GCHandle.FromIntPtr(new IntPtr(*(int*)p0)).Target;
+        *(int*)e = GCHandle.ToIntPtr(GCHandle.Alloc(target)).ToInt32();
+    }
+
+    /// <summary>
+    /// Free a slot's handle
+    /// </summary>
+    internal static void anf(SlotHandle* e)
+    {
+        GCHandle.FromIntPtr(new IntPtr(*(int*)e)).Free();
+    }
+}

@@ -107,7 +107,7 @@ namespace CDRDATADBLib {
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1124)]
-        public virtual extern void CopyFrom([In, MarshalAs(UnmanagedType.Interface)] CDRImage pImage, [In] int Style = 0);
+        public virtual extern void CopyFrom([In, MarshalAs(UnmanagedType.Interface)] object pImage, [In] int Style = 0);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1125)]
@@ -164,9 +164,82 @@ namespace CDRDATADBLib {
         public virtual extern bool IsLoaded();
 
         /// <summary>
-        /// Picture exists only as explicit ICDRImage2 and ICDRImage3 members with no setter. A
-        /// CDRImageClass reference must be cast to one of those interfaces to read it.
+        /// The ICDRImage picture, size, dimension, calibration and comment members are public on
+        /// the class; Picture and ImageSize have no setter. ICDRImage2 and ICDRImage3 have their
+        /// own explicit copies below.
         /// </summary>
+        [DispId(10)]
+        [ComAliasName("stdole.IPictureDisp")]
+        public virtual extern stdole.IPictureDisp Picture {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            [return: ComAliasName("stdole.IPictureDisp")]
+            get;
+        }
+
+        [DispId(11)]
+        public virtual extern int ImageSize {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [TypeLibFunc(TypeLibFuncFlags.FHidden)]
+            get;
+        }
+
+        [DispId(1015)]
+        public virtual extern int Width {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()]
+            set;
+        }
+
+        [DispId(1016)]
+        public virtual extern int Height {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()]
+            set;
+        }
+
+        [DispId(1017)]
+        public virtual extern int Depth {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()]
+            set;
+        }
+
+        [DispId(1021)]
+        public virtual extern short MicronsPerPixel {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()]
+            set;
+        }
+
+        [DispId(1022)]
+        public virtual extern short MicronsPerPixelCal {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()]
+            set;
+        }
+
+        [DispId(1032)]
+        public virtual extern string Comments {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
         [ComAliasName("stdole.IPictureDisp")]
         extern stdole.IPictureDisp ICDRImage2.Picture {
             [MethodImpl(MethodImplOptions.InternalCall)]
@@ -464,7 +537,7 @@ namespace CDRDATADBLib {
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern bool ICDRImage2.Update();
         [MethodImpl(MethodImplOptions.InternalCall)]
-        extern void ICDRImage2.CopyFrom([In, MarshalAs(UnmanagedType.Interface)] CDRImage pImage, [In] int Style = 0);
+        extern void ICDRImage2.CopyFrom([In, MarshalAs(UnmanagedType.Interface)] object pImage, [In] int Style = 0);
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern bool ICDRImage2.IsSameAs([In, MarshalAs(UnmanagedType.Interface)] CDRImage pImage);
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -490,6 +563,13 @@ namespace CDRDATADBLib {
         extern bool ICDRImage2.ChecksumOK();
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern bool ICDRImage2.IsLoaded();
+        extern PHOTOMETRIC_REPRESENTATION ICDRImage2.Photometric {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()]
+            set;
+        }
         /// <summary>
         /// These colour LUT getters are public on the class as well as explicit on ICDRImage3.
         /// Unlike the earlier public methods they carry no DispId attribute.
@@ -775,7 +855,7 @@ namespace CDRDATADBLib {
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern bool ICDRImage3.Update();
         [MethodImpl(MethodImplOptions.InternalCall)]
-        extern void ICDRImage3.CopyFrom([In, MarshalAs(UnmanagedType.Interface)] CDRImage pImage, [In] int Style = 0);
+        extern void ICDRImage3.CopyFrom([In, MarshalAs(UnmanagedType.Interface)] object pImage, [In] int Style = 0);
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern bool ICDRImage3.IsSameAs([In, MarshalAs(UnmanagedType.Interface)] CDRImage pImage);
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -876,6 +956,27 @@ namespace CDRDATADBLib {
             get;
             [MethodImpl(MethodImplOptions.InternalCall)]
             [param: In()]
+            set;
+        }
+        [ComAliasName("stdole.IPictureDisp")]
+        extern stdole.IPictureDisp ICDRImage3.AnnotationsBitmap {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            [return: ComAliasName("stdole.IPictureDisp")]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()]
+            [param: ComAliasName("stdole.IPictureDisp")]
+            [param: MarshalAs(UnmanagedType.Interface)]
+            set;
+        }
+        extern string ICDRImage3.ProcessingMetadata {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()]
+            [param: MarshalAs(UnmanagedType.BStr)]
             set;
         }
         /// <summary>

@@ -113,11 +113,12 @@ namespace CDRDATADBLib {
     bool Update();
     
     /// <summary>
-    /// Style defaults to zero when omitted.
+    /// Style defaults to zero when omitted. pImage takes any image object, which goes to the
+    /// server as its interface pointer.
     /// </summary>
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1124)]
-    void CopyFrom([In()] [MarshalAs(UnmanagedType.Interface)] CDRDATADBLib.CDRImage pImage, [In()] [Optional(), DefaultParameterValue(0)] int Style);
+    void CopyFrom([In()] [MarshalAs(UnmanagedType.Interface)] object pImage, [In()] [Optional(), DefaultParameterValue(0)] int Style);
     
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1125)]
@@ -170,5 +171,96 @@ namespace CDRDATADBLib {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1215)]
     bool IsLoaded();
+    
+    /// <summary>
+    /// The picture, size, dimensions, calibration and comment members below are the ones
+    /// ICDRImage2 and ICDRImage3 also declare, with the same DispIds. They come after the
+    /// members above so that those keep their vtable slots.
+    /// </summary>
+    [DispId(10)]
+    [ComAliasName("stdole.IPictureDisp")]
+    stdole.IPictureDisp Picture {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(10)]
+      [return: MarshalAs(UnmanagedType.Interface)]
+      [return: ComAliasName("stdole.IPictureDisp")]
+      get;
+    }
+    
+    [DispId(11)]
+    int ImageSize {
+      [TypeLibFunc(((short)(64)))]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(11)]
+      get;
+    }
+    
+    [DispId(1015)]
+    int Width {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1015)]
+      get;
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1015)]
+      [param: In()]
+      set;
+    }
+    
+    [DispId(1016)]
+    int Height {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1016)]
+      get;
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1016)]
+      [param: In()]
+      set;
+    }
+    
+    [DispId(1017)]
+    int Depth {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1017)]
+      get;
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1017)]
+      [param: In()]
+      set;
+    }
+    
+    [DispId(1021)]
+    short MicronsPerPixel {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1021)]
+      get;
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1021)]
+      [param: In()]
+      set;
+    }
+    
+    [DispId(1022)]
+    short MicronsPerPixelCal {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1022)]
+      get;
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1022)]
+      [param: In()]
+      set;
+    }
+    
+    [DispId(1032)]
+    string Comments {
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1032)]
+      [return: MarshalAs(UnmanagedType.BStr)]
+      get;
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [DispId(1032)]
+      [param: MarshalAs(UnmanagedType.BStr)]
+      [param: In()]
+      set;
+    }
   }
 }

@@ -529,7 +529,7 @@ namespace CDRDATADBLib
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(1124)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void CopyFrom([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] CDRImage pImage, [System.Runtime.InteropServices.InAttribute()] int Style = ((int)(0)));
+        void CopyFrom([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] object pImage, [System.Runtime.InteropServices.InAttribute()] int Style = ((int)(0)));
         
         [System.Runtime.InteropServices.DispIdAttribute(1125)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -606,6 +606,22 @@ namespace CDRDATADBLib
         [System.Runtime.InteropServices.DispIdAttribute(2319)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         ICDRImageLUT GetBlueLUT();
+        
+        /// <summary>
+        /// Photometric is the one ICDRImage3 declares with the same DispId; it comes last so the
+        /// members above keep their vtable slots.
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(2217)]
+        CDRDATADBLib.PHOTOMETRIC_REPRESENTATION Photometric
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(2217)]
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+            [System.Runtime.InteropServices.DispIdAttribute(2217)]
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            set;
+        }
         #endregion
     }
 }

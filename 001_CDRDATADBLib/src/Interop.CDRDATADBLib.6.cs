@@ -511,7 +511,7 @@ namespace CDRDATADBLib {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1124)]
-        void CopyFrom([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] CDRDATADBLib.CDRImage pImage, [System.Runtime.InteropServices.InAttribute()] int Style = 0);
+        void CopyFrom([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] object pImage, [System.Runtime.InteropServices.InAttribute()] int Style = 0);
         
         /// <summary>
         /// pImage is marshaled as an interface pointer. Passing null sends a null pointer, and the
@@ -704,13 +704,40 @@ namespace CDRDATADBLib {
         }
         
         /// <summary>
-        /// This is the last vtable slot. Any new member must be declared after it and must match
-        /// the native interface's own order.
+        /// Any new member must be declared after this one and must match the native interface's
+        /// own order.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(3100)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
         CDRDATADBLib.ICDRImageThumb GetImageThumb();
+        
+        /// <summary>
+        /// The annotations as a 1-bit bitmap picture and the processing metadata XML, both kept
+        /// with the image. Their DispIds are not known here, so none is given.
+        /// </summary>
+        [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.IPictureDisp")]
+        stdole.IPictureDisp AnnotationsBitmap {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+            [return: System.Runtime.InteropServices.ComAliasNameAttribute("stdole.IPictureDisp")]
+            get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            [param: System.Runtime.InteropServices.ComAliasNameAttribute("stdole.IPictureDisp")]
+            [param: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+            set;
+        }
+        
+        string ProcessingMetadata {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            [param: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            set;
+        }
     }
 }
 

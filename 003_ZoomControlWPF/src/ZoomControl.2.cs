@@ -14,7 +14,7 @@ namespace ZoomControlWPF
     using CDRDATADBLib;
     using CDRImageProcessLib;
     using System.Windows.Media.Animation;
-    using ZoomControlWPF.MaximusUsers;
+    using ZoomControlWPF.BeltavikUsers;
 
     /// <summary>
     /// Interaction logic for ZoomControl.xaml
@@ -71,7 +71,7 @@ namespace ZoomControlWPF
                 if (feSource != null)
                 {
                     // A task is tested before a user, and the first match handles the command.
-                    MaximusUsers.Task selectTask = feSource.DataContext as MaximusUsers.Task;
+                    BeltavikUsers.Task selectTask = feSource.DataContext as BeltavikUsers.Task;
                     if (selectTask != null)
                     {
                         UserProfiles.CurrentTask = selectTask;
@@ -79,7 +79,7 @@ namespace ZoomControlWPF
                         return;
                     }
 
-                    MaximusUsers.User selectUser = feSource.DataContext as MaximusUsers.User;
+                    BeltavikUsers.User selectUser = feSource.DataContext as BeltavikUsers.User;
                     if (selectUser != null)
                     {
                         UserProfiles.CurrentUser = selectUser;
@@ -107,7 +107,7 @@ namespace ZoomControlWPF
         {
             try
             {
-                MaximusUserTaskEditorDlg dlg = new MaximusUserTaskEditorDlg(UserProfilesRepository);
+                BeltavikUserTaskEditorDlg dlg = new BeltavikUserTaskEditorDlg(UserProfilesRepository);
                 dlg.ShowDialog();
             }
             catch (Exception)
@@ -803,7 +803,7 @@ namespace ZoomControlWPF
             if (bAdd)
             {
                 // Insert note needs a chance to modify the image...
-                NoteInserted(new InsertNoteEventArgs(imagePoint, dlg.noteTextBox.Text));
+                NoteInserted(new NoteEventArgs(imagePoint, dlg.noteTextBox.Text));
 
                 // After adding a Note the image should have been modified...notify the 'listeners' of image changes..
                 if (ImageChanged != null)
@@ -828,7 +828,7 @@ namespace ZoomControlWPF
             if (bAdd)
             {
                 // Edit note needs a chance to modify the image...
-                NoteEdited(new InsertNoteEventArgs(imagePoint, dlg.noteTextBox.Text));
+                NoteEdited(new NoteEventArgs(imagePoint, dlg.noteTextBox.Text));
 
                 // After editing a Note the image should have been modified...notify the 'listeners' of image changes..
                 if (ImageChanged != null)
@@ -971,7 +971,7 @@ namespace ZoomControlWPF
             }
         }
 
-        private void NoteInserted(InsertNoteEventArgs noteArgs)
+        private void NoteInserted(NoteEventArgs noteArgs)
         {
             try
             {

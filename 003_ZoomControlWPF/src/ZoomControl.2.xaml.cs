@@ -13,7 +13,7 @@ namespace ZoomControlWPF
     using System.Windows.Interop;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
-    using MaximusUsers;
+    using BeltavikUsers;
     using Measurement;
     using ZoomControlWPF.Utilities;
     using System.Windows.Resources;
@@ -115,37 +115,16 @@ namespace ZoomControlWPF
 
         #region Event Handler (Publisher) declarations
 
-        public delegate void ImageSavedHandler(object sender);
         public event ImageSavedHandler ImageSaved;
-
-        public delegate void ChangeListChangedHandler(object sender);
         public event ChangeListChangedHandler ChangeListChanged;
-
-        public delegate void ImageChangedHandler(object sender, object value);
         public event ImageChangedHandler ImageChanged;
-
-        public delegate void ImageLoadedHandler(object sender, object value);
         public event ImageLoadedHandler ImageLoaded;
-
-        public delegate void MouseModeChangedHandler(object sender, object value);
         public event MouseModeChangedHandler MouseModeChanged;
-
-        public delegate void ZoomScaleChangedHandler(object sender, double value);
         public event ZoomScaleChangedHandler ZoomScaleChanged;
-
-        public delegate void TranslateChangedHandler(object sender, double horiz, double vert);
         public event TranslateChangedHandler TranslateChanged;
-
-        public delegate void BrightnessContrastChangedHandler(object sender);
         public event BrightnessContrastChangedHandler BrightnessContrastChanged;
-
-        public delegate void ColorizeChangedHandler(object sender, ColorizeColorValue selectedColor);
         public event ColorizeChangedHandler ColorizeChanged;
-
-        public delegate void MeasurePixelHandler(object sender, long xPos, long yPos, double mmOffset);
         public event MeasurePixelHandler MeasurePixelEvent;
-
-        public delegate void NegativeChangedHandler(object sender);
         public event NegativeChangedHandler NegativeChanged;
 
         #endregion Event Handler (Publisher) declarations
@@ -547,6 +526,10 @@ namespace ZoomControlWPF
                     OriginalChangeList.CopyFrom(CDRImageOriginal.GetChangeList());
                 }
                 m_UndoPosition.Clear();
+                if (UndoChangeList != null)
+                {
+                    UndoChangeList.Clear();
+                }
                 m_strGlobalNote = CDRImageOriginal.Comments;
 
                 CDRImageSmooth = pFac.CreateUnassignedImage();
@@ -929,7 +912,7 @@ namespace ZoomControlWPF
             }
         }
 
-        public MaximusUserProfiles UserProfiles
+        public BeltavikUserProfiles UserProfiles
         {
             get
             {
@@ -945,13 +928,13 @@ namespace ZoomControlWPF
             }
         }
 
-        public MaximusUserRepository UserProfilesRepository
+        public BeltavikUserRepository UserProfilesRepository
         {
             get
             {
                 if (m_UserProfilesRepository == null)
                 {
-                    m_UserProfilesRepository = new MaximusUserRepository();
+                    m_UserProfilesRepository = new BeltavikUserRepository();
                 }
                 return m_UserProfilesRepository;
             }

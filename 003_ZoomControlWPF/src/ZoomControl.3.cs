@@ -15,7 +15,7 @@ using ZoomControlWPF.Utilities;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Data;
-using ZoomControlWPF.MaximusUsers;
+using ZoomControlWPF.BeltavikUsers;
 using ZoomControlWPF.Properties;
 
 namespace ZoomControlWPF
@@ -24,7 +24,7 @@ namespace ZoomControlWPF
     {
         #region Private Functions
 
-        private void NoteEdited(InsertNoteEventArgs noteArgs)
+        private void NoteEdited(NoteEventArgs noteArgs)
         {
             try
             {
@@ -1046,9 +1046,10 @@ namespace ZoomControlWPF
                         Rotate += 180;
                         break;
                    case PROCESS_OP.ROTATE_90_OP:
-                    case PROCESS_OP.ROTATE_270_OP:
-                        // Both the 90 and 270 requests add the same 90 degrees in this switch.
                         Rotate += 90;
+                        break;
+                    case PROCESS_OP.ROTATE_270_OP:
+                        Rotate += 270;
                         break;
                     default:
                         break;

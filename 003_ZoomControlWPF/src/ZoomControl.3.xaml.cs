@@ -23,26 +23,19 @@ namespace ZoomControlWPF
     using CDRDATADBLib;
     using CDRImageProcessLib;
     using stdole;
-    using ZoomControlWPF.MaximusUsers;
+    using ZoomControlWPF.BeltavikUsers;
     using Cursor = System.Windows.Input.Cursor;
     using MouseEventHandler = System.Windows.Input.MouseEventHandler;
     using MessageBoxButtons = System.Windows.MessageBoxButton;
     using MessageBoxIcon = System.Windows.MessageBoxImage;
     using System.Threading;
     using System.Windows.Interop;
-    using ZoomControlWPF.Annotations;
 
     /// <summary>
     /// Interaction logic for ZoomControl.xaml
     /// </summary>
     public partial class ZoomControl : UserControl, INotifyPropertyChanged, IDisposable, System.Windows.Markup.IComponentConnector
     {
-        public delegate void ImageSavedHandler(object sender, bool wasImageSaved);
-
-        public delegate void ChangeListChangedHandler(object sender, ICDRChangeList processedChangeList, ICDRChangeList undoChangeList);
-
-        public delegate void ImageChangedHandler(object sender, ICDRImage cdrImage);
-
         public bool UndoChangeItem(int pos)
         {
             var bRet = false;
@@ -74,9 +67,9 @@ namespace ZoomControlWPF
                 }
             }
 
-            if (!IsChangeListDirty() && ae != null)
+            if (!IsChangeListDirty() && ImageSaved != null)
             {
-                ae(this, false);
+                ImageSaved(this, false);
             }
 
             return bRet;
@@ -146,9 +139,9 @@ namespace ZoomControlWPF
                 pChangeList.CopyFrom((CDRChangeList)m_pProcessedChangeList);
             }
 
-            if (!IsChangeListDirty() && ae != null)
+            if (!IsChangeListDirty() && ImageSaved != null)
             {
-                ae(this, false);
+                ImageSaved(this, false);
             }
 
             return true;
@@ -225,7 +218,7 @@ namespace ZoomControlWPF
             int nRet = 0;
             nSize = ProcessedChangeList.Count;
 
-            if (nSize > 0)
+            while (nSize > 0 && nRet == 0)
             {
                 ICDRChangeItem pItem = ProcessedChangeList[nSize];
                 if (pItem != null)
@@ -319,9 +312,9 @@ namespace ZoomControlWPF
                 pChangeList.CopyFrom((CDRChangeList)m_pProcessedChangeList);
             }
 
-            if (ag != null && CDRImage != null)
+            if (ImageChanged != null && CDRImage != null)
             {
-                ag(this, CDRImage);
+                ImageChanged(this, CDRImage);
             }
             return bRet;
         }
@@ -350,9 +343,9 @@ namespace ZoomControlWPF
                     Mouse.OverrideCursor = null;
                 }));
 
-                if (ae != null)
+                if (ImageSaved != null)
                 {
-                    ae(this, false);
+                    ImageSaved(this, false);
                 }
 
                 m_thread = null;
@@ -396,9 +389,9 @@ namespace ZoomControlWPF
         {
             UndoChangeItem(newPosition);
             ProcessChangeList();
-            if (af != null)
+            if (ChangeListChanged != null)
             {
-                af(this, ProcessedChangeList, UndoChangeList);
+                ChangeListChanged(this, ProcessedChangeList, UndoChangeList);
             }
         }
 
@@ -406,9 +399,9 @@ namespace ZoomControlWPF
         {
             RedoChangeItem();
             ProcessChangeList();
-            if (af != null)
+            if (ChangeListChanged != null)
             {
-                af(this, ProcessedChangeList, UndoChangeList);
+                ChangeListChanged(this, ProcessedChangeList, UndoChangeList);
             }
         }
 
@@ -416,9 +409,9 @@ namespace ZoomControlWPF
         {
             UndoChangeItem(-1);
             ProcessChangeList();
-            if (af != null)
+            if (ChangeListChanged != null)
             {
-                af(this, ProcessedChangeList, UndoChangeList);
+                ChangeListChanged(this, ProcessedChangeList, UndoChangeList);
             }
         }
 
@@ -436,9 +429,9 @@ namespace ZoomControlWPF
                 {
                     m_strGlobalNote = dlg.textBoxGlobalNotes.Text;
                     CDRImage.Comments = m_strGlobalNote;
-                    if (ag != null)
+                    if (ImageChanged != null)
                     {
-                        ag(this, CDRImage);
+                        ImageChanged(this, CDRImage);
                         changed = true;
                     }
                 }
@@ -574,9 +567,9 @@ namespace ZoomControlWPF
 
                 if (bStatus)
                 {
-                    if (ae != null)
+                    if (ImageSaved != null)
                     {
-                        ae(this, false);
+                        ImageSaved(this, false);
                     }
                 }
             }

@@ -16,7 +16,7 @@ using System.ComponentModel;
 using ZoomControlWPF.Measurement;
 using ZoomControlWPF.Shaders;
 using ZoomControlWPF.Highlight;
-using ZoomControlWPF.MaximusUsers;
+using ZoomControlWPF.BeltavikUsers;
 
 using CDRDATADBLib;
 using ZoomControlWPF.Utilities;
@@ -33,9 +33,9 @@ namespace ZoomControlWPF
         {
             // Listeners are told of scale changes unless notifications are suppressed. Notes and
             // tick marks are always re-laid out.
-            if ((!SuppressZoomScaleEvents) && (aj != null))
+            if ((!SuppressZoomScaleEvents) && (ZoomScaleChanged != null))
             {
-                aj(this, ZoomScale);
+                ZoomScaleChanged(this, ZoomScale);
             }
 
             RecomputeNotePosition();
@@ -283,7 +283,7 @@ namespace ZoomControlWPF
 
                 case MOUSE_MODE.MOUSE_MODE_NOTES:
                 {
-                    if (NotesMode == NOTES_MODE.NOTES_MODE_DOT)
+                    if (NotesMode == NOTES_MODE.NOTE_INSERT)
                     {
                         Point ptImageClick = e.GetPosition(this.imageGrid);
                         AddNoteItem(ptImageClick);
@@ -346,7 +346,7 @@ namespace ZoomControlWPF
 
                         double micronsPerScreenPixel = Math.Max(rect.Width / CDRImage.Width, rect.Height / CDRImage.Height);
 
-                        profileData.AddData(Math.Max(micronsPerScreenPixel, 1.0), new Point(ptImageGridClick.X, 0), new Point(ptImageGridClick.X, CDRImage.Height), CDRImage.Height, CDRImage.Width);
+                        profileData.AddData(Math.Max(micronsPerScreenPixel, 1.0), new Point(ptImageGridClick.X, 0), new Point(ptImageGridClick.X, CDRImage.Height - 1), CDRImage.Height, CDRImage.Width);
                         profileData.LoadPixels(imageSourceSmooth, this);
 
                         GeneralTransform xfrmProfile = imageGrid.TransformToVisual(canvasProfile);
@@ -495,7 +495,7 @@ namespace ZoomControlWPF
 
                     data.reset = false;
 
-                    AddChangeItem(FILTERS.FILTER_SCALE_TABLE, data);
+                    AddChangeItem(PROCESS_OP.CONTRAST_BRIGHTNESS_OP, data);
 
                     e.Handled = true;
                     break;
@@ -583,11 +583,9 @@ namespace ZoomControlWPF
                                     else
                                     {
                                         // Grey pixels are written out as their single channel
-                                        // value. Coloured pixels are weighted with 0.114 on R and
-                                        // 0.299 on B. This is the reverse of the usual RGB luma
-                                        // weights, so it matches luma only if the colour comes
-                                        // back in BGR order.
-                                        dBrightness = (x.R * 0.114) + (x.G * 0.587) + (x.B * 0.299);
+                                        // value. Coloured pixels are weighted with the RGB luma
+                                        // weights.
+                                        dBrightness = (x.R * 0.299) + (x.G * 0.587) + (x.B * 0.114);
                                     }
                                     outputFile.WriteLine("{0},{1},{2}", Convert.ToInt32(p.X).ToString(), Convert.ToInt32(p.Y).ToString(), Convert.ToInt32(dBrightness).ToString());
                                 }
@@ -601,9 +599,9 @@ namespace ZoomControlWPF
                 }
 
                 case MOUSE_MODE.MOUSE_MODE_PAINTBRUSH:
-                    if (ag != null)
+                    if (ImageChanged != null)
                     {
-                        ag(this, CDRImage);
+                        ImageChanged(this, CDRImage);
                     }
                     
                     e.Handled = true;
@@ -677,9 +675,9 @@ namespace ZoomControlWPF
 
 					    // The image object is passed to listeners after its calibration changes,
 					    // so they can persist or refresh it.
-					    if (ag != null)
+					    if (ImageChanged != null)
 					    {
-						    ag(this, CDRImage);
+						    ImageChanged(this, CDRImage);
 					    }
                         
                         Measurements.RecomputeTotalDistance();
@@ -875,9 +873,9 @@ namespace ZoomControlWPF
                 case MOUSE_MODE.MOUSE_MODE_NONE:
                 {
                     Color color = GetPixelColor(imageSourceSmooth, imageSourceSharp, ptGrid.X, ptGrid.Y, true, false);
-                    if (an != null)
+                    if (MeasurePixelEvent != null)
                     {
-                        an(this, ptGrid.X, ptGrid.Y, color);
+                        MeasurePixelEvent(this, ptGrid.X, ptGrid.Y, color);
                     }
 
                     e.Handled = false;

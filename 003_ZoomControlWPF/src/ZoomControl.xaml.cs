@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Media.Animation;
 using ZoomControlWPF.Utilities;
-using ZoomControlWPF.MaximusUsers;
+using ZoomControlWPF.BeltavikUsers;
 using ZoomControlWPF.Measurement;
 using System.Globalization;
 using ZoomControlWPF.Highlight;
@@ -70,6 +70,41 @@ namespace ZoomControlWPF
 
         #endregion Event Management
 
+        #region Dependency Properties
+
+        // Each property is registered under its CLR wrapper's name, with the wrapper's type and its change callback.
+        public static readonly DependencyProperty AnnotationsModeVisibilityProperty = DependencyProperty.Register("AnnotationsModeVisibility", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnAnnotationsModeVisibilityChanged));
+        public static readonly DependencyProperty BlendWeightProperty = DependencyProperty.Register("BlendWeight", typeof(double), typeof(ZoomControl), new PropertyMetadata(0.0, OnBlendWeightChanged));
+        public static readonly DependencyProperty BlenderRowPositionProperty = DependencyProperty.Register("BlenderRowPosition", typeof(int), typeof(ZoomControl), new PropertyMetadata(0, OnBlenderRowPositionChanged));
+        public static readonly DependencyProperty BrightnessProperty = DependencyProperty.Register("Brightness", typeof(double), typeof(ZoomControl), new PropertyMetadata(0.0, OnBrightnessChanged));
+        public static readonly DependencyProperty ColorizeProperty = DependencyProperty.Register("Colorize", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnColorizeChanged));
+        public static readonly DependencyProperty ContrastProperty = DependencyProperty.Register("Contrast", typeof(double), typeof(ZoomControl), new PropertyMetadata(1.0, OnContrastChanged));
+        public static readonly DependencyProperty FlashlightBeamSizeProperty = DependencyProperty.Register("FlashlightBeamSize", typeof(BEAM_SIZE), typeof(ZoomControl), new PropertyMetadata(default(BEAM_SIZE)));
+        public static readonly DependencyProperty FlashlightOffProperty = DependencyProperty.Register("FlashlightOff", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnFlashlightOffChanged));
+        public static readonly DependencyProperty FlashlightOperationProperty = DependencyProperty.Register("FlashlightOperation", typeof(FLASHLIGHT_OPERATION), typeof(ZoomControl), new PropertyMetadata(default(FLASHLIGHT_OPERATION)));
+        public static readonly DependencyProperty FlashlightSuspendedProperty = DependencyProperty.Register("FlashlightSuspended", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false));
+        public static readonly DependencyProperty FlipHorizontalProperty = DependencyProperty.Register("FlipHorizontal", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnFlipHorizontalChanged));
+        public static readonly DependencyProperty FlipVerticalProperty = DependencyProperty.Register("FlipVertical", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnFlipVerticalChanged));
+        public static readonly DependencyProperty HasBlenderProperty = DependencyProperty.Register("HasBlender", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnHasBlenderChanged));
+        public static readonly DependencyProperty HighlightProperty = DependencyProperty.Register("Highlight", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnHighlightChanged));
+        public static readonly DependencyProperty HighlightThresholdProperty = DependencyProperty.Register("HighlightThreshold", typeof(long), typeof(ZoomControl), new PropertyMetadata(0L, OnHighlightThresholdChanged));
+        public static readonly DependencyProperty InvertedLutProperty = DependencyProperty.Register("InvertedLut", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnInvertedLutChanged));
+        public static readonly DependencyProperty MeasureLineColorBrushProperty = DependencyProperty.Register("MeasureLineColorBrush", typeof(Brush), typeof(ZoomControl), new PropertyMetadata(null));
+        public static readonly DependencyProperty MouseModeProperty = DependencyProperty.Register("MouseMode", typeof(MOUSE_MODE), typeof(ZoomControl), new PropertyMetadata(MOUSE_MODE.MOUSE_MODE_NONE, OnMouseModeChanged));
+        public static readonly DependencyProperty NegativeProperty = DependencyProperty.Register("Negative", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnNegativeChanged));
+        public static readonly DependencyProperty NoteProperty = DependencyProperty.Register("Notes", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false));
+        public static readonly DependencyProperty NotesExtProperty = DependencyProperty.Register("NotesMode", typeof(NOTES_MODE), typeof(ZoomControl), new PropertyMetadata(default(NOTES_MODE), OnNotesModeChanged));
+        public static readonly DependencyProperty RotateProperty = DependencyProperty.Register("Rotate", typeof(double), typeof(ZoomControl), new PropertyMetadata(0.0, OnRotateChanged));
+        public static readonly DependencyProperty ShowBlenderProperty = DependencyProperty.Register("ShowBlender", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false, OnShowBlenderChanged));
+        public static readonly DependencyProperty ShowExposureAdvisorProperty = DependencyProperty.Register("ShowExposureAdvisor", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false));
+        public static readonly DependencyProperty ShowGridProperty = DependencyProperty.Register("ShowGrid", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false));
+        public static readonly DependencyProperty ShowMiniZoomRectProperty = DependencyProperty.Register("ShowMiniZoomRect", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false));
+        public static readonly DependencyProperty ShowTicksProperty = DependencyProperty.Register("ShowTicks", typeof(bool), typeof(ZoomControl), new PropertyMetadata(false));
+        public static readonly DependencyProperty TextDistanceForegroundProperty = DependencyProperty.Register("TextDistanceForegroundBrush", typeof(Brush), typeof(ZoomControl), new PropertyMetadata(null));
+        public static readonly DependencyProperty ZoomScaleProperty = DependencyProperty.Register("ZoomScale", typeof(double), typeof(ZoomControl), new PropertyMetadata(1.0, OnZoomScaleChanged));
+
+        #endregion Dependency Properties
+
         #region Constructor and Destructor
         /// <summary>
         /// Main constructor
@@ -104,7 +139,7 @@ namespace ZoomControlWPF
         #region Dispose Functionality
 
         // May be called before GC for Forward & Back
-        void IDisposable.Dispose()
+        public void Dispose()
         {
             // User Profiles
             if (UserProfiles != null)
@@ -355,7 +390,7 @@ namespace ZoomControlWPF
             set
             {
                 m_ProfilePositionInfo = value;
-                OnPropertyChanged("ProfilePositionInfo");
+                OnPropertyChanged("profilePositionInfo");
             }
         }
 
@@ -574,8 +609,8 @@ namespace ZoomControlWPF
             }
 
             // Call the mouse mode changed delegtate
-            if (ctrl.MouseModeChangedEventDelegate != null)
-                ctrl.MouseModeChangedEventDelegate(ctrl, ctrl.MouseMode);
+            if (ctrl.MouseModeChanged != null)
+                ctrl.MouseModeChanged(ctrl, ctrl.MouseMode);
         }
         #endregion Mouse Mode
 
@@ -634,8 +669,8 @@ namespace ZoomControlWPF
                 // passed so the callback always gets the current pair. Exceptions from the shader
                 // or the callback are swallowed.
                 bcEffect.Brightness = (double)e.NewValue;
-                if (ctrl.m_BrightnessContrastChangedEventDelegate != null)
-                { ctrl.m_BrightnessContrastChangedEventDelegate(ctrl, bcEffect.Brightness, bcEffect.Contrast); }
+                if (ctrl.BrightnessContrastChanged != null)
+                { ctrl.BrightnessContrastChanged(ctrl, bcEffect.Brightness, bcEffect.Contrast); }
             }
             catch (Exception)
             { }
@@ -668,8 +703,8 @@ namespace ZoomControlWPF
             {
                 BrightnessContrastEffect bcEffect = ctrl.brightnessContrastEffect;
                 bcEffect.Contrast = (double)e.NewValue;
-                if (ctrl.m_BrightnessContrastChangedEventDelegate != null)
-                { ctrl.m_BrightnessContrastChangedEventDelegate(ctrl, bcEffect.Brightness, bcEffect.Contrast); }
+                if (ctrl.BrightnessContrastChanged != null)
+                { ctrl.BrightnessContrastChanged(ctrl, bcEffect.Brightness, bcEffect.Contrast); }
             }
             catch (Exception)
             { }
@@ -706,8 +741,8 @@ namespace ZoomControlWPF
             ctrl.brightnessContrastEffect.Negative = bNewVal ? 1 : -1;
 
             // Call the negative changed delegtate
-            if (ctrl.m_NegativeChangedEventDelegate != null)
-                ctrl.m_NegativeChangedEventDelegate(ctrl, bNewVal);
+            if (ctrl.NegativeChanged != null)
+                ctrl.NegativeChanged(ctrl, bNewVal);
         }
         #endregion Negative
 
@@ -935,8 +970,8 @@ namespace ZoomControlWPF
             ctrl.colorizeEffect.Enable = bNewVal ? 1 : 0;
 
             // Call the Colorize changed delegtate
-            if (ctrl.m_ColorizeChangedEventDelegate != null)
-                ctrl.m_ColorizeChangedEventDelegate(ctrl, bNewVal);
+            if (ctrl.ColorizeChanged != null)
+                ctrl.ColorizeChanged(ctrl, bNewVal);
         }
         #endregion Colorize
 
@@ -1098,7 +1133,9 @@ namespace ZoomControlWPF
         {
             // Holds one handler. Each call replaces the previous one, and null removes it. The
             // other Set...EventHandler methods work the same way.
+            ImageSaved -= ImageSavedEventDelegate;
             ImageSavedEventDelegate = pHandler;
+            ImageSaved += pHandler;
         }
 
         /// <summary>
@@ -1107,7 +1144,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetChangeListChangedEventHandler(ChangeListChangedHandler pHandler)
         {
+            ChangeListChanged -= ChangeListChangedDelegate;
             ChangeListChangedDelegate = pHandler;
+            ChangeListChanged += pHandler;
         }
 
         /// <summary>
@@ -1116,7 +1155,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetImageChangedEventHandler(ImageChangedHandler pHandler)
         {
+            ImageChanged -= ImageChangedDelegate;
             ImageChangedDelegate = pHandler;
+            ImageChanged += pHandler;
         }
 
         /// <summary>
@@ -1125,7 +1166,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetImageLoadedEventHandler(ImageLoadedHandler pHandler)
         {
+            ImageLoaded -= ImageLoadedDelegate;
             ImageLoadedDelegate = pHandler;
+            ImageLoaded += pHandler;
         }
 
         /// <summary>
@@ -1134,7 +1177,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetMouseModeChangedEventHandler(MouseModeChangedHandler pHandler)
         {
+            MouseModeChanged -= MouseModeChangedEventDelegate;
             MouseModeChangedEventDelegate = pHandler;
+            MouseModeChanged += pHandler;
         }
 
         /// <summary>
@@ -1143,7 +1188,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetZoomScaleChangedEventHandler(ZoomScaleChangedHandler pHandler)
         {
+            ZoomScaleChanged -= ZoomScaleChangedEventDelegate;
             ZoomScaleChangedEventDelegate = pHandler;
+            ZoomScaleChanged += pHandler;
         }
 
         /// <summary>
@@ -1152,7 +1199,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetTranslateChangedEventHandler(TranslateChangedHandler pHandler)
         {
+            TranslateChanged -= TranslateChangedEventDelegate;
             TranslateChangedEventDelegate = pHandler;
+            TranslateChanged += pHandler;
         }
 
         /// <summary>
@@ -1161,7 +1210,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetBrightnessContrastChangedEventHandler(BrightnessContrastChangedHandler pHandler)
         {
+            BrightnessContrastChanged -= m_BrightnessContrastChangedEventDelegate;
             m_BrightnessContrastChangedEventDelegate = pHandler;
+            BrightnessContrastChanged += pHandler;
         }
 
         /// <summary>
@@ -1170,7 +1221,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetNegativeChangedEventHandler(NegativeChangedHandler pHandler)
         {
+            NegativeChanged -= m_NegativeChangedEventDelegate;
             m_NegativeChangedEventDelegate = pHandler;
+            NegativeChanged += pHandler;
         }
 
         /// <summary>
@@ -1179,7 +1232,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetColorizeChangedEventHandler(ColorizeChangedHandler pHandler)
         {
+            ColorizeChanged -= m_ColorizeChangedEventDelegate;
             m_ColorizeChangedEventDelegate = pHandler;
+            ColorizeChanged += pHandler;
         }
 
         /// <summary>
@@ -1188,7 +1243,9 @@ namespace ZoomControlWPF
         /// <param name="pHandler"></param>
         public void SetMeasurePixelEventHandler(MeasurePixelHandler pHandler)
         {
+            MeasurePixelEvent -= MeasurePixelEventDelegate;
             MeasurePixelEventDelegate = pHandler;
+            MeasurePixelEvent += pHandler;
         }
 
         #endregion Add Event Handle Functions
@@ -1215,16 +1272,17 @@ namespace ZoomControlWPF
         /// This delegate defines the callback that can be registered when the Image Saved event is called.
         /// </summary>
         /// <param name="sender">The zoom control firing the event.</param>
-        /// <param name="image">CDRImage object.</param>
-        public delegate void ImageSavedHandler(object sender, ICDRImage image);
+        /// <param name="wasImageSaved">True if the changes were saved into the image.</param>
+        public delegate void ImageSavedHandler(object sender, bool wasImageSaved);
         private ImageSavedHandler ImageSavedEventDelegate;
 
         /// <summary>
         /// This delegate defines the callback that can be registered when the Change List Changed event is called.
         /// </summary>
         /// <param name="sender">The zoom control firing the event.</param>
-        /// <param name="list">CDRChangeList object.</param>
-        public delegate void ChangeListChangedHandler(object sender, ICDRChangeList list);
+        /// <param name="processedChangeList">The processed change list.</param>
+        /// <param name="undoChangeList">The undo change list.</param>
+        public delegate void ChangeListChangedHandler(object sender, ICDRChangeList processedChangeList, ICDRChangeList undoChangeList);
         private ChangeListChangedHandler ChangeListChangedDelegate;
 
         /// <summary>
@@ -1239,23 +1297,17 @@ namespace ZoomControlWPF
         /// This delegate defines the callback that can be registered when the Zoom Scale Changed event is called.
         /// </summary>
         /// <param name="sender">The zoom control firing the event.</param>
-        /// <param name="fromScale">The from scale value</param>
-        /// <param name="toScale">The to scale value</param>
-        /// <param name="origin">The mouse position relative to the zoom control</param>
-        public delegate void ZoomScaleChangedHandler(object sender, double fromScale, double toScale, Point origin);
+        /// <param name="scale">The new scale value</param>
+        public delegate void ZoomScaleChangedHandler(object sender, double scale);
         private ZoomScaleChangedHandler ZoomScaleChangedEventDelegate;
 
         /// <summary>
         /// This delegate defines the callback that can be registered when the Translate X/Y position changes
         /// </summary>
         /// <param name="sender"></param>
-        /// <param name="fromX"></param>
-        /// <param name="toX"></param>
-        /// <param name="fromY"></param>
-        /// <param name="toY"></param>
-        /// <param name="deltaX">X direction in which the pan move. true - right, false - left </param>
-        /// <param name="deltaY">Y direction in which the pan moved. true - down, false - up</param>
-        public delegate void TranslateChangedHandler(object sender, double fromX, double toX, double fromY, double toY, bool deltaX, bool deltaY);
+        /// <param name="horiz">The new horizontal translation</param>
+        /// <param name="vert">The new vertical translation</param>
+        public delegate void TranslateChangedHandler(object sender, double horiz, double vert);
         private TranslateChangedHandler TranslateChangedEventDelegate;
 
         /// <summary>
@@ -1283,7 +1335,10 @@ namespace ZoomControlWPF
         public delegate void ColorizeChangedHandler(object sender, bool enable);
         private ColorizeChangedHandler m_ColorizeChangedEventDelegate;
 
-        public delegate void MeasurePixelHandler(object sender, double distance);
+        /// <summary>
+        /// This delegate defines the callback that is called with the image pixel under the mouse and its colour.
+        /// </summary>
+        public delegate void MeasurePixelHandler(object sender, double x, double y, Color color);
         private MeasurePixelHandler MeasurePixelEventDelegate;
 
         #endregion Event Handler Delegates
@@ -1337,8 +1392,8 @@ namespace ZoomControlWPF
         #region User Profiles
         private string m_strXmlMaximusParams = null;
         private string m_strXmlMaximusMappingParams = null;
-        private MaximusUserProfiles m_UserProfiles;
-        private MaximusUserRepository m_UserProfilesRepository;
+        private BeltavikUserProfiles m_UserProfiles;
+        private BeltavikUserRepository m_UserProfilesRepository;
         private bool m_ShowDebugOptions = false;
         private bool m_ShowDebugLut = false;
         #endregion User Profiles

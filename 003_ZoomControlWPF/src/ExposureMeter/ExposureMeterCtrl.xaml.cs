@@ -23,11 +23,11 @@ namespace ZoomControlWPF.ExposureMeter
             Storyboard sb = (Storyboard)this.FindResource("_swipe");
             if (sb != null)
             {
-                // Only the first key frame of the shared storyboard is retargeted. Its value is a
-                // needle angle, reached after a 0.5 s ease-out.
+                // Only the first key frame of the shared storyboard is retargeted. Its value is the
+                // needle angle of the exposure value, reached after a 0.5 s ease-out.
                 if (sb.Children[0] is DoubleAnimationUsingKeyFrames ani)
                 {
-                    ani.KeyFrames[0].Value = targetValue;
+                    ani.KeyFrames[0].Value = (double)new ExposureValueToNeedleAngle().Convert(targetValue, typeof(double), null, null);
                     // The handler is declared first so the lambda can unsubscribe itself. Value,
                     // and so the shown text, changes only once the sweep completes.
                     EventHandler handler = null;

@@ -116,8 +116,8 @@ namespace ZoomControlWPF.Utilities
                     // Forty is the size of the header fields only, without the colour table.
                     bi.biSize = (uint)40;
                     bi.biWidth = (int)width;
-                    // A positive height makes GDI treat the rows as bottom-up.
-                    bi.biHeight = (int)height;
+                    // A negative height makes GDI treat the rows as top-down, the order CopyPixels gives.
+                    bi.biHeight = -(int)height;
                     bi.biPlanes = (short)1;
                     bi.biBitCount = (short)bitsPerPixel;
                     bi.biCompression = BI_RGB;
@@ -155,7 +155,7 @@ namespace ZoomControlWPF.Utilities
                         {
                             for (var x = 0; x < width; x++)
                             {
-                                var i = ((y * width) / 8) + (x / 8);
+                                var i = (y * stride) + (x / 8);
                                 var p = pixelBuffer[i];
                                 if (p != 0x00)
                                 {

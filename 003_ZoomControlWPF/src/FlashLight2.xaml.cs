@@ -92,7 +92,7 @@ namespace ZoomControlWPF
             set { SetValue(DataPixelsProperty, value); }
         }
         //for maximize contrast operation - the data image size
-        public static readonly DependencyProperty DataPixelsSizesProperty = DependencyProperty.Register("DataPixelsSizes", typeof(Size), typeof(FlashLight2), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty DataPixelsSizesProperty = DependencyProperty.Register("DataPixelsSizes", typeof(Size), typeof(FlashLight2), new UIPropertyMetadata(new Size()));
         public Size DataPixelsSizes
         {
             get { return (Size)GetValue(DataPixelsSizesProperty); }

@@ -10,32 +10,34 @@ namespace ZoomControlWPF
     /// </summary>
     public partial class ProfileControl : UserControl
     {
-        double m_ProfileSize;
-        double m_ProfileHeight;
-        PointCollection m_ProfilePoints;
-        
+        public static readonly DependencyProperty ProfileSizeProperty =
+            DependencyProperty.Register("ProfileSize", typeof(double), typeof(ProfileControl), new PropertyMetadata(0.0));
+        public static readonly DependencyProperty ProfileHeightProperty =
+            DependencyProperty.Register("ProfileHeight", typeof(double), typeof(ProfileControl), new PropertyMetadata(0.0));
+        public static readonly DependencyProperty ProfilePointsProperty =
+            DependencyProperty.Register("ProfilePoints", typeof(PointCollection), typeof(ProfileControl), new PropertyMetadata(null));
+
         public double         ProfileSize
         {
-            get { return m_ProfileSize; }
-            set { m_ProfileSize = value; }
+            get { return (double)GetValue(ProfileSizeProperty); }
+            set { SetValue(ProfileSizeProperty, value); }
         }
         public double         ProfileHeight
         {
-            get { return m_ProfileHeight; }
-            set { m_ProfileHeight = value; }
+            get { return (double)GetValue(ProfileHeightProperty); }
+            set { SetValue(ProfileHeightProperty, value); }
         }
         /// <summary>
         /// The default is an empty collection. The setter replaces the whole collection.
         /// </summary>
         public PointCollection ProfilePoints
         {
-            get { return m_ProfilePoints; }
-            set { m_ProfilePoints = value; }
+            get { return (PointCollection)GetValue(ProfilePointsProperty); }
+            set { SetValue(ProfilePointsProperty, value); }
         }
         
         /// <summary>
-        /// These are plain CLR properties, not dependency properties. Changing them raises no
-        /// notification for bindings or layout.
+        /// The values set here are replaced by bindings made after construction.
         /// </summary>
         public ProfileControl()
         {

@@ -23,26 +23,19 @@ namespace ZoomControlWPF
     using CDRDATADBLib;
     using CDRImageProcessLib;
     using stdole;
-    using ZoomControlWPF.MaximusUsers;
+    using ZoomControlWPF.BeltavikUsers;
     using Cursor = System.Windows.Input.Cursor;
     using MouseEventHandler = System.Windows.Input.MouseEventHandler;
     using MessageBoxButtons = System.Windows.MessageBoxButton;
     using MessageBoxIcon = System.Windows.MessageBoxImage;
     using System.Threading;
     using System.Windows.Interop;
-    using ZoomControlWPF.Annotations;
 
     /// <summary>
     /// Interaction logic for ZoomControl.xaml
     /// </summary>
-    public partial class ZoomControl : UserControl, INotifyPropertyChanged, IDisposable, System.Windows.Markup.IComponentConnector
+    public partial class ZoomControl : UserControl, INotifyPropertyChanged, IDisposable
     {
-        public delegate void ImageSavedHandler(object sender, bool wasImageSaved);
-
-        public delegate void ChangeListChangedHandler(object sender, ICDRChangeList processedChangeList, ICDRChangeList undoChangeList);
-
-        public delegate void ImageChangedHandler(object sender, ICDRImage cdrImage);
-
         public bool UndoChangeItem(int pos)
         {
             var bRet = false;
@@ -74,9 +67,9 @@ namespace ZoomControlWPF
                 }
             }
 
-            if (!IsChangeListDirty() && ae != null)
+            if (!IsChangeListDirty() && ImageSaved != null)
             {
-                ae(this, false);
+                ImageSaved(this, false);
             }
 
             return bRet;
@@ -146,9 +139,9 @@ namespace ZoomControlWPF
                 pChangeList.CopyFrom((CDRChangeList)m_pProcessedChangeList);
             }
 
-            if (!IsChangeListDirty() && ae != null)
+            if (!IsChangeListDirty() && ImageSaved != null)
             {
-                ae(this, false);
+                ImageSaved(this, false);
             }
 
             return true;
@@ -225,7 +218,7 @@ namespace ZoomControlWPF
             int nRet = 0;
             nSize = ProcessedChangeList.Count;
 
-            if (nSize > 0)
+            while (nSize > 0 && nRet == 0)
             {
                 ICDRChangeItem pItem = ProcessedChangeList[nSize];
                 if (pItem != null)
@@ -319,9 +312,9 @@ namespace ZoomControlWPF
                 pChangeList.CopyFrom((CDRChangeList)m_pProcessedChangeList);
             }
 
-            if (ag != null && CDRImage != null)
+            if (ImageChanged != null && CDRImage != null)
             {
-                ag(this, CDRImage);
+                ImageChanged(this, CDRImage);
             }
             return bRet;
         }
@@ -350,9 +343,9 @@ namespace ZoomControlWPF
                     Mouse.OverrideCursor = null;
                 }));
 
-                if (ae != null)
+                if (ImageSaved != null)
                 {
-                    ae(this, false);
+                    ImageSaved(this, false);
                 }
 
                 m_thread = null;
@@ -396,9 +389,9 @@ namespace ZoomControlWPF
         {
             UndoChangeItem(newPosition);
             ProcessChangeList();
-            if (af != null)
+            if (ChangeListChanged != null)
             {
-                af(this, ProcessedChangeList, UndoChangeList);
+                ChangeListChanged(this, ProcessedChangeList, UndoChangeList);
             }
         }
 
@@ -406,9 +399,9 @@ namespace ZoomControlWPF
         {
             RedoChangeItem();
             ProcessChangeList();
-            if (af != null)
+            if (ChangeListChanged != null)
             {
-                af(this, ProcessedChangeList, UndoChangeList);
+                ChangeListChanged(this, ProcessedChangeList, UndoChangeList);
             }
         }
 
@@ -416,9 +409,9 @@ namespace ZoomControlWPF
         {
             UndoChangeItem(-1);
             ProcessChangeList();
-            if (af != null)
+            if (ChangeListChanged != null)
             {
-                af(this, ProcessedChangeList, UndoChangeList);
+                ChangeListChanged(this, ProcessedChangeList, UndoChangeList);
             }
         }
 
@@ -436,9 +429,9 @@ namespace ZoomControlWPF
                 {
                     m_strGlobalNote = dlg.textBoxGlobalNotes.Text;
                     CDRImage.Comments = m_strGlobalNote;
-                    if (ag != null)
+                    if (ImageChanged != null)
                     {
-                        ag(this, CDRImage);
+                        ImageChanged(this, CDRImage);
                         changed = true;
                     }
                 }
@@ -574,9 +567,9 @@ namespace ZoomControlWPF
 
                 if (bStatus)
                 {
-                    if (ae != null)
+                    if (ImageSaved != null)
                     {
-                        ae(this, false);
+                        ImageSaved(this, false);
                     }
                 }
             }
@@ -663,242 +656,5 @@ namespace ZoomControlWPF
             return bStatus;
         }
 
-
-        #region IComponentConnector Members
-
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-            {
-                return;
-            }
-            _contentLoaded = true;
-
-
-            System.Uri resourceLocater = new System.Uri("/ZoomControlWPF;component/zoomcontrol.xaml", System.UriKind.Relative);
-
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-
-
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        internal System.Delegate _CreateDelegate(System.Type delegateType, string handler)
-        {
-            return System.Delegate.CreateDelegate(delegateType, this, handler);
-        }
-
-
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this.zoomControl = ((ZoomControlWPF.ZoomControl)(target));
-
-                    this.zoomControl.Loaded += new System.Windows.RoutedEventHandler(this.zoomControl_Loaded);
-
-                    this.zoomControl.Unloaded += new System.Windows.RoutedEventHandler(this.zoomControl_Unloaded);
-
-                    return;
-                case 2:
-                    ((System.Windows.Input.CommandBinding)(target)).Executed += new System.Windows.Input.ExecutedRoutedEventHandler(this.SkyWriterContextMenu_Executed);
-
-                    ((System.Windows.Input.CommandBinding)(target)).CanExecute += new System.Windows.Input.CanExecuteRoutedEventHandler(this.SkyWriterContextMenu_CanExecute);
-
-                    return;
-                case 3:
-                    ((System.Windows.Input.CommandBinding)(target)).Executed += new System.Windows.Input.ExecutedRoutedEventHandler(this.MouseMode_Executed);
-
-                    ((System.Windows.Input.CommandBinding)(target)).CanExecute += new System.Windows.Input.CanExecuteRoutedEventHandler(this.MouseMode_CanExecute);
-
-                    return;
-                case 4:
-                    ((System.Windows.Input.CommandBinding)(target)).Executed += new System.Windows.Input.ExecutedRoutedEventHandler(this.CommandXmlParams_Executed);
-
-                    ((System.Windows.Input.CommandBinding)(target)).CanExecute += new System.Windows.Input.CanExecuteRoutedEventHandler(this.CommandXmlParams_CanExecute);
-
-                    return;
-                case 5:
-                    ((System.Windows.Input.CommandBinding)(target)).Executed += new System.Windows.Input.ExecutedRoutedEventHandler(this.CommandCurrentUserTask_Executed);
-
-                    ((System.Windows.Input.CommandBinding)(target)).CanExecute += new System.Windows.Input.CanExecuteRoutedEventHandler(this.CommandCurrentUserTask_CanExecute);
-
-                    return;
-                case 6:
-                    ((System.Windows.Input.CommandBinding)(target)).Executed += new System.Windows.Input.ExecutedRoutedEventHandler(this.CommandEditUsers_Executed);
-
-                    ((System.Windows.Input.CommandBinding)(target)).CanExecute += new System.Windows.Input.CanExecuteRoutedEventHandler(this.CommandEditUsers_CanExecute);
-
-                    return;
-                case 7:
-                    this.gridMasterParent = ((System.Windows.Controls.Grid)(target));
-                    return;
-                case 8:
-                    this.gridMaster = ((System.Windows.Controls.Grid)(target));
-
-                    this.gridMaster.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.image_MouseLeftButtonDown);
-
-                    this.gridMaster.MouseLeftButtonUp += new System.Windows.Input.MouseButtonEventHandler(this.image_MouseLeftButtonUp);
-
-                    this.gridMaster.MouseRightButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.image_MouseRightButtonDown);
-
-                    this.gridMaster.MouseRightButtonUp += new System.Windows.Input.MouseButtonEventHandler(this.image_MouseRightButtonUp);
-
-                    this.gridMaster.MouseMove += new System.Windows.Input.MouseEventHandler(this.image_MouseMove);
-
-                    this.gridMaster.MouseWheel += new System.Windows.Input.MouseWheelEventHandler(this.image_MouseWheel);
-
-                    return;
-                case 9:
-                    this.viewBoxPanelColorize = ((System.Windows.Controls.Viewbox)(target));
-
-                    this.viewBoxPanelColorize.SizeChanged += new System.Windows.SizeChangedEventHandler(this.viewBoxPanelColorize_SizeChanged);
-
-                    return;
-                case 10:
-                    this.colorizeEffect = ((ZoomControlWPF.Shaders.ColorizeEffect)(target));
-                    return;
-                case 11:
-                    this.viewBoxPanelImageParent = ((System.Windows.Controls.Viewbox)(target));
-                    return;
-                case 12:
-                    this.brightnessContrastEffect = ((ZoomControlWPF.Shaders.BrightnessContrastEffect)(target));
-                    return;
-                case 13:
-                    this.imageRoot = ((System.Windows.Controls.Grid)(target));
-                    return;
-                case 14:
-                    this.imageGrid = ((System.Windows.Controls.Grid)(target));
-
-                    this.imageGrid.LayoutUpdated += new System.EventHandler(this.imageGrid_LayoutUpdated);
-
-                    return;
-                case 15:
-                    this.scaleTransform = ((System.Windows.Media.ScaleTransform)(target));
-
-                    this.scaleTransform.Changed += new System.EventHandler(this.scaleTransform_Changed);
-
-                    return;
-                case 16:
-                    this.translateTransform = ((System.Windows.Media.TranslateTransform)(target));
-
-                    this.translateTransform.Changed += new System.EventHandler(this.translateTransform_Changed);
-
-                    return;
-                case 17:
-                    this.scaleViewboxTransform = ((System.Windows.Media.ScaleTransform)(target));
-                    return;
-                case 18:
-                    this.rotateViewboxTransform = ((System.Windows.Media.RotateTransform)(target));
-                    return;
-                case 19:
-                    this.imageStack = ((System.Windows.Controls.Grid)(target));
-                    return;
-                case 20:
-                    this.imageSourceSmooth = ((System.Windows.Controls.Image)(target));
-                    return;
-                case 21:
-                    this.imageSourceSharp = ((System.Windows.Controls.Image)(target));
-                    return;
-                case 22:
-                    this.vbOverlay = ((System.Windows.Controls.Viewbox)(target));
-                    return;
-                case 23:
-                    this.gridOverlays = ((System.Windows.Controls.Grid)(target));
-                    return;
-                case 24:
-                    this.canvasGrid = ((System.Windows.Controls.Canvas)(target));
-                    return;
-                case 25:
-                    this.flashlightCanvas2 = ((System.Windows.Controls.Canvas)(target));
-                    return;
-                case 26:
-                    this.flashControl = ((ZoomControlWPF.FlashLight2)(target));
-                    return;
-                case 27:
-                    this.canvasMeasureMulti = ((System.Windows.Controls.Canvas)(target));
-                    return;
-                case 28:
-                    this.inkCanvasSourceAnnotations = ((System.Windows.Controls.InkCanvas)(target));
-                    return;
-                case 29:
-                    this.bitmapAnnotations = ((System.Windows.Controls.Image)(target));
-                    return;
-                case 30:
-                    this.canvasProfile = ((System.Windows.Controls.Canvas)(target));
-                    return;
-                case 31:
-                    this.zoomProfile = ((ZoomControlWPF.ProfileControl)(target));
-                    return;
-                case 32:
-                    this.gridOverlayControl = ((System.Windows.Controls.Grid)(target));
-                    return;
-                case 33:
-                    this.notesCanvas = ((System.Windows.Controls.Canvas)(target));
-
-                    this.notesCanvas.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.NoteControl_OnMouseLeftButtonDown);
-
-                    return;
-                case 34:
-                    this.canvasTicks = ((System.Windows.Controls.Canvas)(target));
-
-                    this.canvasTicks.SizeChanged += new System.Windows.SizeChangedEventHandler(this.canvasTicks_SizeChanged);
-
-                    return;
-                case 35:
-                    this.miniWindowZoomRect = ((System.Windows.Shapes.Rectangle)(target));
-                    return;
-                case 36:
-                    this.rectZoomWindow = ((System.Windows.Shapes.Rectangle)(target));
-                    return;
-                case 37:
-                    this.debugLut = ((System.Windows.Controls.Grid)(target));
-                    return;
-                case 38:
-                    this.progressPanel = ((System.Windows.Controls.StackPanel)(target));
-                    return;
-                case 39:
-                    this.progressBar = ((ZoomControlWPF.CircularProgressBar)(target));
-                    return;
-                case 40:
-                    this.progressMessage = ((System.Windows.Controls.TextBlock)(target));
-                    return;
-                case 41:
-                    this.demoModePanel = ((System.Windows.Controls.StackPanel)(target));
-                    return;
-                case 42:
-                    this.demoModeLabel = ((System.Windows.Controls.TextBlock)(target));
-                    return;
-                case 43:
-                    this.blenderControls = ((System.Windows.Controls.StackPanel)(target));
-                    return;
-                case 44:
-                    this.sliderBlend = ((System.Windows.Controls.Slider)(target));
-                    return;
-                case 45:
-                    this.Less = ((System.Windows.Controls.TextBlock)(target));
-                    return;
-                case 46:
-                    this.More = ((System.Windows.Controls.TextBlock)(target));
-                    return;
-                case 47:
-                    this.btnSavePref = ((System.Windows.Controls.Button)(target));
-
-                    this.btnSavePref.Click += new System.Windows.RoutedEventHandler(this.btnSavePref_Click);
-
-                    return;
-            }
-            this._contentLoaded = true;
-        }
-
-        #endregion
     }
 }

@@ -1013,7 +1013,7 @@ namespace ZoomControlWPF
                 ptNote.Y = noteArgs.NoteCoordinate.Y;
 
                 // Get the CDRNoteList object from our image - should never be null...
-                CDRDATADBLib.CDRNoteList noteList = CDRImage.GetNoteList();
+                CDRDATADBLib.ICDRNoteList noteList = CDRImage.GetNoteList();
 
                 //Delete note out of note list
                 // Note lists start at index 1

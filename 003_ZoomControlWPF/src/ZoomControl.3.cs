@@ -33,12 +33,12 @@ namespace ZoomControlWPF
                 notePoint.X = noteArgs.NoteCoordinate.X;
                 notePoint.Y = noteArgs.NoteCoordinate.Y;
 
-                CDRNoteList pNoteList = CDRImage.GetNoteList();
+                ICDRNoteList pNoteList = CDRImage.GetNoteList();
 
                 // The note list is indexed from 1.
                 for (int j = 1; j <= pNoteList.Count; j++)
                 {
-                    CDRNoteItem pNote = pNoteList[j];
+                    ICDRNoteItem pNote = pNoteList[j];
                     // The note is found by exact coordinate match. Every note at that point gets
                     // the new text, and if none matches nothing changes.
                     if (pNote != null && pNote.XCoord == notePoint.X && pNote.YCoord == notePoint.Y)

@@ -50,7 +50,7 @@ namespace ZoomControlWPF
                     {
                         pos = nSize;
                     }
-                    CDRChangeItem pItem = m_pProcessedChangeList[pos];
+                    ICDRChangeItem pItem = m_pProcessedChangeList[pos];
                     if (pItem != null)
                     {
                         m_pUndoChangeList.Add(pItem);
@@ -88,7 +88,7 @@ namespace ZoomControlWPF
             nSize = m_pUndoChangeList.Count;
             if (nSize > 0)
             {
-                CDRChangeItem pItem = m_pUndoChangeList[nSize];
+                ICDRChangeItem pItem = m_pUndoChangeList[nSize];
                 if (pItem != null)
                 {
                     m_pUndoChangeList.Remove(nSize);
@@ -111,7 +111,7 @@ namespace ZoomControlWPF
                         else
                         {
                             // grow the list by one by appending a copy of the last item
-                            CDRChangeItem pLastItem = m_pProcessedChangeList[i];
+                            ICDRChangeItem pLastItem = m_pProcessedChangeList[i];
                             if (pLastItem != null)
                             {
                                 m_pProcessedChangeList.Add(pLastItem);
@@ -120,7 +120,7 @@ namespace ZoomControlWPF
                             // we need to add the item at the position in the list
                             while ((i > 0) && (i > UndonePos))
                             {
-                                CDRChangeItem pMoveItem = m_pProcessedChangeList[i - 1];
+                                ICDRChangeItem pMoveItem = m_pProcessedChangeList[i - 1];
                                 if (pMoveItem != null)
                                 {
                                     m_pProcessedChangeList[i] = pMoveItem;
@@ -244,7 +244,7 @@ namespace ZoomControlWPF
             var bRet = false;
 
             int nPosition = 0;
-            CDRChangeItem pItem = new CDRChangeItem();
+            ICDRChangeItem pItem = new CDRChangeItem();
             if (pItem != null)
             {
                 DateTime timeCur = DateTime.Now;
@@ -550,7 +550,7 @@ namespace ZoomControlWPF
                     //update smooth image lut
                     if (CDRImageSmooth != null)
                     {
-                        CDRImageLUT pImageLut = CDRImageSmooth.GetImageLUT();
+                        ICDRImageLUT pImageLut = CDRImageSmooth.GetImageLUT();
                         if (pImageLut != null)
                         {
                             imageVersion.GetImageLUT().CopyFrom(pImageLut);

@@ -495,7 +495,7 @@ namespace ZoomControlWPF
 
                     data.reset = false;
 
-                    AddChangeItem(PROCESS_OP.CONTRAST_BRIGHTNESS_OP, data);
+                    AddChangeItem((short)PROCESS_OP.CONTRAST_BRIGHTNESS_OP, data);
 
                     e.Handled = true;
                     break;

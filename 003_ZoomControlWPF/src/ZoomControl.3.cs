@@ -1297,10 +1297,10 @@ namespace ZoomControlWPF
                 }
             }
 
-            if (pItem != null)
+            if (pItem != null && Marshal.IsComObject(pItem))
             {
                 // The item's COM reference is released here. The caller must not use the item
-                // after passing it in.
+                // after passing it in. A managed item (the stand-ins' lists) has none.
                 Marshal.ReleaseComObject(pItem);
             }
 

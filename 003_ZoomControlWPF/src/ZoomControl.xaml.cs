@@ -178,11 +178,12 @@ namespace ZoomControlWPF
             if (CDRImageSmooth != null)
                 Marshal.FinalReleaseComObject(CDRImageSmooth);
 
-            if (OriginalChangeList != null)
+            // The change lists may be managed lists, which hold no COM reference to release.
+            if (OriginalChangeList != null && Marshal.IsComObject(OriginalChangeList))
                 Marshal.FinalReleaseComObject(OriginalChangeList);
-            if (ProcessedChangeList != null)
+            if (ProcessedChangeList != null && Marshal.IsComObject(ProcessedChangeList))
                 Marshal.FinalReleaseComObject(ProcessedChangeList);
-            if (UndoChangeList != null)
+            if (UndoChangeList != null && Marshal.IsComObject(UndoChangeList))
                 Marshal.FinalReleaseComObject(UndoChangeList);
 
             CDRImageOriginal = null;

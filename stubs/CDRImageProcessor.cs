@@ -144,7 +144,8 @@ namespace CDRImageProcessLib
             if (image == null)
                 return;
             byte[] buffer = image.GetPixelsSingleDim(out int width, out short depth) as byte[];
-            if (buffer == null || width <= 0)
+            // Colour images (more than 16 bits a pixel) are left as they were.
+            if (buffer == null || width <= 0 || depth > 16)
                 return;
             int size = depth > 8 ? 2 : 1;
             int max = (1 << depth) - 1;

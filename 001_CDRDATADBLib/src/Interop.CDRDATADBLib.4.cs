@@ -38,12 +38,14 @@ namespace CDRDATADBLib {
   }
   
   /// <summary>
-  /// Dual-interface COM import: TypeLibType 4160 marks it dispatchable and dual, so calls go
-  /// through the vtable in declaration order. Reordering members breaks the binding.
+  /// Dual-interface COM import: TypeLibType 4160 marks it dispatchable and dual. The declaration
+  /// lacks several of the server's properties, so its order is not the server's vtable: calls
+  /// bind through IDispatch by DispId, and members must keep their ids.
   /// </summary>
   [ComImport()]
   [Guid("5DAFC314-673A-415E-81CB-C4ABD9F2394C")]
   [TypeLibType((short)(4160))]
+  [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
   public interface ICDRImage : IDispatchPixels {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(8)]
@@ -174,8 +176,7 @@ namespace CDRDATADBLib {
     
     /// <summary>
     /// The picture, size, dimensions, calibration and comment members below are the ones
-    /// ICDRImage2 and ICDRImage3 also declare, with the same DispIds. They come after the
-    /// members above so that those keep their vtable slots.
+    /// ICDRImage2 and ICDRImage3 also declare, with the same DispIds.
     /// </summary>
     [DispId(10)]
     [ComAliasName("stdole.IPictureDisp")]

@@ -3,11 +3,11 @@ namespace CDRDATADBLib
     
     
     /// <summary>
-    /// This interface is consumed only through COM: each member's DispId and its position in the
-    /// declaration must match the type library, so members must not be reordered, renamed in the
-    /// library or given new ids. Because it derives from ICDRImage, the base interface's slots come
-    /// first in the vtable and this declaration adds to them.
+    /// This interface is consumed only through COM: each member's DispId must match the type
+    /// library. Like ICDRImage, the declaration lacks some of the server's properties, so calls
+    /// bind through IDispatch by DispId rather than by vtable position.
     /// </summary>
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("95458B50-3A47-11D5-81CE-00B0D0403E92")]
@@ -608,8 +608,7 @@ namespace CDRDATADBLib
         ICDRImageLUT GetBlueLUT();
         
         /// <summary>
-        /// Photometric is the one ICDRImage3 declares with the same DispId; it comes last so the
-        /// members above keep their vtable slots.
+        /// Photometric is the one ICDRImage3 declares with the same DispId.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(2217)]
         CDRDATADBLib.PHOTOMETRIC_REPRESENTATION Photometric

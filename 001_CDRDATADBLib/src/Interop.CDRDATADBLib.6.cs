@@ -5,9 +5,10 @@ namespace CDRDATADBLib {
     
     /// <summary>
     /// TypeLibType 4160 combines the dual flag (64) with the dispatchable flag (4096), so callers
-    /// may bind through the vtable or through IDispatch. Both paths must stay valid, and the DispId
-    /// values below must keep matching the type library.
+    /// may bind through the vtable or through IDispatch. Calls bind through IDispatch, as for
+    /// ICDRImage and ICDRImage2, and the DispId values below must keep matching the type library.
     /// </summary>
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
     [System.Runtime.InteropServices.GuidAttribute("089EB830-657D-415F-991E-2F2B65F59AF7")]
     [System.Runtime.InteropServices.ComImportAttribute()]
@@ -714,7 +715,8 @@ namespace CDRDATADBLib {
         
         /// <summary>
         /// The annotations as a 1-bit bitmap picture and the processing metadata XML, both kept
-        /// with the image. Their DispIds are not known here, so none is given.
+        /// with the image. Their DispIds are not known here, so none is given and the call binds
+        /// by name.
         /// </summary>
         [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.IPictureDisp")]
         stdole.IPictureDisp AnnotationsBitmap {

@@ -1037,6 +1037,8 @@ namespace ZoomControlWPF
                        Rotate = 0;
                        FlipHorizontal = false;
                        FlipVertical = false;
+                       scaleViewboxTransform.ScaleX = 1;
+                       scaleViewboxTransform.ScaleY = 1;
                        break;
                     case PROCESS_OP.ROTATE_180_OP:
                     case PROCESS_OP.FLIP_UP_DOWN_OP:
@@ -1312,6 +1314,10 @@ namespace ZoomControlWPF
             Rotate = 0;
             FlipVertical = false;
             FlipHorizontal = false;
+            // Each flip negated the axis that the rotation of its time gave, so clearing the flags
+            // after another rotation can leave an axis negated: the scale is set back as well.
+            scaleViewboxTransform.ScaleX = 1;
+            scaleViewboxTransform.ScaleY = 1;
             Contrast = 1;
             Brightness = 0;
             Colorize = false;

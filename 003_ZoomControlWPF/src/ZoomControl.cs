@@ -329,7 +329,8 @@ namespace ZoomControlWPF
 
                         // rotate/orient the profile on mouse up, but not mouse down (it's ugly on mouse down)
                         profilePositionInfo.Top = ptProfileTL.Y - profileData.ProfileHeight;
-                        profilePositionInfo.Left = 0;
+                        // The graph starts at the image's first column, wherever zoom and pan put it.
+                        profilePositionInfo.Left = xfrmProfile.Transform(new Point(0, ptImageGridClick.Y)).X;
 
                         profilePositionInfo.RotateX = 0;
                         profilePositionInfo.RotateY = 0;
@@ -360,7 +361,7 @@ namespace ZoomControlWPF
                         // A vertical profile is drawn turned by 90 degrees, so it is offset to the
                         // right of the clicked column by its height.
                         profilePositionInfo.Angle = 90;
-                        profilePositionInfo.Top = 0; 
+                        profilePositionInfo.Top = xfrmProfile.Transform(new Point(ptImageGridClick.X, 0)).Y;
                         profilePositionInfo.Left = ptProfileTR.X + profileData.ProfileHeight; 
 
                         e.Handled = true;

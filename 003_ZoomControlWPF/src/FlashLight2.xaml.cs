@@ -48,8 +48,8 @@ namespace ZoomControlWPF
             set { SetValue(VisualShiftProperty, value); }
         }
         /// <summary>
-        /// The same point sets the brush viewbox origin and, for max contrast, the pixel offset
-        /// into DataPixels. The max-contrast LUT is rebuilt only here, so it follows lens moves,
+        /// The same point sets the origin of the brush viewbox, the lens-sized block of the image
+        /// under the lens, and, for max contrast, the pixel offset into DataPixels. The max-contrast LUT is rebuilt only here, so it follows lens moves,
         /// not operation changes.
         /// </summary>
         static void OnVisualShiftChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -59,7 +59,7 @@ namespace ZoomControlWPF
             {
                
                 Point upperCorner = (Point)e.NewValue;
-                f2._visualBrush.Viewbox = new Rect(upperCorner, new Size(1,1));
+                f2._visualBrush.Viewbox = new Rect(upperCorner, new Size(f2.Width, f2.Height));
                 if (f2.FlashOperation == FLASHLIGHT_OPERATION.FLASHLIGHT_MAXCONTRAST)
                 {
                     byte[] LUT = f2.CreateMaxContrastLUT(upperCorner);

@@ -218,7 +218,7 @@ namespace ZoomControlWPF
             int nRet = 0;
             nSize = ProcessedChangeList.Count;
 
-            while (nSize > 0 && nRet == 0)
+            if (nSize > 0)
             {
                 ICDRChangeItem pItem = ProcessedChangeList[nSize];
                 if (pItem != null)

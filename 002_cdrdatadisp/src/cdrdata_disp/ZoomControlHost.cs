@@ -280,6 +280,21 @@ unsafe internal partial class Module1
         }
     }
 
+    /// <summary>
+    /// Load the image of a dispatch wrapper into the WPF Zoom control
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    static internal bool LoadCDRImage(CZoomImageCtrl* e, cdrdata_disp.ICDRImage* pImage)
+    {
+        bool value = false;
+        if (ManagedData(e).m_ZoomControlWPF != null && Module1.IsDispatchValid((COleDispatchDriver*)pImage))
+        {
+            // The wrapper's first field is the image's IDispatch
+            value = ManagedData(e).m_ZoomControlWPF.LoadCDRImage(Marshal.GetObjectForIUnknown(new IntPtr(*((int*)pImage))));
+        }
+        return value;
+    }
+
     static internal void ResetCalibration(CZoomImageCtrl* e)
     {
         if (ManagedData(e).m_ZoomControlWPF != null)

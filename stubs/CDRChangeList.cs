@@ -24,7 +24,8 @@ namespace CDRDATADBLib
         /// </summary>
         public void CopyFrom(ICDRChangeList ChangeList)
         {
-            for (int i = 1, n = ChangeList.Count; i <= n; i++)
+            int count = ChangeList.Count;
+            for (int i = 1; i <= count; i++)
             {
                 CDRChangeItem item = new CDRChangeItemClass();
                 item.CopyFrom(ChangeList[i]);
@@ -38,7 +39,7 @@ namespace CDRDATADBLib
     /// </summary>
     public class CDRChangeItemClass : CDRChangeItem
     {
-        private byte[] data;
+        private byte[] m_Data;
 
         public string ChangeUID { get; set; }
 
@@ -48,17 +49,23 @@ namespace CDRDATADBLib
 
         public short ChangeOp { get; set; }
 
-        public int DataLength => data == null ? 0 : data.Length;
+        public int DataLength
+        {
+            get { return m_Data == null ? 0 : m_Data.Length; }
+        }
 
-        public object GetData() => data == null ? null : data.Clone();
+        public object GetData()
+        {
+            return m_Data == null ? null : m_Data.Clone();
+        }
 
         public void SetData(ref object pArray, int Length)
         {
-            data = null;
+            m_Data = null;
             if (pArray != null)
             {
-                data = new byte[Length];
-                Buffer.BlockCopy((Array)pArray, 0, data, 0, Length);
+                m_Data = new byte[Length];
+                Buffer.BlockCopy((Array)pArray, 0, m_Data, 0, Length);
             }
         }
 

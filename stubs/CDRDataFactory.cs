@@ -12,6 +12,9 @@ namespace CDRDATADBLib
         /// <summary>
         /// A new image of the server, tied to no series or record until the caller fills it.
         /// </summary>
-        public CDRImage CreateUnassignedImage() => new CDRImageClass();
+        public CDRImage CreateUnassignedImage()
+        {
+            return new CDRImageClass();
+        }
     }
 }

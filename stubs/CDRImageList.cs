@@ -11,15 +11,21 @@ namespace CDRDATADBLib
 
     public class CDRImageList : ICDRImageList
     {
-        private readonly ICDRImage[] images;
+        private readonly ICDRImage[] m_Images;
 
         public CDRImageList(params ICDRImage[] images)
         {
-            this.images = images;
+            m_Images = images;
         }
 
-        public int Count => images.Length;
+        public int Count
+        {
+            get { return m_Images.Length; }
+        }
 
-        public ICDRImage this[int Index] => images[Index - 1];
+        public ICDRImage this[int Index]
+        {
+            get { return m_Images[Index - 1]; }
+        }
     }
 }

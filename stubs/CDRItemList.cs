@@ -7,24 +7,39 @@ namespace CDRDATADBLib
 
     public abstract class CDRItemList<TItem>
     {
-        private readonly List<TItem> items = new List<TItem>();
+        private readonly List<TItem> m_Items = new List<TItem>();
 
         public string ImageUID { get; set; }
 
-        public int Count => items.Count;
+        public int Count
+        {
+            get { return m_Items.Count; }
+        }
 
         public TItem this[int Index]
         {
-            get => items[Index - 1];
-            set => items[Index - 1] = value;
+            get { return m_Items[Index - 1]; }
+            set { m_Items[Index - 1] = value; }
         }
 
-        public void Add(TItem Item) => items.Add(Item);
+        public void Add(TItem Item)
+        {
+            m_Items.Add(Item);
+        }
 
-        public void Remove(int Index) => items.RemoveAt(Index - 1);
+        public void Remove(int Index)
+        {
+            m_Items.RemoveAt(Index - 1);
+        }
 
-        public void Clear() => items.Clear();
+        public void Clear()
+        {
+            m_Items.Clear();
+        }
 
-        public IEnumerator GetEnumerator() => items.GetEnumerator();
+        public IEnumerator GetEnumerator()
+        {
+            return m_Items.GetEnumerator();
+        }
     }
 }

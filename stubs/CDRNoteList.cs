@@ -23,7 +23,8 @@ namespace CDRDATADBLib
         /// </summary>
         public void CopyFrom(ICDRNoteList NoteList)
         {
-            for (int i = 1, n = NoteList.Count; i <= n; i++)
+            int count = NoteList.Count;
+            for (int i = 1; i <= count; i++)
             {
                 CDRNoteItem item = new CDRNoteItemClass();
                 item.CopyFrom(NoteList[i]);

@@ -8,8 +8,13 @@ namespace CustomColorPicker
 
     public class CustomColorDialog : Window
     {
-        private readonly Slider[] sliders = new Slider[3];
-        private readonly Border preview = new Border { Height = 40, Margin = new Thickness(4), Background = Brushes.Black };
+        private readonly Slider[] m_Sliders = new Slider[3];
+        private readonly Border m_Preview = new Border
+        {
+            Height = 40,
+            Margin = new Thickness(4),
+            Background = Brushes.Black
+        };
 
         public CustomColorDialog()
         {
@@ -24,31 +29,67 @@ namespace CustomColorPicker
             string[] names = { "Red", "Green", "Blue" };
             for (int i = 0; i < 3; i++)
             {
-                sliders[i] = new Slider { Maximum = 255, IsSnapToTickEnabled = true, TickFrequency = 1, Margin = new Thickness(4, 0, 4, 4) };
-                sliders[i].ValueChanged += (s, e) => preview.Background = new SolidColorBrush(SelectedColor);
+                m_Sliders[i] = new Slider
+                {
+                    Maximum = 255,
+                    IsSnapToTickEnabled = true,
+                    TickFrequency = 1,
+                    Margin = new Thickness(4, 0, 4, 4)
+                };
+                m_Sliders[i].ValueChanged += Slider_ValueChanged;
                 panel.Children.Add(new TextBlock { Text = names[i], Margin = new Thickness(4, 4, 4, 0) });
-                panel.Children.Add(sliders[i]);
+                panel.Children.Add(m_Sliders[i]);
             }
-            panel.Children.Add(preview);
+            panel.Children.Add(m_Preview);
 
-            Button ok = new Button { Content = "OK", IsDefault = true, Width = 70, Margin = new Thickness(4) };
-            ok.Click += (s, e) => DialogResult = true;
-            StackPanel buttons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
-            buttons.Children.Add(ok);
-            buttons.Children.Add(new Button { Content = "Cancel", IsCancel = true, Width = 70, Margin = new Thickness(4) });
+            Button buttonOK = new Button
+            {
+                Content = "OK",
+                IsDefault = true,
+                Width = 70,
+                Margin = new Thickness(4)
+            };
+            buttonOK.Click += buttonOK_Click;
+            StackPanel buttons = new StackPanel
+            {
+                Orientation = Orientation.Horizontal,
+                HorizontalAlignment = HorizontalAlignment.Right
+            };
+            buttons.Children.Add(buttonOK);
+            buttons.Children.Add(new Button
+            {
+                Content = "Cancel",
+                IsCancel = true,
+                Width = 70,
+                Margin = new Thickness(4)
+            });
             panel.Children.Add(buttons);
             Content = panel;
         }
 
         public Color SelectedColor
         {
-            get => Color.FromRgb((byte)sliders[0].Value, (byte)sliders[1].Value, (byte)sliders[2].Value);
+            get
+            {
+                return Color.FromRgb((byte)m_Sliders[0].Value, (byte)m_Sliders[1].Value,
+                    (byte)m_Sliders[2].Value);
+            }
             set
             {
-                sliders[0].Value = value.R;
-                sliders[1].Value = value.G;
-                sliders[2].Value = value.B;
+                m_Sliders[0].Value = value.R;
+                m_Sliders[1].Value = value.G;
+                m_Sliders[2].Value = value.B;
             }
+        }
+
+        private void Slider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        {
+            m_Preview.Background = new SolidColorBrush(SelectedColor);
+        }
+
+        private void buttonOK_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
         }
     }
 }

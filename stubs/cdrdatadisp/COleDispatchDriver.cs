@@ -24,28 +24,28 @@ unsafe internal partial class Module1
     /// <summary>
     /// Copy a dispatch driver: share the source's IDispatch and own a reference to it
     /// </summary>
-    internal static void anj(COleDispatchDriver* e, COleDispatchDriver* p0)
+    internal static void anj(COleDispatchDriver* driver, COleDispatchDriver* source)
     {
-        e->m_lpDispatch = p0->m_lpDispatch;
-        if (e->m_lpDispatch != 0)
+        driver->m_lpDispatch = source->m_lpDispatch;
+        if (driver->m_lpDispatch != 0)
         {
-            Marshal.AddRef(new IntPtr(e->m_lpDispatch));
+            Marshal.AddRef(new IntPtr(driver->m_lpDispatch));
         }
-        e->m_bAutoRelease = 1;
+        driver->m_bAutoRelease = 1;
     }
 
     /// <summary>
     /// Release the IDispatch if the driver owns it, and detach it
     /// </summary>
-    internal static void ank(COleDispatchDriver* e)
+    internal static void ank(COleDispatchDriver* driver)
     {
-        if (e->m_lpDispatch != 0)
+        if (driver->m_lpDispatch != 0)
         {
-            if (e->m_bAutoRelease != 0)
+            if (driver->m_bAutoRelease != 0)
             {
-                Marshal.Release(new IntPtr(e->m_lpDispatch));
+                Marshal.Release(new IntPtr(driver->m_lpDispatch));
             }
-            e->m_lpDispatch = 0;
+            driver->m_lpDispatch = 0;
         }
     }
 }

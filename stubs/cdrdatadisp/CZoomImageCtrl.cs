@@ -7,71 +7,87 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 0x1f0)]
 internal unsafe struct CZoomImageCtrl
 {
-    /// <summary>Window of the HwndSource that hosts the ZoomControl, 0 when there is none</summary>
-    [FieldOffset(0x1dc)] public int m_hWndZoomControl;
+    /// <summary>
+    /// Window of the HwndSource that hosts the ZoomControl, 0 when there is none
+    /// </summary>
+    [FieldOffset(0x1dc)]
+    public int m_hWndZoomControl;
 
-    /// <summary>GCHandle slot of the control's CManagedData</summary>
-    [FieldOffset(0x1e8)] public ManagedHandleRef m_ManagedData;
+    /// <summary>
+    /// GCHandle slot of the control's CManagedData
+    /// </summary>
+    [FieldOffset(0x1e8)]
+    public ManagedHandleRef m_ManagedData;
 
-    /// <summary>GCHandle slot of the control's MiniZoomWnd</summary>
-    [FieldOffset(0x1ec)] public MiniZoomHandleRef m_MiniZoomWnd;
+    /// <summary>
+    /// GCHandle slot of the control's MiniZoomWnd
+    /// </summary>
+    [FieldOffset(0x1ec)]
+    public MiniZoomHandleRef m_MiniZoomWnd;
 
-    /// <summary>The container's event sink: each event arrives with the control that fires it,
-    /// its name and its parameters, as COleControl::FireEvent hands them on</summary>
+    /// <summary>
+    /// The container's event sink: each event arrives with the control that fires it,
+    /// its name and its parameters, as COleControl::FireEvent hands them on
+    /// </summary>
     public static Action<IntPtr, string, object[]> Container;
 
-    private static void FireEvent(CZoomImageCtrl* e, string name, params object[] args)
+    private static void FireEvent(CZoomImageCtrl* control, string name, params object[] args)
     {
-        Container?.Invoke(new IntPtr(e), name, args);
+        Action<IntPtr, string, object[]> container = Container;
+        if (container != null)
+        {
+            container.Invoke(new IntPtr(control), name, args);
+        }
     }
 
-    public static void FireZoomScaleChanged(CZoomImageCtrl* e, double scale)
+    public static void FireZoomScaleChanged(CZoomImageCtrl* control, double scale)
     {
-        FireEvent(e, "ZoomScaleChanged", scale);
+        FireEvent(control, "ZoomScaleChanged", scale);
     }
 
-    public static void FireTranslateChanged(CZoomImageCtrl* e, double x, double y)
+    public static void FireTranslateChanged(CZoomImageCtrl* control, double x, double y)
     {
-        FireEvent(e, "TranslateChanged", x, y);
+        FireEvent(control, "TranslateChanged", x, y);
     }
 
-    public static void FireBrightnessContrastChanged(CZoomImageCtrl* e, double brightness, double contrast)
+    public static void FireBrightnessContrastChanged(CZoomImageCtrl* control, double brightness,
+        double contrast)
     {
-        FireEvent(e, "BrightnessContrastChanged", brightness, contrast);
+        FireEvent(control, "BrightnessContrastChanged", brightness, contrast);
     }
 
-    public static void FirePixelValue(CZoomImageCtrl* e, double x, double y, int color)
+    public static void FirePixelValue(CZoomImageCtrl* control, double x, double y, int color)
     {
-        FireEvent(e, "PixelValue", x, y, color);
+        FireEvent(control, "PixelValue", x, y, color);
     }
 
-    public static void FireMeasurementsChanged(CZoomImageCtrl* e, double totalDistance)
+    public static void FireMeasurementsChanged(CZoomImageCtrl* control, double totalDistance)
     {
-        FireEvent(e, "MeasurementsChanged", totalDistance);
+        FireEvent(control, "MeasurementsChanged", totalDistance);
     }
 
-    public static void FireImageChanged(CZoomImageCtrl* e, object image)
+    public static void FireImageChanged(CZoomImageCtrl* control, object image)
     {
-        FireEvent(e, "ImageChanged", image);
+        FireEvent(control, "ImageChanged", image);
     }
 
-    public static void FireMouseModeChanged(CZoomImageCtrl* e, int mouseMode)
+    public static void FireMouseModeChanged(CZoomImageCtrl* control, int mouseMode)
     {
-        FireEvent(e, "MouseModeChanged", mouseMode);
+        FireEvent(control, "MouseModeChanged", mouseMode);
     }
 
-    public static void FireImageSaved(CZoomImageCtrl* e, bool wasImageSaved)
+    public static void FireImageSaved(CZoomImageCtrl* control, bool wasImageSaved)
     {
-        FireEvent(e, "ImageSaved", wasImageSaved);
+        FireEvent(control, "ImageSaved", wasImageSaved);
     }
 
-    public static void FirePropertyChanged(CZoomImageCtrl* e, string propertyName)
+    public static void FirePropertyChanged(CZoomImageCtrl* control, string propertyName)
     {
-        FireEvent(e, "PropertyChanged", propertyName);
+        FireEvent(control, "PropertyChanged", propertyName);
     }
 
-    public static void FireUserProfilesChanged(CZoomImageCtrl* e, string propertyName)
+    public static void FireUserProfilesChanged(CZoomImageCtrl* control, string propertyName)
     {
-        FireEvent(e, "UserProfilesChanged", propertyName);
+        FireEvent(control, "UserProfilesChanged", propertyName);
     }
 }

@@ -8,17 +8,17 @@ unsafe internal partial class Module1
     /// <summary>
     /// Copy a slot: a new handle to the same object
     /// </summary>
-    internal static void ane(SlotHandle* e, SlotHandle* p0)
+    internal static void ane(SlotHandle* slot, SlotHandle* source)
     {
-        object target = GCHandle.FromIntPtr(new IntPtr(*(int*)p0)).Target;
-        *(int*)e = GCHandle.ToIntPtr(GCHandle.Alloc(target)).ToInt32();
+        object target = GCHandle.FromIntPtr(new IntPtr(*(int*)source)).Target;
+        *(int*)slot = GCHandle.ToIntPtr(GCHandle.Alloc(target)).ToInt32();
     }
 
     /// <summary>
     /// Free a slot's handle
     /// </summary>
-    internal static void anf(SlotHandle* e)
+    internal static void anf(SlotHandle* slot)
     {
-        GCHandle.FromIntPtr(new IntPtr(*(int*)e)).Free();
+        GCHandle.FromIntPtr(new IntPtr(*(int*)slot)).Free();
     }
 }

@@ -17,7 +17,9 @@ namespace ZoomControlWPF
             InitializeComponent();
 
             if (title != null)
+            {
                 Title = title;
+            }
             noteTextBox.Text = noteText ?? string.Empty;
         }
 

@@ -49,8 +49,8 @@ namespace ZoomControlWPF
         }
         /// <summary>
         /// The same point sets the origin of the brush viewbox, the lens-sized block of the image
-        /// under the lens, and, for max contrast, the pixel offset into DataPixels. The max-contrast LUT is rebuilt only here, so it follows lens moves,
-        /// not operation changes.
+        /// under the lens, and, for max contrast, the pixel offset into DataPixels. The max-contrast
+        /// LUT is rebuilt only here, so it follows lens moves, not operation changes.
         /// </summary>
         static void OnVisualShiftChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

@@ -20,7 +20,9 @@ namespace ZoomControlWPF
         private PointCollection m_GraphPoints = new PointCollection();
         private double m_ProfileSize;
 
-        /// <summary>The sample points in image pixel coordinates, from the line's start to its end.</summary>
+        /// <summary>
+        /// The sample points in image pixel coordinates, from the line's start to its end.
+        /// </summary>
         public PointCollection ProfilePoints
         {
             get { return m_ProfilePoints; }
@@ -31,7 +33,9 @@ namespace ZoomControlWPF
             }
         }
 
-        /// <summary>The graph of the grey levels for the profile control's polyline.</summary>
+        /// <summary>
+        /// The graph of the grey levels for the profile control's polyline.
+        /// </summary>
         public PointCollection GraphPoints
         {
             get { return m_GraphPoints; }
@@ -42,7 +46,9 @@ namespace ZoomControlWPF
             }
         }
 
-        /// <summary>The graph's length: the line's length on the profile canvas.</summary>
+        /// <summary>
+        /// The graph's length: the line's length on the profile canvas.
+        /// </summary>
         public double ProfileSize
         {
             get { return m_ProfileSize; }
@@ -56,7 +62,9 @@ namespace ZoomControlWPF
             }
         }
 
-        /// <summary>The graph's height on the profile canvas.</summary>
+        /// <summary>
+        /// The graph's height on the profile canvas.
+        /// </summary>
         public double ProfileHeight
         {
             get { return PROFILE_HEIGHT; }
@@ -93,21 +101,22 @@ namespace ZoomControlWPF
             GeneralTransform toCanvas = zoomControl.imageGrid.TransformToVisual(zoomControl.canvasProfile);
             PointCollection graph = new PointCollection(m_ProfilePoints.Count);
             Point first = m_ProfilePoints.Count > 0 ? toCanvas.Transform(m_ProfilePoints[0]) : new Point();
-            double x = 0;
-            foreach (Point p in m_ProfilePoints)
+            double graphX = 0;
+            foreach (Point point in m_ProfilePoints)
             {
-                Color color = zoomControl.GetPixelColor(imageSource, p.X, p.Y, true, false);
+                Color color = zoomControl.GetPixelColor(imageSource, point.X, point.Y, true, false);
                 double grey = 0.299 * color.R + 0.587 * color.G + 0.114 * color.B;
-                x = (toCanvas.Transform(p) - first).Length;
-                graph.Add(new Point(x, PROFILE_HEIGHT * (1.0 - grey / 255.0)));
+                graphX = (toCanvas.Transform(point) - first).Length;
+                graph.Add(new Point(graphX, PROFILE_HEIGHT * (1.0 - grey / 255.0)));
             }
             GraphPoints = graph;
-            ProfileSize = x;
+            ProfileSize = graphX;
         }
 
-        private static Point ClampToImage(Point p, int imageHeight, int imageWidth)
+        private static Point ClampToImage(Point point, int imageHeight, int imageWidth)
         {
-            return new Point(Math.Min(Math.Max(p.X, 0), imageWidth - 1), Math.Min(Math.Max(p.Y, 0), imageHeight - 1));
+            return new Point(Math.Min(Math.Max(point.X, 0), imageWidth - 1),
+                Math.Min(Math.Max(point.Y, 0), imageHeight - 1));
         }
 
         /// <summary>

@@ -14,14 +14,18 @@ namespace ZoomControlWPF.BeltavikUsers
     /// from the defaults built into this assembly. The file holds each user with its preferences,
     /// and the user and task last selected:
     /// &lt;UserProfiles LastUser="Default" LastTask="General"&gt;
-    ///   &lt;User Name="Default" IsDefault="true"&gt;&lt;Preference Task="General" Map="General" Sharpen="0.5" /&gt;&lt;/User&gt;
+    ///   &lt;User Name="Default" IsDefault="true"&gt;
+    ///     &lt;Preference Task="General" Map="General" Sharpen="0.5" /&gt;
+    ///   &lt;/User&gt;
     /// &lt;/UserProfiles&gt;
     /// </summary>
     public class BeltavikUserRepository
     {
-        private const string DefaultProfilesResource = "ZoomControlWPF.BeltavikUsers.DefaultUserProfiles.xml";
+        private const string DefaultProfilesResource =
+            "ZoomControlWPF.BeltavikUsers.DefaultUserProfiles.xml";
 
-        private ObservableCollection<UserTaskPreference> m_Preferences = new ObservableCollection<UserTaskPreference>();
+        private ObservableCollection<UserTaskPreference> m_Preferences =
+            new ObservableCollection<UserTaskPreference>();
         private BeltavikUserProfiles m_UserProfiles;
         private User m_LastUser;
         private Task m_LastTask;
@@ -30,24 +34,35 @@ namespace ZoomControlWPF.BeltavikUsers
         {
             XElement root;
             if (File.Exists(FilePath))
+            {
                 root = XElement.Load(FilePath);
+            }
             else
-                using (Stream stream = typeof(BeltavikUserRepository).Assembly.GetManifestResourceStream(DefaultProfilesResource))
+            {
+                using (Stream stream =
+                    typeof(BeltavikUserRepository).Assembly.GetManifestResourceStream(DefaultProfilesResource))
+                {
                     root = XElement.Load(stream);
+                }
+            }
 
             // One object per task name, so every preference of a task shares it, as each user's
             // preferences share their user.
             Dictionary<string, Task> tasks = new Dictionary<string, Task>();
             foreach (XElement xUser in root.Elements("User"))
             {
-                User user = new User((string)xUser.Attribute("Name"), (bool?)xUser.Attribute("IsDefault") ?? false);
+                User user = new User((string)xUser.Attribute("Name"),
+                    (bool?)xUser.Attribute("IsDefault") ?? false);
                 foreach (XElement xPref in xUser.Elements("Preference"))
                 {
                     string taskName = (string)xPref.Attribute("Task");
                     Task task;
                     if (!tasks.TryGetValue(taskName, out task))
+                    {
                         tasks[taskName] = task = new Task(taskName);
-                    m_Preferences.Add(new UserTaskPreference(user, task, (string)xPref.Attribute("Map"), (double)xPref.Attribute("Sharpen")));
+                    }
+                    m_Preferences.Add(new UserTaskPreference(user, task, (string)xPref.Attribute("Map"),
+                        (double)xPref.Attribute("Sharpen")));
                 }
             }
 
@@ -64,7 +79,11 @@ namespace ZoomControlWPF.BeltavikUsers
         /// </summary>
         private static string FilePath
         {
-            get { return Path.Combine(Path.GetDirectoryName(CDRXMLFile.GetCDRSettingsFilePath()), "BeltavikUserProfiles.xml"); }
+            get
+            {
+                return Path.Combine(Path.GetDirectoryName(CDRXMLFile.GetCDRSettingsFilePath()),
+                    "BeltavikUserProfiles.xml");
+            }
         }
 
         /// <summary>
@@ -120,12 +139,12 @@ namespace ZoomControlWPF.BeltavikUsers
                     root.Add(new XElement("User",
                         new XAttribute("Name", user.Name),
                         new XAttribute("IsDefault", user.IsDefault),
-                        from UserTaskPreference p in m_Preferences
-                        where p.User == user
+                        from UserTaskPreference preference in m_Preferences
+                        where preference.User == user
                         select new XElement("Preference",
-                            new XAttribute("Task", p.Task.Name),
-                            p.Map == null ? null : new XAttribute("Map", p.Map),
-                            new XAttribute("Sharpen", p.Sharpen))));
+                            new XAttribute("Task", preference.Task.Name),
+                            preference.Map == null ? null : new XAttribute("Map", preference.Map),
+                            new XAttribute("Sharpen", preference.Sharpen))));
                 }
 
                 Directory.CreateDirectory(Path.GetDirectoryName(FilePath));

@@ -64,7 +64,9 @@ namespace ZoomControlWPF.BeltavikUsers
         private void OnPropertyChanged(string propertyName)
         {
             if (PropertyChanged != null)
+            {
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
         }
     }
 }

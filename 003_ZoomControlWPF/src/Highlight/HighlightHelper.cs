@@ -20,13 +20,17 @@ namespace ZoomControlWPF.Highlight
             BuildHighlightLut();
         }
 
-        /// <summary>The grey levels picked so far and their colours.</summary>
+        /// <summary>
+        /// The grey levels picked so far and their colours.
+        /// </summary>
         public List<HighlightMapItem> HighlightMap
         {
             get { return m_HighlightMap; }
         }
 
-        /// <summary>How many grey levels either side of an item's level take its colour.</summary>
+        /// <summary>
+        /// How many grey levels either side of an item's level take its colour.
+        /// </summary>
         public long Threshold { get; set; }
 
         /// <summary>
@@ -37,14 +41,18 @@ namespace ZoomControlWPF.Highlight
             get { return m_LutArray; }
         }
 
-        /// <summary>Forgets the picked levels and goes back to the plain grey table.</summary>
+        /// <summary>
+        /// Forgets the picked levels and goes back to the plain grey table.
+        /// </summary>
         public void Initialize()
         {
             m_HighlightMap.Clear();
             BuildHighlightLut();
         }
 
-        /// <summary>Rebuilds LutArray from HighlightMap and Threshold.</summary>
+        /// <summary>
+        /// Rebuilds LutArray from HighlightMap and Threshold.
+        /// </summary>
         public void BuildHighlightLut()
         {
             byte[] lut = new byte[LUT_SIZE * 4];
@@ -62,20 +70,20 @@ namespace ZoomControlWPF.Highlight
                     }
                 }
 
-                int k = level * 4;
+                int offset = level * 4;
                 if (nearest != null)
                 {
-                    lut[k] = nearest.Color.B;
-                    lut[k + 1] = nearest.Color.G;
-                    lut[k + 2] = nearest.Color.R;
+                    lut[offset] = nearest.Color.B;
+                    lut[offset + 1] = nearest.Color.G;
+                    lut[offset + 2] = nearest.Color.R;
                 }
                 else
                 {
-                    lut[k] = (byte)level;
-                    lut[k + 1] = (byte)level;
-                    lut[k + 2] = (byte)level;
+                    lut[offset] = (byte)level;
+                    lut[offset + 1] = (byte)level;
+                    lut[offset + 2] = (byte)level;
                 }
-                lut[k + 3] = 255;
+                lut[offset + 3] = 255;
             }
             m_LutArray = lut;
         }

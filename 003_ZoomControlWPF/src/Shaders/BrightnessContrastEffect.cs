@@ -11,11 +11,20 @@ namespace ZoomControlWPF.Shaders
     /// </summary>
     public class BrightnessContrastEffect : ShaderEffect
     {
-        private static readonly DependencyProperty InputProperty = ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(BrightnessContrastEffect), 0);
-        public static readonly DependencyProperty BrightnessProperty = DependencyProperty.Register("Brightness", typeof(double), typeof(BrightnessContrastEffect), new UIPropertyMetadata(0.0, PixelShaderConstantCallback(0)));
-        public static readonly DependencyProperty ContrastProperty = DependencyProperty.Register("Contrast", typeof(double), typeof(BrightnessContrastEffect), new UIPropertyMetadata(1.0, PixelShaderConstantCallback(1)));
-        public static readonly DependencyProperty InvertPixelsProperty = DependencyProperty.Register("InvertPixels", typeof(double), typeof(BrightnessContrastEffect), new UIPropertyMetadata(-1.0, PixelShaderConstantCallback(2)));
-        public static readonly DependencyProperty NegativeProperty = DependencyProperty.Register("Negative", typeof(double), typeof(BrightnessContrastEffect), new UIPropertyMetadata(-1.0, PixelShaderConstantCallback(3)));
+        private static readonly DependencyProperty InputProperty =
+            ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(BrightnessContrastEffect), 0);
+        public static readonly DependencyProperty BrightnessProperty =
+            DependencyProperty.Register("Brightness", typeof(double), typeof(BrightnessContrastEffect),
+                new UIPropertyMetadata(0.0, PixelShaderConstantCallback(0)));
+        public static readonly DependencyProperty ContrastProperty =
+            DependencyProperty.Register("Contrast", typeof(double), typeof(BrightnessContrastEffect),
+                new UIPropertyMetadata(1.0, PixelShaderConstantCallback(1)));
+        public static readonly DependencyProperty InvertPixelsProperty =
+            DependencyProperty.Register("InvertPixels", typeof(double), typeof(BrightnessContrastEffect),
+                new UIPropertyMetadata(-1.0, PixelShaderConstantCallback(2)));
+        public static readonly DependencyProperty NegativeProperty =
+            DependencyProperty.Register("Negative", typeof(double), typeof(BrightnessContrastEffect),
+                new UIPropertyMetadata(-1.0, PixelShaderConstantCallback(3)));
 
         public BrightnessContrastEffect()
         {
@@ -27,14 +36,18 @@ namespace ZoomControlWPF.Shaders
             UpdateShaderValue(NegativeProperty);
         }
 
-        /// <summary>Added to each channel on the 0..1 scale; 0 leaves the image as it is.</summary>
+        /// <summary>
+        /// Added to each channel on the 0..1 scale; 0 leaves the image as it is.
+        /// </summary>
         public double Brightness
         {
             get { return (double)GetValue(BrightnessProperty); }
             set { SetValue(BrightnessProperty, value); }
         }
 
-        /// <summary>Multiplies each channel; 1 leaves the image as it is.</summary>
+        /// <summary>
+        /// Multiplies each channel; 1 leaves the image as it is.
+        /// </summary>
         public double Contrast
         {
             get { return (double)GetValue(ContrastProperty); }

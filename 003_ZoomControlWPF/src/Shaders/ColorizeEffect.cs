@@ -13,12 +13,23 @@ namespace ZoomControlWPF.Shaders
     /// </summary>
     public class ColorizeEffect : ShaderEffect
     {
-        private static readonly DependencyProperty InputProperty = ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(ColorizeEffect), 0);
-        public static readonly DependencyProperty LutProperty = ShaderEffect.RegisterPixelShaderSamplerProperty("Lut", typeof(ColorizeEffect), 1, SamplingMode.NearestNeighbor);
-        private static readonly DependencyProperty LutValuesProperty = ShaderEffect.RegisterPixelShaderSamplerProperty("LutValues", typeof(ColorizeEffect), 2, SamplingMode.NearestNeighbor);
-        public static readonly DependencyProperty InvertPixelsProperty = DependencyProperty.Register("InvertPixels", typeof(double), typeof(ColorizeEffect), new UIPropertyMetadata(-1.0, PixelShaderConstantCallback(0)));
-        public static readonly DependencyProperty EnableProperty = DependencyProperty.Register("Enable", typeof(double), typeof(ColorizeEffect), new UIPropertyMetadata(1.0, PixelShaderConstantCallback(1)));
-        private static readonly DependencyProperty UseLutValuesProperty = DependencyProperty.Register("UseLutValues", typeof(double), typeof(ColorizeEffect), new UIPropertyMetadata(0.0, PixelShaderConstantCallback(2)));
+        private static readonly DependencyProperty InputProperty =
+            ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(ColorizeEffect), 0);
+        public static readonly DependencyProperty LutProperty =
+            ShaderEffect.RegisterPixelShaderSamplerProperty("Lut", typeof(ColorizeEffect), 1,
+                SamplingMode.NearestNeighbor);
+        private static readonly DependencyProperty LutValuesProperty =
+            ShaderEffect.RegisterPixelShaderSamplerProperty("LutValues", typeof(ColorizeEffect), 2,
+                SamplingMode.NearestNeighbor);
+        public static readonly DependencyProperty InvertPixelsProperty =
+            DependencyProperty.Register("InvertPixels", typeof(double), typeof(ColorizeEffect),
+                new UIPropertyMetadata(-1.0, PixelShaderConstantCallback(0)));
+        public static readonly DependencyProperty EnableProperty =
+            DependencyProperty.Register("Enable", typeof(double), typeof(ColorizeEffect),
+                new UIPropertyMetadata(1.0, PixelShaderConstantCallback(1)));
+        private static readonly DependencyProperty UseLutValuesProperty =
+            DependencyProperty.Register("UseLutValues", typeof(double), typeof(ColorizeEffect),
+                new UIPropertyMetadata(0.0, PixelShaderConstantCallback(2)));
 
         public ColorizeEffect()
         {
@@ -31,7 +42,9 @@ namespace ZoomControlWPF.Shaders
             UpdateShaderValue(UseLutValuesProperty);
         }
 
-        /// <summary>The lookup table brush, for example an ImageBrush of a 256x1 bitmap.</summary>
+        /// <summary>
+        /// The lookup table brush, for example an ImageBrush of a 256x1 bitmap.
+        /// </summary>
         public Brush Lut
         {
             get { return (Brush)GetValue(LutProperty); }
@@ -63,7 +76,8 @@ namespace ZoomControlWPF.Shaders
                 return;
             }
             int entries = lut.Length / 4;
-            BitmapSource bitmap = BitmapSource.Create(entries, 1, 96, 96, PixelFormats.Bgra32, null, lut, entries * 4);
+            BitmapSource bitmap = BitmapSource.Create(entries, 1, 96, 96, PixelFormats.Bgra32, null, lut,
+                entries * 4);
             bitmap.Freeze();
             SetValue(LutValuesProperty, new ImageBrush(bitmap));
             SetValue(UseLutValuesProperty, 1.0);

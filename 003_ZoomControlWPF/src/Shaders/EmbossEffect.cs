@@ -10,7 +10,8 @@ namespace ZoomControlWPF.Shaders
     /// </summary>
     public class EmbossEffect : ShaderEffect
     {
-        private static readonly DependencyProperty InputProperty = ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(EmbossEffect), 0);
+        private static readonly DependencyProperty InputProperty =
+            ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(EmbossEffect), 0);
 
         public EmbossEffect()
         {

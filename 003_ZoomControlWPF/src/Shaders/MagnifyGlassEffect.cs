@@ -9,7 +9,8 @@ namespace ZoomControlWPF.Shaders
     /// </summary>
     public class MagnifyGlassEffect : ShaderEffect
     {
-        private static readonly DependencyProperty InputProperty = ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(MagnifyGlassEffect), 0);
+        private static readonly DependencyProperty InputProperty =
+            ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(MagnifyGlassEffect), 0);
 
         public MagnifyGlassEffect()
         {

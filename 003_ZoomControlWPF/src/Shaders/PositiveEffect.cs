@@ -9,7 +9,8 @@ namespace ZoomControlWPF.Shaders
     /// </summary>
     public class PositiveEffect : ShaderEffect
     {
-        private static readonly DependencyProperty InputProperty = ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(PositiveEffect), 0);
+        private static readonly DependencyProperty InputProperty =
+            ShaderEffect.RegisterPixelShaderSamplerProperty("Input", typeof(PositiveEffect), 0);
 
         public PositiveEffect()
         {

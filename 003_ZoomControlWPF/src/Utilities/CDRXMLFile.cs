@@ -9,7 +9,9 @@ namespace ZoomControlWPF.Utilities
     /// Reads the CDR settings file, cdrsettings.xml. It keeps the values that the CDR programs would
     /// keep in the registry, each under its registry key path:
     /// &lt;CDRSettings&gt;
-    ///   &lt;Key Path="Software\Melretra Technologies, Inc.\CDR\Help"&gt;&lt;Value Name="CDRHelp"&gt;C:\CDR\CDR.chm&lt;/Value&gt;&lt;/Key&gt;
+    ///   &lt;Key Path="Software\Melretra Technologies, Inc.\CDR\Help"&gt;
+    ///     &lt;Value Name="CDRHelp"&gt;C:\CDR\CDR.chm&lt;/Value&gt;
+    ///   &lt;/Key&gt;
     /// &lt;/CDRSettings&gt;
     /// </summary>
     public class CDRXMLFile
@@ -41,7 +43,9 @@ namespace ZoomControlWPF.Utilities
         public string GetSetting(string keyPath, string name)
         {
             if (m_Settings == null)
+            {
                 return null;
+            }
 
             return (from key in m_Settings.Elements("Key")
                     where (string)key.Attribute("Path") == keyPath

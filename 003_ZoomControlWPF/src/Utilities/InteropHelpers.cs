@@ -21,7 +21,9 @@ namespace ZoomControlWPF.Utilities
         {
             HwndSource source = PresentationSource.FromVisual(visual) as HwndSource;
             if (source != null)
+            {
                 new WindowInteropHelper(window).Owner = GetAncestor(source.Handle, GA_ROOT);
+            }
         }
     }
 }

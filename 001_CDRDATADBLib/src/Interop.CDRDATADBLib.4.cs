@@ -93,8 +93,8 @@ namespace CDRDATADBLib {
     void ReleasePixels();
     
     /// <summary>
-    /// TypeLibFunc 64 hides these lock, release and alloc members from browsers, but they still
-    /// hold vtable slots and must stay in place.
+    /// TypeLibFunc 64 hides these lock, release and alloc members from browsers; calls still
+    /// reach them by DispId, so they must keep their ids.
     /// </summary>
     [TypeLibFunc(((short)(64)))]
     [MethodImpl(MethodImplOptions.InternalCall)]

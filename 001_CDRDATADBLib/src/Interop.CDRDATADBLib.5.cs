@@ -86,8 +86,8 @@ namespace CDRDATADBLib
         
         /// <summary>
         /// LockPixels, ReleasePixels and AllocPixelData carry TypeLibFunc flag 64, which marks them
-        /// hidden in the type library, so they do not show in object browsers but still occupy
-        /// vtable slots and must stay declared in this order.
+        /// hidden in the type library, so they do not show in object browsers; calls still reach
+        /// them by DispId, so they must keep their ids.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(5)]
         [System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
@@ -415,8 +415,8 @@ namespace CDRDATADBLib
         
         /// <summary>
         /// AnatomicStructureMod has DispId 1035 although it is declared before Comments (1032);
-        /// dispatch calls rely on the id, while vtable calls rely on the declared position, so both
-        /// must be kept as they are.
+        /// calls go by DispId, so the id must be kept as it is, and the declared position does not
+        /// matter.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(1035)]
         string AnatomicStructureMod

@@ -82,8 +82,8 @@ namespace CDRDATADBLib {
         int LockPixels();
         
         /// <summary>
-        /// Also hidden (TypeLibFunc 64). Keep its slot directly after LockPixels, because the
-        /// vtable order is fixed by declaration order.
+        /// Also hidden (TypeLibFunc 64). Like the others it is called by its DispId, so its place
+        /// in the declaration does not matter.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
@@ -394,9 +394,8 @@ namespace CDRDATADBLib {
         }
         
         /// <summary>
-        /// The DispId 1035 is out of sequence with the neighbouring 1031 and 1032. The declaration
-        /// position still fixes the vtable slot, so both the order and the number must be left as
-        /// they are.
+        /// The DispId 1035 is out of sequence with the neighbouring 1031 and 1032. Calls go by
+        /// DispId, so the number must be left as it is; the declaration position does not matter.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(1035)]
         string AnatomicStructureMod {
@@ -582,8 +581,8 @@ namespace CDRDATADBLib {
         bool IsLoaded();
         
         /// <summary>
-        /// The members from here on use the DispId range starting at 2216. They still depend on
-        /// declaration order, so new members may only be appended at the end of the interface.
+        /// The members from here on use the DispId range starting at 2216. Calls go by DispId, so a
+        /// new member may be declared anywhere in the interface, with its type library id.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(2216)]
         short SamplesPerPixel {
@@ -671,8 +670,8 @@ namespace CDRDATADBLib {
         }
         
         /// <summary>
-        /// The red, green and blue LUT accessors each return a separate RCW and are declared in a
-        /// fixed sequence of vtable slots.
+        /// The red, green and blue LUT accessors each return a separate RCW and are called by
+        /// their DispIds, 2317 to 2319.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(2317)]
@@ -704,10 +703,6 @@ namespace CDRDATADBLib {
             set;
         }
         
-        /// <summary>
-        /// Any new member must be declared after this one and must match the native interface's
-        /// own order.
-        /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(3100)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]

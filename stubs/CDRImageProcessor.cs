@@ -202,7 +202,9 @@ namespace CDRImageProcessLib
             int[] result = new int[pixels.Length];
             for (int i = 0; i < pixels.Length; i++)
             {
-                result[i] = highest > lowest ? (int)((long)(pixels[i] - lowest) * maximum / (highest - lowest)) : pixels[i];
+                result[i] = highest > lowest
+                    ? (int)((long)(pixels[i] - lowest) * maximum / (highest - lowest))
+                    : pixels[i];
             }
             return result;
         }
@@ -211,7 +213,8 @@ namespace CDRImageProcessLib
         {
             return Interior(pixels, width, height, index =>
             {
-                return 5 * pixels[index] - pixels[index - 1] - pixels[index + 1] - pixels[index - width] - pixels[index + width];
+                return 5 * pixels[index] - pixels[index - 1] - pixels[index + 1]
+                    - pixels[index - width] - pixels[index + width];
             });
         }
 
@@ -255,7 +258,9 @@ namespace CDRImageProcessLib
             int[] result = new int[pixels.Length];
             for (int i = 0; i < pixels.Length; i++)
             {
-                result[i] = pixels.Length > first ? (int)((cumulative[pixels[i]] - first) * maximum / (pixels.Length - first)) : pixels[i];
+                result[i] = pixels.Length > first
+                    ? (int)((cumulative[pixels[i]] - first) * maximum / (pixels.Length - first))
+                    : pixels[i];
             }
             return result;
         }

@@ -179,10 +179,7 @@ namespace CDRImageProcessLib
             int[] neighbours = new int[9];
             return Interior(pixels, width, height, index =>
             {
-                for (int neighbour = 0; neighbour < 9; neighbour++)
-                {
-                    neighbours[neighbour] = pixels[index + (neighbour / 3 - 1) * width + neighbour % 3 - 1];
-                }
+                FillNeighbourhood(pixels, width, index, neighbours);
                 Array.Sort(neighbours);
                 bool isSpot = (pixels[index] == neighbours[0] && pixels[index] < neighbours[1])
                     || (pixels[index] == neighbours[8] && pixels[index] > neighbours[7]);
@@ -223,15 +220,28 @@ namespace CDRImageProcessLib
         /// </summary>
         private static int[] MeanPixels(int[] pixels, int width, int height, int maximum)
         {
+            int[] neighbours = new int[9];
             return Interior(pixels, width, height, index =>
             {
+                FillNeighbourhood(pixels, width, index, neighbours);
                 int sum = 0;
-                for (int neighbour = 0; neighbour < 9; neighbour++)
+                foreach (int value in neighbours)
                 {
-                    sum += pixels[index + (neighbour / 3 - 1) * width + neighbour % 3 - 1];
+                    sum += value;
                 }
                 return sum / 9;
             });
+        }
+
+        /// <summary>
+        /// Fills neighbours with the 3x3 block of pixels centred on index, row by row.
+        /// </summary>
+        private static void FillNeighbourhood(int[] pixels, int width, int index, int[] neighbours)
+        {
+            for (int neighbour = 0; neighbour < 9; neighbour++)
+            {
+                neighbours[neighbour] = pixels[index + (neighbour / 3 - 1) * width + neighbour % 3 - 1];
+            }
         }
 
         private static int[] EqualizePixels(int[] pixels, int width, int height, int maximum)

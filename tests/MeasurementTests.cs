@@ -90,6 +90,7 @@ namespace ZoomControlWPF.Tests
 
             // A new image resets every line to its pixel size, uncalibrated.
             data.NewCalibratedMMPerPixel = 0.2;
+            Assert.Equal(10, data.TotalDistance, 9);
             data.NewIsCalibrated = false;
             Assert.Equal(10, data.RecomputeTotalDistance(), 9);
             Assert.False(data.Lines[0].IsCalibrated);

@@ -44,6 +44,10 @@ namespace ZoomControlWPF.Tests
             UserTaskPreference preference = profiles.FindPreference(new User("Ann"), task);
             Assert.Equal(profiles.FindPreference(profiles.DefaultUser, task).Map, preference.Map);
             profiles.UpdatePreference(preference, "Bright", 0.8);
+
+            // The default user stays, so later users still start from its preferences.
+            Assert.False(profiles.DeleteUser(profiles.DefaultUser));
+            Assert.True(profiles.AddUser(new User("Bob")) && profiles.DeleteUser(Named(profiles, "Bob")));
             Assert.True(repository.SaveUserProfiles());
 
             BeltavikUserProfiles loaded = new BeltavikUserRepository().UserProfiles;

@@ -363,9 +363,10 @@ partial class MiniZoomWnd : IDisposable
 
             Rect r = m_MainZoomCtrlWPF.GetCurrentZoomRect();
             m_MiniZoomCtrlWPF.SetMiniZoomRect(r);
+            return true;
         }
 
-        // This returns false on every path, whether or not anything was copied.
+        // Nothing was copied without both controls.
         return false;
     }
 }

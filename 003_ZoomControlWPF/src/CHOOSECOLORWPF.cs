@@ -13,22 +13,23 @@ namespace ZoomControlWPF
         public static extern int ChooseColorA(ref CHOOSECOLORWPF.CHOOSECOLOR pChoosecolor);
 
         [DllImport("user32.dll")]
-        public static extern int GetDesktopWindow();
+        public static extern IntPtr GetDesktopWindow();
 
         /// <summary>
-        /// Fields are marshalled in declaration order and must not be reordered.
+        /// Fields are marshalled in declaration order and must not be reordered. Handles and
+        /// pointers are IntPtr, so the layout fits a 32-bit and a 64-bit process.
         /// </summary>
         public struct CHOOSECOLOR
         {
             public int lStructSize;
-            public int hwndOwner;
-            public int hInstance;
+            public IntPtr hwndOwner;
+            public IntPtr hInstance;
             public int rgbResult;
             public IntPtr lpCustColors;
             public int Flags;
-            public int lCustData;
-            public int lpfnHook;
-            public int lpTemplateName;
+            public IntPtr lCustData;
+            public IntPtr lpfnHook;
+            public IntPtr lpTemplateName;
         }
 
     }

@@ -242,8 +242,10 @@ namespace ZoomControlWPF
         public void LoadChangeList(ICDRChangeList processedChangeList, ICDRChangeList undoChangeList)
         {
             // Cleared first, so a null processed list leaves an empty list. In that case both
-            // buttons keep their previous enabled state.
+            // buttons keep their previous enabled state. No row is selected afterwards, so the next
+            // Undo undoes everything.
             listViewEnhancements.Items.Clear();
+            m_iPosition = -1;
 
             if (null == processedChangeList )
             {

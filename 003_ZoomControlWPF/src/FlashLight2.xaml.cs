@@ -154,7 +154,7 @@ namespace ZoomControlWPF
             for (int i = 0; i < LUTSIZE; i++)
             {
                 int k = i * 4;
-                if (i <= 5)
+                if (i < 5)
                 { 
                     CLUT[k] = 5;
                     CLUT[k + 1] = 5;

@@ -32,9 +32,11 @@ namespace ZoomControlWPF {
 
         var trans = new XslCompiledTransform();
         Uri u = Global.MakePackUri("xml_defaults.xsl");
-        Stream s = Application.GetResourceStream(u).Stream;
-        XmlReader reader = XmlReader.Create(s);
-        trans.Load(reader);
+        using (Stream s = Application.GetResourceStream(u).Stream) {
+          using (XmlReader reader = XmlReader.Create(s)) {
+            trans.Load(reader);
+          }
+        }
         trans.Transform(xmlDoc, writer);
         // The transform leaves the stream positioned at its end, so it is rewound; otherwise the
         // browser would read an empty page.
@@ -62,9 +64,11 @@ namespace ZoomControlWPF {
         // This uses the same built-in stylesheet as the process pane, so both pages share one
         // layout.
         Uri u      = Global.MakePackUri("xml_defaults.xsl");
-        Stream s   = Application.GetResourceStream(u).Stream;
-        XmlReader reader = XmlReader.Create(s);
-        trans.Load(reader);
+        using (Stream s = Application.GetResourceStream(u).Stream) {
+          using (XmlReader reader = XmlReader.Create(s)) {
+            trans.Load(reader);
+          }
+        }
 
         trans.Transform(xmlDoc, writer);
         outStream.Position = 0;

@@ -584,34 +584,40 @@ namespace ZoomControlWPF
                 {
                     // Create and initialize the processor...
                     CDRImageProcessLib.ICDRImageProcessor imageProcessor = new CDRImageProcessLib.CDRImageProcessorClass();
-                    // The string is passed by ref, so on success it holds the processor's returned
-                    // XML, which is kept as the mapping parameters.
-                    string xmlProcessString = string.Format("<ProcessusMaximusMappings mapName='{0}' returnProcessing='true' includeResults='true' />", map);
-
-                    // We change the LUT's in the smoothed result...
-                    if (imageProcessor.ProcessusMaximusMapping(CDRImageSharp, CDRImageOriginal, ref xmlProcessString))
+                    try
                     {
-                        // On success, we need to copy the LUT's' for the Processed Image...
-                        // Copy the Smooth's LUT...(with the code above, both should have got a common LUT...)
-                        CDRImageSmooth.GetImageLUT().CopyFrom(CDRImageSharp.GetImageLUT());
+                        // The string is passed by ref, so on success it holds the processor's
+                        // returned XML, which is kept as the mapping parameters.
+                        string xmlProcessString = string.Format("<ProcessusMaximusMappings mapName='{0}' returnProcessing='true' includeResults='true' />", map);
 
-                        // Display both Smooth and Sharpen Blend...
-                        DisplayCDRImage();
-                        bRes = true;
-                        XmlMaximusMappingParams = xmlProcessString;
-
-                        if (ImageChanged != null)
+                        // We change the LUT's in the smoothed result...
+                        if (imageProcessor.ProcessusMaximusMapping(CDRImageSharp, CDRImageOriginal, ref xmlProcessString))
                         {
-                            ImageChanged(this, this.CDRImage);
-                        }
+                            // On success, we need to copy the LUT's' for the Processed Image...
+                            // Copy the Smooth's LUT...(with the code above, both should have got a common LUT...)
+                            CDRImageSmooth.GetImageLUT().CopyFrom(CDRImageSharp.GetImageLUT());
 
-                        // Show the LUT's changes...
-                        CreateDebugLUTDisplay(CDRImageSmooth);
+                            // Display both Smooth and Sharpen Blend...
+                            DisplayCDRImage();
+                            bRes = true;
+                            XmlMaximusMappingParams = xmlProcessString;
+
+                            if (ImageChanged != null)
+                            {
+                                ImageChanged(this, this.CDRImage);
+                            }
+
+                            // Show the LUT's changes...
+                            CreateDebugLUTDisplay(CDRImageSmooth);
+                        }
                     }
-                    // The COM processor is released whether the mapping succeeded or not. This
-                    // does not happen if the call throws.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(imageProcessor);
-                    imageProcessor = null;
+                    finally
+                    {
+                        // The COM processor is released whether the mapping succeeded, failed or
+                        // threw.
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(imageProcessor);
+                        imageProcessor = null;
+                    }
                 }
             }
             catch (Exception)
@@ -696,15 +702,17 @@ namespace ZoomControlWPF
             IntPtr ptrHbitmap = new IntPtr(0);
             try
             {
-                MemoryStream stream = new MemoryStream();
-                BitmapEncoder encoder = new PngBitmapEncoder();
-                // The frame goes through a PNG stream so that System.Drawing can build a GDI
-                // bitmap, from which GetHbitmap produces the handle.
-                encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmapSource));
-                encoder.Save(stream);
+                using (MemoryStream stream = new MemoryStream())
                 {
-                    System.Drawing.Bitmap drawingBitmap = new System.Drawing.Bitmap(stream);
-                    ptrHbitmap = drawingBitmap.GetHbitmap();
+                    BitmapEncoder encoder = new PngBitmapEncoder();
+                    // The frame goes through a PNG stream so that System.Drawing can build a GDI
+                    // bitmap, from which GetHbitmap produces the handle; both are released after.
+                    encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmapSource));
+                    encoder.Save(stream);
+                    using (System.Drawing.Bitmap drawingBitmap = new System.Drawing.Bitmap(stream))
+                    {
+                        ptrHbitmap = drawingBitmap.GetHbitmap();
+                    }
                 }
             }
             catch (Exception)
@@ -802,11 +810,11 @@ namespace ZoomControlWPF
             bool bAdd = dlg.ShowDialog().Value;
             if (bAdd)
             {
-                // Insert note needs a chance to modify the image...
-                NoteInserted(new NoteEventArgs(imagePoint, dlg.noteTextBox.Text));
+                // Insert note needs a chance to modify the image; bAdd then tells whether it did...
+                bAdd = NoteInserted(new NoteEventArgs(imagePoint, dlg.noteTextBox.Text));
 
                 // After adding a Note the image should have been modified...notify the 'listeners' of image changes..
-                if (ImageChanged != null)
+                if (bAdd && ImageChanged != null)
                 {
                     ImageChanged(this, this.CDRImage);
                     bRes = true;
@@ -971,7 +979,7 @@ namespace ZoomControlWPF
             }
         }
 
-        private void NoteInserted(NoteEventArgs noteArgs)
+        private bool NoteInserted(NoteEventArgs noteArgs)
         {
             try
             {
@@ -996,11 +1004,13 @@ namespace ZoomControlWPF
                     noteItem.YCoord = (short)ptNote.Y;
                     noteItem.NoteText = noteText;
                     noteList.Add(noteItem);
+                    return true;
                 }
             }
             catch (Exception)
             {
             }
+            return false;
         }
         private void NoteDeleted(DeleteNoteEventArgs noteArgs)
         {
@@ -1025,8 +1035,10 @@ namespace ZoomControlWPF
                         // If a valid note...check if the coordinate's match
                         if (noteListItem.XCoord == ptNote.X && noteListItem.YCoord == ptNote.Y)
                         {
-                            // Note positions are the same so lets delete this sucker
+                            // Note positions are the same so lets delete this sucker; the next
+                            // note has moved into index i, so it is looked at next.
                             noteList.Remove(i);
+                            i--;
                         }
                     }
                 }

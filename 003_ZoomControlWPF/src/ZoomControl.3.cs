@@ -439,6 +439,7 @@ namespace ZoomControlWPF
             cc.Flags = 0x01;
 
             CHOOSECOLORWPF.ChooseColorA(ref cc);
+            Marshal.FreeCoTaskMem(cc.lpCustColors);
 
             AnnotationsColor = (int)cc.rgbResult;
         }
@@ -911,7 +912,7 @@ namespace ZoomControlWPF
 
             dispatcher_UpdateImageDisplay();
 
-            AddChangeItem((short)PROCESS_OP.COLORIZE_OP, null);
+            AddChangeItem((short)PROCESS_OP.COLORIZE_OP, newVal);
         }
         private void DoColorize(bool bColorize)
         {
@@ -1041,11 +1042,14 @@ namespace ZoomControlWPF
                        scaleViewboxTransform.ScaleY = 1;
                        break;
                     case PROCESS_OP.ROTATE_180_OP:
-                    case PROCESS_OP.FLIP_UP_DOWN_OP:
-                    case PROCESS_OP.FLIP_LEFT_RIGHT_OP:
-                        // Flips are folded into a 180-degree rotation here, unlike DoFlipLeftRight
-                        // and DoFlipUpDown, which toggle the flip flags.
                         Rotate += 180;
+                        break;
+                    case PROCESS_OP.FLIP_UP_DOWN_OP:
+                        // Flips toggle the flip flags, as DoFlipUpDown and DoFlipLeftRight do.
+                        FlipVertical = !FlipVertical;
+                        break;
+                    case PROCESS_OP.FLIP_LEFT_RIGHT_OP:
+                        FlipHorizontal = !FlipHorizontal;
                         break;
                    case PROCESS_OP.ROTATE_90_OP:
                         Rotate += 90;
@@ -1290,9 +1294,16 @@ namespace ZoomControlWPF
                         DoRotate((short)PROCESS_OP.ROTATE_270_OP);
                         break;
                     case PROCESS_OP.COLORIZE_OP:
-                        // Replay toggles colorize instead of applying a stored value, because
-                        // SetColorize records no data with the item.
-                        DoToggleColorize();
+                        // SetColorize stores the state it set, which replay sets again. An item
+                        // stored without data toggles colorize.
+                        if (data != null && nDataLength == data.Length)
+                        {
+                            DoColorize(data[0] != 0);
+                        }
+                        else
+                        {
+                            DoToggleColorize();
+                        }
                         break;
                     default:
                         break;

@@ -144,7 +144,8 @@ namespace ZoomControlWPF
                 ImageSaved(this, false);
             }
 
-            return true;
+            // Nothing is redone when the undo list is empty.
+            return nSize > 0;
         }
 
         private IntPtr MakeWParam(int loWord, int hiWord)
@@ -288,6 +289,13 @@ namespace ZoomControlWPF
                             }
                             break;
                         }
+
+                    case PROCESS_OP.COLORIZE_OP:
+                        // One byte, 1 or 0, holds the colorize state that was set.
+                        nSize = 1;
+                        dataArray = new byte[] { (byte)((bool)data ? 1 : 0) };
+                        dataT = (Array)dataArray;
+                        break;
                 }
 
                 if (dataT != null)
@@ -310,6 +318,7 @@ namespace ZoomControlWPF
                     m_pProcessedChangeList[nPosition] = pItem;
                 }
                 pChangeList.CopyFrom((CDRChangeList)m_pProcessedChangeList);
+                bRet = true;
             }
 
             if (ImageChanged != null && CDRImage != null)
@@ -429,10 +438,10 @@ namespace ZoomControlWPF
                 {
                     m_strGlobalNote = dlg.textBoxGlobalNotes.Text;
                     CDRImage.Comments = m_strGlobalNote;
+                    changed = true;
                     if (ImageChanged != null)
                     {
                         ImageChanged(this, CDRImage);
-                        changed = true;
                     }
                 }
             }
@@ -524,20 +533,26 @@ namespace ZoomControlWPF
                         translation.X = 0;
                         translation.Y = 0;
 
-                        var imageSource2 = GetDisplayPicture(viewBoxPanelColorize);
-                        BitmapSource bitmapSource = (BitmapSource)imageSource2.Source;
-                        IntPtr hBitsource = GetHBitmapFromBitmapSource(bitmapSource);
-
-                        var picConverterSource = new Utilities.PictureDispConverter();
-                        IPictureDisp picDispSource = picConverterSource.ToIPictureDisp(hBitsource);
-                        if (picDispSource != null)
+                        try
                         {
-                            imageVersionThumb.Compress(picDispSource, "jpeg");
-                        }
+                            var imageSource2 = GetDisplayPicture(viewBoxPanelColorize);
+                            BitmapSource bitmapSource = (BitmapSource)imageSource2.Source;
+                            IntPtr hBitsource = GetHBitmapFromBitmapSource(bitmapSource);
 
-                        ZoomScale = saveScale;
-                        translation.X = saveX;
-                        translation.Y = saveY;
+                            var picConverterSource = new Utilities.PictureDispConverter();
+                            IPictureDisp picDispSource = picConverterSource.ToIPictureDisp(hBitsource);
+                            if (picDispSource != null)
+                            {
+                                imageVersionThumb.Compress(picDispSource, "jpeg");
+                            }
+                        }
+                        finally
+                        {
+                            // The user's view comes back even when the thumbnail fails.
+                            ZoomScale = saveScale;
+                            translation.X = saveX;
+                            translation.Y = saveY;
+                        }
                     }
                 }
                 catch (Exception)

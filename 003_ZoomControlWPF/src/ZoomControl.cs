@@ -671,7 +671,7 @@ namespace ZoomControlWPF
                         line.IsCalibrated = true;
 
                         // set up scaling to calibrated mode
-                        CDRImage.MicronsPerPixelCal = (short)(newScale * 1000);
+                        CDRImage.MicronsPerPixelCal = (short)Math.Round(newScale * 1000);
 
 
 					    // The image object is passed to listeners after its calibration changes,

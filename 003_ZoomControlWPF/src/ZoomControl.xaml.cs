@@ -168,10 +168,10 @@ namespace ZoomControlWPF
 
             // FinalReleaseComObject drops the wrapper's reference count to zero. Any later call
             // through the same reference throws, which is why the fields are set to null
-            // afterwards.
+            // afterwards. CDRImage is the original image's wrapper, so it is released once.
             if (CDRImage != null)
                 Marshal.FinalReleaseComObject(CDRImage);
-            if (CDRImageOriginal != null)
+            else if (CDRImageOriginal != null)
                 Marshal.FinalReleaseComObject(CDRImageOriginal);
             if (CDRImageSharp != null)
                 Marshal.FinalReleaseComObject(CDRImageSharp);
@@ -300,10 +300,11 @@ namespace ZoomControlWPF
             // With UserProfiles null, a later Dispose skips the profile save and the unsubscribe.
             UserProfiles = null;
 
-            // Unlike Dispose, this leaves the change lists and the worker thread alone.
+            // Unlike Dispose, this leaves the change lists and the worker thread alone. CDRImage
+            // is the original image's wrapper, so it is released once.
             if (CDRImage != null)
                 Marshal.FinalReleaseComObject(CDRImage);
-            if (CDRImageOriginal != null)
+            else if (CDRImageOriginal != null)
                 Marshal.FinalReleaseComObject(CDRImageOriginal);
             if (CDRImageSharp != null)
                 Marshal.FinalReleaseComObject(CDRImageSharp);
@@ -470,12 +471,12 @@ namespace ZoomControlWPF
             }
             set
             {
-                m_FlashlightContextMenuShow = true;
+                m_FlashlightContextMenuShow = value;
                 ContextMenu contextMenu = (ContextMenu)(FindResource("flashlightContextMenu"));
                 if (contextMenu != null)
                 {
                     contextMenu.PlacementTarget = this;
-                    contextMenu.IsOpen = true;
+                    contextMenu.IsOpen = value;
                 }
             }
         }
@@ -584,12 +585,12 @@ namespace ZoomControlWPF
                 // Copy the source bitmap pixels into the flashlight
                 int nBytesPerPixel = (bitmapSrc.Format.BitsPerPixel + 7) / 8;
                 // The byte count above rounds bits up to whole bytes: 8 bpp gives 1, 24 gives 3,
-                // 32 gives 4. For Width 1000 and Height 800 at 32 bpp, the stride is 4000 and the
-                // buffer is 3,200,000 bytes. CopyPixels needs the buffer to hold the stride times
-                // the number of rows.
-                ctrl.flashControl.DataPixelsSizes = new Size(bitmapSrc.Width, bitmapSrc.Height);
-                ctrl.flashControl.DataPixels = new byte[(int)bitmapSrc.Width * (int)bitmapSrc.Height * nBytesPerPixel];
-                bitmapSrc.CopyPixels(ctrl.flashControl.DataPixels, (int)bitmapSrc.Width * nBytesPerPixel, 0);
+                // 32 gives 4. For 1000 x 800 pixels at 32 bpp, the stride is 4000 and the buffer
+                // is 3,200,000 bytes. CopyPixels needs the buffer to hold the stride times the
+                // number of rows, counted in pixels whatever the bitmap's DPI.
+                ctrl.flashControl.DataPixelsSizes = new Size(bitmapSrc.PixelWidth, bitmapSrc.PixelHeight);
+                ctrl.flashControl.DataPixels = new byte[bitmapSrc.PixelWidth * bitmapSrc.PixelHeight * nBytesPerPixel];
+                bitmapSrc.CopyPixels(ctrl.flashControl.DataPixels, bitmapSrc.PixelWidth * nBytesPerPixel, 0);
                 // Freeze makes the source read-only from here on.
                 bitmapImage.Source.Freeze();
                 ctrl.flashControl.FlashVisual = bitmapImage;

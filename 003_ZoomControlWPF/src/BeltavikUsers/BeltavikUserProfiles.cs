@@ -155,12 +155,16 @@ namespace ZoomControlWPF.BeltavikUsers
         }
 
         /// <summary>
-        /// Delete the user and all associated preferences from the list.
+        /// Delete the user and all associated preferences from the list. The default user is kept,
+        /// since AddUser copies its preferences.
         /// </summary>
         /// <param name="curUser">The user to delete</param>
         /// <returns>True if successful, false otherwise</returns>
         public bool DeleteUser(User curUser)
         {
+            if (curUser.IsDefault)
+                return false;
+
             foreach (Task task in Tasks)
             {
                 UserTaskPreference exList = FindPreference(curUser, task);

@@ -144,9 +144,9 @@ namespace ZoomControlWPF.Measurement
                 // Acos gives the turn between the two directions in [0, 180]; 360 minus it is at
                 // least 180, so subtracting 180 leaves 180 minus the turn, the interior angle.
                 // Example: a straight continuation has turn 0 and gives 180; a right-angle corner
-                // gives 90.
+                // gives 90; going straight back has turn 180 and gives 0.
                 angle = 360.0 - (180.0 / Math.PI) * Math.Acos (dot);    // cos (angle) is the dot product between the two vectors.
-                if (angle > 180.0)
+                if (angle >= 180.0)
                     angle -= 180.0;
             }
 

@@ -52,9 +52,14 @@ namespace ZoomControlWPF.Measurement
         public ObservableCollection<MeasurementLine> Lines
         {
             get { return m_Lines; }
-            // A replaced collection is not subscribed, so later changes to it will not recompute
-            // totals or angles.
-            set { m_Lines = value; }
+            // A replaced collection is subscribed in place of the old one, so its changes
+            // recompute totals and angles.
+            set
+            {
+                m_Lines.CollectionChanged -= new NotifyCollectionChangedEventHandler(OnCollectionChangedHandler);
+                m_Lines = value;
+                m_Lines.CollectionChanged += new NotifyCollectionChangedEventHandler(OnCollectionChangedHandler);
+            }
         }
 
         public ObservableCollection<MeasurementAngle> Angles
@@ -86,9 +91,10 @@ namespace ZoomControlWPF.Measurement
                 // Go through all measurement lines and set the new calibrated value.
                 foreach (MeasurementLine measureLine in m_Lines)
                 {
-                    // Each line's Distance changes, but TotalDistance is not recomputed here.
                     measureLine.CalibratedMMPerPixel = value;
                 }
+                // Each line's Distance changed, so the total follows.
+                RecomputeTotalDistance();
             }
         }
 

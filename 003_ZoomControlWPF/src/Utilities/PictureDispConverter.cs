@@ -60,8 +60,12 @@ namespace ZoomControlWPF.Utilities
 
                 internal Icon(System.Drawing.Icon icon)
                 {
-                    // This creates a new icon handle that the picture owns once it is created.
-                    this.hicon = icon.ToBitmap().GetHicon();
+                    // This creates a new icon handle that the picture owns once it is created; the
+                    // bitmap it is made from is released here.
+                    using (System.Drawing.Bitmap bitmap = icon.ToBitmap())
+                    {
+                        this.hicon = bitmap.GetHicon();
+                    }
                 }
             }
 
@@ -98,12 +102,12 @@ namespace ZoomControlWPF.Utilities
                     IntPtr hBitmap = IntPtr.Zero;
 
                     var bitsPerPixel = bitmapSource.Format.BitsPerPixel;
-                    var width = (int)bitmapSource.Width;
-                    var height = (int)bitmapSource.Height;
+                    var width = bitmapSource.PixelWidth;
+                    var height = bitmapSource.PixelHeight;
 
-                    // This is bytes per row at one bit per pixel, rounded up to a multiple of 4.
-                    // Width 100 gives 13, padded to 16.
-                    var stride = (int)Math.Ceiling(width / 8.0);
+                    // This is bytes per row, rounded up to a multiple of 4 as a DIB row is. Width
+                    // 100 gives 13, padded to 16, at one bit per pixel and 300 at 24.
+                    var stride = (int)Math.Ceiling(width * bitsPerPixel / 8.0);
                     for (; stride % 4 != 0; stride++) ;
 
                     var pixelBuffer = new byte[height * stride];
@@ -121,12 +125,13 @@ namespace ZoomControlWPF.Utilities
                     bi.biPlanes = (short)1;
                     bi.biBitCount = (short)bitsPerPixel;
                     bi.biCompression = BI_RGB;
-                    // Width is rounded up to a multiple of 8, times height, divided by 8. Width
-                    // 100 and height 10 give 104 * 10 / 8 = 130.
-                    bi.biSizeImage = (uint)((((long)width + 7) & 0xfffffff8L) * height / 8L);
+                    // The padded rows times the height. Width 100 and height 10 at one bit per
+                    // pixel give 16 * 10 = 160.
+                    bi.biSizeImage = (uint)(stride * height);
                     bi.biXPelsPerMeter = 0xf4240;
                     bi.biYPelsPerMeter = 0xf4240;
-                    var clrUsed = (UInt32)(1 << (int)(bitsPerPixel));
+                    // Only formats of up to 8 bits per pixel have a colour table.
+                    var clrUsed = (bitsPerPixel <= 8) ? (UInt32)(1 << (int)(bitsPerPixel)) : 0;
                     bi.biClrUsed = clrUsed;
                     bi.biClrImportant = clrUsed;
 
@@ -153,9 +158,9 @@ namespace ZoomControlWPF.Utilities
                         var pDIBBits = (byte*)(void*)ipBits;
                         for (var y = 0; y < height; y++)
                         {
-                            for (var x = 0; x < width; x++)
+                            for (var x = 0; x < stride; x++)
                             {
-                                var i = (y * stride) + (x / 8);
+                                var i = (y * stride) + x;
                                 var p = pixelBuffer[i];
                                 if (p != 0x00)
                                 {
@@ -210,6 +215,11 @@ namespace ZoomControlWPF.Utilities
             // An Image that is not a Bitmap is copied into a new Bitmap first.
             System.Drawing.Bitmap bmp = image is System.Drawing.Bitmap ? (System.Drawing.Bitmap)image : new System.Drawing.Bitmap(image);
             PictureDispConverter.PICTDESC.Bitmap pictBmp = new PictureDispConverter.PICTDESC.Bitmap(bmp);
+            // The picture owns its own bitmap handle, so the copy made here is released.
+            if (bmp != image)
+            {
+                bmp.Dispose();
+            }
             return OleCreatePictureIndirect(pictBmp, ref iPictureDispGuid, true);
         }
         /// <summary>

@@ -36,7 +36,8 @@ namespace ZoomControlWPF
             if (f2.FlashOperation == FLASHLIGHT_OPERATION.FLASHLIGHT_COLORIZE) 
             {
                 // When InvertedLut is true the "colorizeLut" resource (black to red) is used,
-                // otherwise "colorizeLutInverted".
+                // otherwise "colorizeLutInverted", as in the main view: either way, dark parts of
+                // the picture become red and bright parts black.
                 f2.colorizeEffect.Lut = (Brush)f2.FindResource(f2.InvertedLut ? "colorizeLut" : "colorizeLutInverted");
                 f2.colorizeEffect.InvertPixels = -1;
             }

@@ -213,6 +213,11 @@ namespace ZoomControlWPF
             return contrastBrightnessData;
         }
 
+        /// <summary>
+        /// Returns the last change item's position when it holds processOp, else 0. Only the last
+        /// item is compared: a change made right after one of its kind replaces it, and one made
+        /// after another change is a step of its own, so each replay ends as the screen showed.
+        /// </summary>
         private int IsChangeOpInChangeList(short processOp)
         {
             int nSize = 0;

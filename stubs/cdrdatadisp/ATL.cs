@@ -1,6 +1,6 @@
 // Stands in for ATL's CComBSTR (a BSTR pointer), ATLSTRINGRESOURCEIMAGE (a string resource entry:
-// a 16-bit length, then the characters) and AtlGetStringResourceImage (Module1.amn), which finds a
-// string in the module's string table.
+// a 16-bit length, then the characters) and AtlGetStringResourceImage, which finds a string in the
+// module's string table.
 using System;
 using System.Runtime.InteropServices;
 
@@ -25,7 +25,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Find string nID in the module's string table, or null when it is missing or empty
     /// </summary>
-    internal static ATL.ATLSTRINGRESOURCEIMAGE* amn(uint nID)
+    internal static ATL.ATLSTRINGRESOURCEIMAGE* AtlGetStringResourceImage(uint nID)
     {
         // Strings are stored sixteen to a block; block n + 1 holds ids 16n to 16n + 15
         IntPtr hInst = Marshal.GetHINSTANCE(typeof(Module1).Module);

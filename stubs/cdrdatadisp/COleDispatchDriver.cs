@@ -1,5 +1,5 @@
 // Stands in for MFC's COleDispatchDriver (32-bit layout: the IDispatch pointer, then whether the
-// driver releases it), its copy constructor (Module1.anj) and ReleaseDispatch (Module1.ank), and
+// driver releases it), its copy constructor (Module1.CopyDispatchDriver) and ReleaseDispatch, and
 // for the type-library wrapper class cdrdata_disp::ICDRNoteList derived from it.
 using System;
 using System.Runtime.InteropServices;
@@ -24,7 +24,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Copy a dispatch driver: share the source's IDispatch and own a reference to it
     /// </summary>
-    internal static void anj(COleDispatchDriver* driver, COleDispatchDriver* source)
+    internal static void CopyDispatchDriver(COleDispatchDriver* driver, COleDispatchDriver* source)
     {
         driver->m_lpDispatch = source->m_lpDispatch;
         if (driver->m_lpDispatch != 0)
@@ -37,7 +37,7 @@ unsafe internal partial class Module1
     /// <summary>
     /// Release the IDispatch if the driver owns it, and detach it
     /// </summary>
-    internal static void ank(COleDispatchDriver* driver)
+    internal static void ReleaseDispatch(COleDispatchDriver* driver)
     {
         if (driver->m_lpDispatch != 0)
         {

@@ -323,7 +323,7 @@ unsafe internal partial class Module1
 
     static internal void ReleaseNoteList(cdrdata_disp.ICDRNoteList* e)
     {
-        Module1.ank((COleDispatchDriver*)e);
+        Module1.ReleaseDispatch((COleDispatchDriver*)e);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -436,7 +436,7 @@ unsafe internal partial class Module1
         *((char**)e) = null;
         // The resource image holds a 16-bit length followed by the characters, hence the 2-byte
         // skip; for example a length of 5 copies 5 UTF-16 characters.
-        ATL.ATLSTRINGRESOURCEIMAGE* image = Module1.amn(nID);
+        ATL.ATLSTRINGRESOURCEIMAGE* image = Module1.AtlGetStringResourceImage(nID);
         if (image != null)
         {
             *((char**)e) = Module1.SysAllocStringLen((char*)((byte*)image + 2), *((ushort*)image));
@@ -507,13 +507,13 @@ namespace cdrdata_disp
             ICDRImage* e,
             ICDRImage* p0)
         {
-            Module1.anj((COleDispatchDriver*) e, (COleDispatchDriver*) p0);
+            Module1.CopyDispatchDriver((COleDispatchDriver*) e, (COleDispatchDriver*) p0);
         }
 
         [SpecialName]
         public static unsafe void Destroy(ICDRImage* e)
         {
-            Module1.ank((COleDispatchDriver*)e);
+            Module1.ReleaseDispatch((COleDispatchDriver*)e);
         }
     }
 }
@@ -541,13 +541,13 @@ internal struct SlotHandle
     [SpecialName]
     public static unsafe void Copy(SlotHandle* e, SlotHandle* p0)
     {
-        Module1.ane(e, p0);
+        Module1.CopyGCRoot(e, p0);
     }
 
     [SpecialName]
     public static unsafe void Destroy(SlotHandle* e)
     {
-        Module1.anf(e);
+        Module1.DestroyGCRoot(e);
     }
 }
 

@@ -125,7 +125,7 @@ unsafe internal partial class Module1
     {
         // The native control stores a GCHandle slot at byte offset 0x1e8; this offset must match
         // the native class layout or the wrong memory is read as a handle.
-        return Module1.GetManagedData((ManagedHandleRef*)((byte*)e + 0x1e8));
+        return Module1.GetManagedData(&e->m_ManagedData);
     }
 
     /// <summary>
@@ -135,15 +135,15 @@ unsafe internal partial class Module1
     static internal void CreateZoomControl(CZoomImageCtrl* e, int hWndParent, int hWndMiniZoom)
     {
         // The GCHandle slots are allocated once; DestroyZoomControl only clears their targets.
-        Module1.AllocSlot((int*)((byte*)e + 0x1e8));
-        Module1.AllocSlot((int*)((byte*)e + 0x1ec));
-        Module1.AssignManagedData((ManagedHandleRef*)((byte*)e + 0x1e8), new CManagedData(new IntPtr(e)));
+        Module1.AllocSlot((int*)&e->m_ManagedData);
+        Module1.AllocSlot((int*)&e->m_MiniZoomWnd);
+        Module1.AssignManagedData(&e->m_ManagedData, new CManagedData(new IntPtr(e)));
 
         CManagedData data = ManagedData(e);
         data.m_ZoomControlWPF = new ZoomControlWPF.ZoomControl();
         data.m_HwndSource = Module1.CreateHwndSource(hWndParent, data.m_ZoomControlWPF);
         // The native control sizes and shows the hosted window through this handle
-        *(int*)((byte*)e + 0x1dc) = data.m_HwndSource.Handle.ToInt32();
+        e->m_hWndZoomControl = data.m_HwndSource.Handle.ToInt32();
 
         // The same handlers that DestroyZoomControl removes
         data.m_ZoomControlWPF.PreviewMouseDown += data.OnPreviewMouseButtonEvent;
@@ -164,7 +164,7 @@ unsafe internal partial class Module1
         // The overview: its own ZoomControl, following the main one
         ZoomControlWPF.ZoomControl miniZoom = new ZoomControlWPF.ZoomControl();
         Module1.CreateHwndSource(hWndMiniZoom, miniZoom);
-        Module1.AssignMiniZoomWnd((MiniZoomHandleRef*)((byte*)e + 0x1ec), new MiniZoomWnd(data.m_ZoomControlWPF, miniZoom));
+        Module1.AssignMiniZoomWnd(&e->m_MiniZoomWnd, new MiniZoomWnd(data.m_ZoomControlWPF, miniZoom));
     }
 
     /// <summary>
@@ -244,15 +244,15 @@ unsafe internal partial class Module1
         // Clears the GCHandle target but keeps the handle slot at offset 0x1e8 allocated; later
         // ManagedData calls then return null, so callers that read members straight through it
         // would throw after teardown.
-        Module1.AssignManagedData((ManagedHandleRef*)((byte*)e + 0x1e8), null);
-        *(int*)((byte*)e + 0x1dc) = 0;
+        Module1.AssignManagedData(&e->m_ManagedData, null);
+        e->m_hWndZoomControl = 0;
 
         // Release GDI objects, etc.
-        GCHandle miniZoomHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)e + 0x1ec)));
+        GCHandle miniZoomHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)&e->m_MiniZoomWnd));
         ((MiniZoomWnd)miniZoomHandle.Target).FreeResources();
         // Clearing the target releases the mini zoom window to the collector only after
         // FreeResources has already run on it.
-        Module1.AssignMiniZoomWnd((MiniZoomHandleRef*)((byte*)e + 0x1ec), null);
+        Module1.AssignMiniZoomWnd(&e->m_MiniZoomWnd, null);
 
         // Two collections around WaitForPendingFinalizers let objects freed by the detached
         // control and its finalizers be reclaimed before native code continues.
@@ -267,7 +267,7 @@ unsafe internal partial class Module1
         {
             // Errors from annotation setup are shown to the user rather than let through to the
             // native caller.
-            ManagedHandleRef* managedData = (ManagedHandleRef*)((byte*)e + 0x1e8);
+            ManagedHandleRef* managedData = &e->m_ManagedData;
             if (Module1.GetManagedData(managedData).m_ZoomControlWPF != null)
             {
                 Module1.GetManagedData(managedData).m_ZoomControlWPF.InitializeAnnotations();
@@ -289,8 +289,7 @@ unsafe internal partial class Module1
         bool value = false;
         if (ManagedData(e).m_ZoomControlWPF != null && Module1.IsDispatchValid((COleDispatchDriver*)pImage))
         {
-            // The wrapper's first field is the image's IDispatch
-            value = ManagedData(e).m_ZoomControlWPF.LoadCDRImage(Marshal.GetObjectForIUnknown(new IntPtr(*((int*)pImage))));
+            value = ManagedData(e).m_ZoomControlWPF.LoadCDRImage(Marshal.GetObjectForIUnknown(new IntPtr(((COleDispatchDriver*)pImage)->m_lpDispatch)));
         }
         return value;
     }
@@ -423,26 +422,26 @@ unsafe internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsDispatchValid(COleDispatchDriver* disp)
     {
-        // A dispatch driver is treated as valid when its first 32-bit field is nonzero.
-        return *((int*)disp) != 0;
+        // A dispatch driver is treated as valid when its IDispatch pointer is nonzero.
+        return disp->m_lpDispatch != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool LoadBSTRString(ATL.CComBSTR* e, uint nID)
     {
         // Any earlier string is freed first so reloading into the same CComBSTR does not leak it.
-        Module1.SysFreeString(*((char**)e));
+        Module1.SysFreeString(e->m_str);
 
-        *((char**)e) = null;
-        // The resource image holds a 16-bit length followed by the characters, hence the 2-byte
-        // skip; for example a length of 5 copies 5 UTF-16 characters.
+        e->m_str = null;
+        // The resource image holds a 16-bit length followed by the characters; for example a
+        // length of 5 copies 5 UTF-16 characters.
         ATL.ATLSTRINGRESOURCEIMAGE* image = Module1.AtlGetStringResourceImage(nID);
         if (image != null)
         {
-            *((char**)e) = Module1.SysAllocStringLen((char*)((byte*)image + 2), *((ushort*)image));
+            e->m_str = Module1.SysAllocStringLen(&image->achString, image->nLength);
         }
         // False when the resource is missing, and the BSTR is then left null.
-        return *((char**)e) != null;
+        return e->m_str != null;
     }
 
     [DllImport("oleaut32.dll")]

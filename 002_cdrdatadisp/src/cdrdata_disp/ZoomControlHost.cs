@@ -503,16 +503,16 @@ namespace cdrdata_disp
         // Methods
         [SpecialName]
         public static unsafe void Copy(
-            ICDRImage* e,
-            ICDRImage* p0)
+            ICDRImage* image,
+            ICDRImage* source)
         {
-            Module1.CopyDispatchDriver((COleDispatchDriver*) e, (COleDispatchDriver*) p0);
+            Module1.CopyDispatchDriver((COleDispatchDriver*) image, (COleDispatchDriver*) source);
         }
 
         [SpecialName]
-        public static unsafe void Destroy(ICDRImage* e)
+        public static unsafe void Destroy(ICDRImage* image)
         {
-            Module1.ReleaseDispatch((COleDispatchDriver*)e);
+            Module1.ReleaseDispatch((COleDispatchDriver*)image);
         }
     }
 }
@@ -538,15 +538,15 @@ internal struct SlotHandle
 {
     // Methods
     [SpecialName]
-    public static unsafe void Copy(SlotHandle* e, SlotHandle* p0)
+    public static unsafe void Copy(SlotHandle* slot, SlotHandle* source)
     {
-        Module1.CopyGCRoot(e, p0);
+        Module1.CopyGCRoot(slot, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(SlotHandle* e)
+    public static unsafe void Destroy(SlotHandle* slot)
     {
-        Module1.DestroyGCRoot(e);
+        Module1.DestroyGCRoot(slot);
     }
 }
 

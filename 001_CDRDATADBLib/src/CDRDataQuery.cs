@@ -14,9 +14,9 @@ namespace CDRDATADBLib
     /// This interface is IUnknown-based, so calls bind by vtable slot. The getter and setter order
     /// of DataFilter, SortOrder and FieldList must match the component's layout.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [global::System.Runtime.InteropServices.GuidAttribute("EDFB812B-BF60-43BB-95B2-8B036E8727BA")]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     public interface DICDRDataQuery
     {
         [global::System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -58,7 +58,7 @@ namespace CDRDATADBLib
     
     [global::System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(global::CDRDATADBLib.DICDRDataQueryEvents_SourceInterface), typeof(global::CDRDATADBLib.DICDRDataQueryEvents_EventProvider))]
     [global::System.Runtime.InteropServices.GuidAttribute("F2956321-A829-447B-9CB4-7BF24F87C07A")]
-    [global::System.Runtime.InteropServices.InterfaceType(((short)(2)))]
+    [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     internal interface DICDRDataQueryEvents_Event
     {
         [global::System.Runtime.InteropServices.DispId(1)]
@@ -66,8 +66,8 @@ namespace CDRDATADBLib
     }
     
     [global::System.Runtime.InteropServices.GuidAttribute("F2956321-A829-447B-9CB4-7BF24F87C07A")]
-    [global::System.Runtime.InteropServices.InterfaceType(((short)(2)))]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     internal interface DICDRDataQueryEvents_SourceInterface
     {
         /// <summary>

@@ -48,7 +48,7 @@ namespace CDRDATADBLib
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("C55636D8-FC43-11D4-819B-00B0D0403E92")]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute(typeof(CDRDATADBLib.DICDRDataQueryEvents))]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [global::System.Runtime.InteropServices.ClassInterface(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class CDRDataQueryClass : ICDRDataQuery, CDRDataQuery, DICDRDataQueryEvents_Event, ICDRDataQueryDB, global::System.Collections.IEnumerable
     {

@@ -7,7 +7,7 @@ namespace CDRDATADBLib
     /// Dispatch-only interface: calls go through IDispatch by name, so member order here does not
     /// fix a vtable layout, but names must match the COM object's.
     /// </summary>
-    [ComImport, Guid("366ACCE2-00F9-11D5-819E-00B0D0403E92"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(0x210)]
+    [ComImport, Guid("366ACCE2-00F9-11D5-819E-00B0D0403E92"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FRestricted | TypeLibTypeFlags.FHidden)]
     public interface ICDRImageDB
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -8,7 +8,7 @@ namespace CDRDATADBLib
     /// Dual interface: member order below defines the vtable layout the COM object expects, so
     /// members must not be reordered, inserted or removed.
     /// </summary>
-    [ComImport, Guid("B49733F9-2A94-11D5-81C0-00B0D0403E92"), TypeLibType(0x1040), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [ComImport, Guid("B49733F9-2A94-11D5-81C0-00B0D0403E92"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface ICDRImageLUT
     {
         /// <summary>

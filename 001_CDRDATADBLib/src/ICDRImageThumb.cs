@@ -7,7 +7,7 @@ namespace CDRDATADBLib
     /// Dual interface; vtable order of the members below is part of the contract with the COM
     /// object.
     /// </summary>
-    [ComImport, Guid("1A378907-4F82-4F17-ADEA-B5AABA29C8C4"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(0x1040)]
+    [ComImport, Guid("1A378907-4F82-4F17-ADEA-B5AABA29C8C4"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ICDRImageThumb
     {
         [DispId(0x836)]

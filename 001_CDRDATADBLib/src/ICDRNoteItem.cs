@@ -8,7 +8,7 @@ namespace CDRDATADBLib
     /// Dual interface; reordering members shifts vtable slots and calls would reach the wrong COM
     /// method.
     /// </summary>
-    [ComImport, Guid("1A751EA1-C6F4-4395-9888-AD9042685F00"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(0x1040)]
+    [ComImport, Guid("1A751EA1-C6F4-4395-9888-AD9042685F00"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ICDRNoteItem
     {
         /// <summary>

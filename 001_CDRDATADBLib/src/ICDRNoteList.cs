@@ -7,7 +7,7 @@ namespace CDRDATADBLib
     /// <summary>
     /// Deriving from IEnumerable lets foreach run over the list through the COM enumerator below.
     /// </summary>
-    [ComImport, Guid("8FB66F6E-9326-4F4B-B661-8981FDC16D80"), TypeLibType(0x1040), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [ComImport, Guid("8FB66F6E-9326-4F4B-B661-8981FDC16D80"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface ICDRNoteList : IEnumerable
     {
         [DispId(0x3e9)]

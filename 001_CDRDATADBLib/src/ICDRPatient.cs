@@ -6,7 +6,7 @@ namespace CDRDATADBLib
     /// <summary>
     /// Dual interface; vtable order of these members must match the COM object.
     /// </summary>
-    [ComImport, Guid("4484E2D5-BC91-4C57-844A-9B2ACC2E7AA1"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(0x1040)]
+    [ComImport, Guid("4484E2D5-BC91-4C57-844A-9B2ACC2E7AA1"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ICDRPatient
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x44c)]

@@ -6,7 +6,7 @@ namespace CDRDATADBLib
     /// <summary>
     /// Dispatch-only interface; calls resolve by name through IDispatch.
     /// </summary>
-    [ComImport, Guid("F952CF50-00F7-11D5-819E-00B0D0403E92"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(0x210)]
+    [ComImport, Guid("F952CF50-00F7-11D5-819E-00B0D0403E92"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FRestricted | TypeLibTypeFlags.FHidden)]
     public interface ICDRPatientDB
     {
         [return: MarshalAs(UnmanagedType.VariantBool)]

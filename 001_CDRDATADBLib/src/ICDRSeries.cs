@@ -6,7 +6,7 @@ namespace CDRDATADBLib
     /// <summary>
     /// Dual interface; member order fixes vtable slots.
     /// </summary>
-    [ComImport, TypeLibType(0x1040), InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("E38632A5-BEC0-499A-9CB5-37B3EC6C7404")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("E38632A5-BEC0-499A-9CB5-37B3EC6C7404")]
     public interface ICDRSeries
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace CDRDATADBLib
     /// Dispatch-only interface; member names must match the COM object because calls are resolved
     /// by name.
     /// </summary>
-    [ComImport, Guid("366ACCE1-00F9-11D5-819E-00B0D0403E92"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(0x210)]
+    [ComImport, Guid("366ACCE1-00F9-11D5-819E-00B0D0403E92"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FRestricted | TypeLibTypeFlags.FHidden)]
     public interface ICDRSeriesDB
     {
         [return: MarshalAs(UnmanagedType.VariantBool)]

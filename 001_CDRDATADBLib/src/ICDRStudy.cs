@@ -6,7 +6,7 @@ namespace CDRDATADBLib
     /// <summary>
     /// Dual interface; vtable order of these members must not change.
     /// </summary>
-    [ComImport, Guid("10F972B4-4235-4609-8B20-9A1806C02FDD"), TypeLibType(0x1040), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [ComImport, Guid("10F972B4-4235-4609-8B20-9A1806C02FDD"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface ICDRStudy
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace CDRDATADBLib
     /// <summary>
     /// Dispatch-only interface; calls resolve by name through IDispatch.
     /// </summary>
-    [ComImport, Guid("366ACCE0-00F9-11D5-819E-00B0D0403E92"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(0x210)]
+    [ComImport, Guid("366ACCE0-00F9-11D5-819E-00B0D0403E92"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FRestricted | TypeLibTypeFlags.FHidden)]
     public interface ICDRStudyDB
     {
         [return: MarshalAs(UnmanagedType.VariantBool)]

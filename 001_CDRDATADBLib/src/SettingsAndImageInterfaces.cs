@@ -5,7 +5,7 @@ namespace CDRDATADBLib {
   using System.Runtime.InteropServices.ComTypes;
   [ComImport()]
   [Guid("EF04CA4C-DC3F-4288-9A48-9CECCDD47AF4")]
-  [TypeLibType((short)(4160))]
+  [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
   public interface ICDRDataSettings {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1001)]
@@ -22,7 +22,7 @@ namespace CDRDATADBLib {
   
   [ComImport()]
   [Guid("A4FD67B2-1ADB-447F-89EF-D746E6950EBB")]
-  [TypeLibType((short)(4160))]
+  [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
   public interface ICDRDataSettingsDB : CDRDATADBLib.ICDRDataSettings {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1001)]
@@ -44,7 +44,7 @@ namespace CDRDATADBLib {
   /// </summary>
   [ComImport()]
   [Guid("5DAFC314-673A-415E-81CB-C4ABD9F2394C")]
-  [TypeLibType((short)(4160))]
+  [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
   [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
   public interface ICDRImage : IDispatchPixels {
     [MethodImpl(MethodImplOptions.InternalCall)]
@@ -81,13 +81,13 @@ namespace CDRDATADBLib {
     [DispId(4)]
     void PutPixelsTwoDims([In()] short bitDepth, [In()] [MarshalAs(UnmanagedType.Struct)] ref object pVar);
     
-    [TypeLibFunc(((short)(64)))]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(5)]
     [return: MarshalAs(UnmanagedType.I4)]
     int LockPixels();
     
-    [TypeLibFunc(((short)(64)))]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(6)]
     void ReleasePixels();
@@ -96,7 +96,7 @@ namespace CDRDATADBLib {
     /// TypeLibFunc 64 hides these lock, release and alloc members from browsers; calls still
     /// reach them by DispId, so they must keep their ids.
     /// </summary>
-    [TypeLibFunc(((short)(64)))]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(7)]
     void AllocPixelData([In()] [MarshalAs(UnmanagedType.I4)] int nBytes);
@@ -190,7 +190,7 @@ namespace CDRDATADBLib {
     
     [DispId(11)]
     int ImageSize {
-      [TypeLibFunc(((short)(64)))]
+      [TypeLibFunc(TypeLibFuncFlags.FHidden)]
       [MethodImpl(MethodImplOptions.InternalCall)]
       [DispId(11)]
       get;

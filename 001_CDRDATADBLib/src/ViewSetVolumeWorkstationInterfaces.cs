@@ -10,7 +10,7 @@ namespace CDRDATADBLib
     /// Dual interface over the view set component; every member is implemented natively, so the
     /// DispId values must match the type library or late-bound calls reach the wrong method.
     /// </summary>
-    [Guid("EA6FB9D5-4316-43C6-AB39-423DAAC24CFF"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("EA6FB9D5-4316-43C6-AB39-423DAAC24CFF"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), ComImport]
     public interface ICDRViewSet : IEnumerable
     {
         /// <summary>
@@ -62,7 +62,7 @@ namespace CDRDATADBLib
     /// One entry of a view set; each property uses a single DispId for both get and set, and the
     /// two accessors must stay paired on it.
     /// </summary>
-    [TypeLibType((short) 0x1040), Guid("46E4ACBA-6946-4E7F-BC40-63CDE045F2A5"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("46E4ACBA-6946-4E7F-BC40-63CDE045F2A5"), ComImport]
     public interface ICDRViewSetItem
     {
         [DispId(0x3e9)]
@@ -245,7 +245,7 @@ namespace CDRDATADBLib
     /// Record-style volume object: Read or ReadDefault loads a row, then AddNew, Update or Delete
     /// act on it, each reporting success as a bool.
     /// </summary>
-    [TypeLibType((short) 0x1040), Guid("A1C1BF74-ED80-11D5-8277-00B0D0403E92"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("A1C1BF74-ED80-11D5-8277-00B0D0403E92"), ComImport]
     public interface ICDRVolume
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x44c)]
@@ -270,7 +270,7 @@ namespace CDRDATADBLib
     /// DoQuery returns a count; GetData then fetches one result by index as an IDispatch object
     /// that callers must cast.
     /// </summary>
-    [TypeLibType((short) 0x1040), Guid("A1C1BF76-ED80-11D5-8277-00B0D0403E92"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("A1C1BF76-ED80-11D5-8277-00B0D0403E92"), ComImport]
     public interface ICDRVolumeQuery
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x44c)]
@@ -286,7 +286,7 @@ namespace CDRDATADBLib
     /// Workstation record with the same AddNew/Update/Delete/Clear layout and DispIds as the volume
     /// record.
     /// </summary>
-    [Guid("7BF86AB4-195B-11D5-81B0-00B0D0403E92"), ComImport, TypeLibType((short) 0x1040)]
+    [Guid("7BF86AB4-195B-11D5-81B0-00B0D0403E92"), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ICDRWorkstation
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x44c)]
@@ -299,7 +299,7 @@ namespace CDRDATADBLib
         void Clear();
     }
 
-    [TypeLibType((short) 0x1040), Guid("7BF86AB6-195B-11D5-81B0-00B0D0403E92"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("7BF86AB6-195B-11D5-81B0-00B0D0403E92"), ComImport]
     public interface ICDRWorkstationQuery
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x44c)]
@@ -315,7 +315,7 @@ namespace CDRDATADBLib
     /// ExecuteSQL passes the string unchanged to the native side, so any values placed in it must
     /// be escaped by the caller.
     /// </summary>
-    [Guid("C57E7F66-641B-11D5-81F4-00B0D0403E92"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("C57E7F66-641B-11D5-81F4-00B0D0403E92"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), ComImport]
     public interface IDBConnOpt
     {
         /// <summary>
@@ -336,7 +336,7 @@ namespace CDRDATADBLib
     /// Pixel buffer exchanged as VARIANT arrays; DispIds here are numbered 1..9 and do not follow
     /// declaration order.
     /// </summary>
-    [Guid("EBE6CDF6-7F31-44FB-8BB2-693A43247162"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("EBE6CDF6-7F31-44FB-8BB2-693A43247162"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), ComImport]
     public interface IDispatchPixels
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(8)]
@@ -366,14 +366,14 @@ namespace CDRDATADBLib
         /// the type library.
         /// </summary>
         [return: MarshalAs(UnmanagedType.I4)]
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(5), TypeLibFunc(0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(5), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         int LockPixels();
         /// <summary>
         /// ReleasePixels is the counterpart of LockPixels; keep each lock paired with one release.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(6), TypeLibFunc(0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(6), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void ReleasePixels();
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(7), TypeLibFunc(0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(7), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void AllocPixelData([In] int nBytes);
     }
 
@@ -424,7 +424,7 @@ namespace CDRDATADBLib
     /// Coclass for database settings; ClassInterface 0 means no class interface is generated, so
     /// members are reached through the declared interfaces.
     /// </summary>
-    [TypeLibType((short) 2), Guid("8F5C3135-0E79-41D9-84A6-61CFCA8C0391"), ClassInterface((short) 0), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("8F5C3135-0E79-41D9-84A6-61CFCA8C0391"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class SettingsClass : ICDRDataSettingsDB, Settings
     {
         /// <summary>

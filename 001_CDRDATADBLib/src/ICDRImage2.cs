@@ -56,7 +56,7 @@ namespace CDRDATADBLib
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        object GetPixelsSingleDim([System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.DefaultParameterValueAttribute(((int)(0)))] out int pWidth, [System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.DefaultParameterValueAttribute(((short)(0)))] out short pBitDepth);
+        object GetPixelsSingleDim([System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] out int pWidth, [System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.DefaultParameterValueAttribute(((short)(0)))] out short pBitDepth);
         
         /// <summary>
         /// Same as GetPixelsSingleDim but the array is two-dimensional, so the width is implied by
@@ -529,7 +529,7 @@ namespace CDRDATADBLib
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(1124)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void CopyFrom([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] object pImage, [System.Runtime.InteropServices.InAttribute()] int Style = ((int)(0)));
+        void CopyFrom([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] object pImage, [System.Runtime.InteropServices.InAttribute()] int Style = 0);
         
         [System.Runtime.InteropServices.DispIdAttribute(1125)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

@@ -22,12 +22,12 @@ namespace CDRDATADBLib
         /// </summary>
         public int m_dwCookie;
 
-        public bool ProcessMatch(object a)
+        public bool ProcessMatch(object pData)
         {
             // With no handler attached this returns false, and the && means the delegate is never
             // invoked when it is null; the handler's result becomes the answer sent back to the
             // event source.
-            return ((m_ProcessMatchDelegate != null) && m_ProcessMatchDelegate(a));
+            return ((m_ProcessMatchDelegate != null) && m_ProcessMatchDelegate(pData));
         }
 
         /// <summary>

@@ -116,10 +116,8 @@ namespace CDRDATADBLib
                     // Each handler gets its own sink and cookie, so one handler can be detached
                     // without touching the others.
                     global::CDRDATADBLib.DICDRDataQueryEvents_SinkHelper sinkHelper = new global::CDRDATADBLib.DICDRDataQueryEvents_SinkHelper();
-                    int cookie = 0;
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                     // The cookie is kept with the sink because remove needs it for Unadvise.
-                    sinkHelper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                     sinkHelper.m_ProcessMatchDelegate = value;
                     this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
@@ -143,7 +141,7 @@ namespace CDRDATADBLib
                                 global::CDRDATADBLib.DICDRDataQueryEvents_SinkHelper sinkHelper = ((global::CDRDATADBLib.DICDRDataQueryEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                                 // Delegates are matched by Equals, so removing a handler that was
                                 // never added, or removing when the list is null, changes nothing.
-                                if ((sinkHelper.m_ProcessMatchDelegate != null) && (sinkHelper.m_ProcessMatchDelegate.Equals(value) == true))
+                                if ((sinkHelper.m_ProcessMatchDelegate != null) && sinkHelper.m_ProcessMatchDelegate.Equals(value))
                                 {
                                     // The helper leaves the list before Unadvise, so if Unadvise
                                     // throws, the list no longer holds a sink for a cookie that
@@ -163,7 +161,7 @@ namespace CDRDATADBLib
                                     // twice needs two removes.
                                     break;
                                 }
-                                index = (index + 1);
+                                index++;
                             }
                             while (index < limit);
                         }

@@ -79,7 +79,7 @@ namespace CDRDATADBLib
         void ProcessMatch(int Uid, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)] object uids, [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OutAttribute()] ref object Cancel);
     }
     
-    internal sealed partial class DICDRDataQueryEvents_EventProvider : global::CDRDATADBLib.DICDRDataQueryEvents_Event, global::System.IDisposable
+    internal sealed class DICDRDataQueryEvents_EventProvider : global::CDRDATADBLib.DICDRDataQueryEvents_Event, global::System.IDisposable
     {
         private global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
         private global::System.Collections.ArrayList m_aEventSinkHelpers;

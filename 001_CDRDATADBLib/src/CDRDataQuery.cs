@@ -14,9 +14,9 @@ namespace CDRDATADBLib
     /// This interface is IUnknown-based, so calls bind by vtable slot. The getter and setter order
     /// of DataFilter, SortOrder and FieldList must match the component's layout.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [global::System.Runtime.InteropServices.GuidAttribute("EDFB812B-BF60-43BB-95B2-8B036E8727BA")]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     public interface DICDRDataQuery
     {
         [global::System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -58,7 +58,7 @@ namespace CDRDATADBLib
     
     [global::System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(global::CDRDATADBLib.DICDRDataQueryEvents_SourceInterface), typeof(global::CDRDATADBLib.DICDRDataQueryEvents_EventProvider))]
     [global::System.Runtime.InteropServices.GuidAttribute("F2956321-A829-447B-9CB4-7BF24F87C07A")]
-    [global::System.Runtime.InteropServices.InterfaceType(((short)(2)))]
+    [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     internal interface DICDRDataQueryEvents_Event
     {
         [global::System.Runtime.InteropServices.DispId(1)]
@@ -66,8 +66,8 @@ namespace CDRDATADBLib
     }
     
     [global::System.Runtime.InteropServices.GuidAttribute("F2956321-A829-447B-9CB4-7BF24F87C07A")]
-    [global::System.Runtime.InteropServices.InterfaceType(((short)(2)))]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    [global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     internal interface DICDRDataQueryEvents_SourceInterface
     {
         /// <summary>
@@ -79,7 +79,7 @@ namespace CDRDATADBLib
         void ProcessMatch(int Uid, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)] object uids, [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OutAttribute()] ref object Cancel);
     }
     
-    internal sealed partial class DICDRDataQueryEvents_EventProvider : global::CDRDATADBLib.DICDRDataQueryEvents_Event, global::System.IDisposable
+    internal sealed class DICDRDataQueryEvents_EventProvider : global::CDRDATADBLib.DICDRDataQueryEvents_Event, global::System.IDisposable
     {
         private global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
         private global::System.Collections.ArrayList m_aEventSinkHelpers;
@@ -116,10 +116,8 @@ namespace CDRDATADBLib
                     // Each handler gets its own sink and cookie, so one handler can be detached
                     // without touching the others.
                     global::CDRDATADBLib.DICDRDataQueryEvents_SinkHelper sinkHelper = new global::CDRDATADBLib.DICDRDataQueryEvents_SinkHelper();
-                    int cookie = 0;
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                     // The cookie is kept with the sink because remove needs it for Unadvise.
-                    sinkHelper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                     sinkHelper.m_ProcessMatchDelegate = value;
                     this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
@@ -143,7 +141,7 @@ namespace CDRDATADBLib
                                 global::CDRDATADBLib.DICDRDataQueryEvents_SinkHelper sinkHelper = ((global::CDRDATADBLib.DICDRDataQueryEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                                 // Delegates are matched by Equals, so removing a handler that was
                                 // never added, or removing when the list is null, changes nothing.
-                                if ((sinkHelper.m_ProcessMatchDelegate != null) && (sinkHelper.m_ProcessMatchDelegate.Equals(value) == true))
+                                if ((sinkHelper.m_ProcessMatchDelegate != null) && sinkHelper.m_ProcessMatchDelegate.Equals(value))
                                 {
                                     // The helper leaves the list before Unadvise, so if Unadvise
                                     // throws, the list no longer holds a sink for a cookie that
@@ -163,7 +161,7 @@ namespace CDRDATADBLib
                                     // twice needs two removes.
                                     break;
                                 }
-                                index = (index + 1);
+                                index++;
                             }
                             while (index < limit);
                         }

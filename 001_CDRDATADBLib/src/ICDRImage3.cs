@@ -4,8 +4,7 @@ namespace CDRDATADBLib {
     
     
     /// <summary>
-    /// TypeLibType 4160 combines the dual flag (64) with the dispatchable flag (4096), so callers
-    /// may bind through the vtable or through IDispatch. Calls bind through IDispatch, as for
+    /// Dispatchable and dual, so callers may bind through the vtable or through IDispatch. Calls bind through IDispatch, as for
     /// ICDRImage and ICDRImage2, and the DispId values below must keep matching the type library.
     /// </summary>
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
@@ -72,7 +71,7 @@ namespace CDRDATADBLib {
         void PutPixelsTwoDims([System.Runtime.InteropServices.InAttribute()] short bitDepth, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object pVar);
         
         /// <summary>
-        /// TypeLibFunc 64 is the hidden flag: the member is still callable but is left out of
+        /// FHidden hides the member: it is still callable but is left out of
         /// object browsers and IntelliSense built from the type library. The returned int is passed
         /// through as-is; this declaration gives it no meaning.
         /// </summary>
@@ -82,7 +81,7 @@ namespace CDRDATADBLib {
         int LockPixels();
         
         /// <summary>
-        /// Also hidden (TypeLibFunc 64). Like the others it is called by its DispId, so its place
+        /// Also hidden (FHidden). Like the others it is called by its DispId, so its place
         /// in the declaration does not matter.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

@@ -38,9 +38,9 @@ namespace CDRDATADBLib {
   }
   
   /// <summary>
-  /// Dual-interface COM import: TypeLibType 4160 marks it dispatchable and dual. The declaration
-  /// lacks several of the server's properties, so its order is not the server's vtable: calls
-  /// bind through IDispatch by DispId, and members must keep their ids.
+  /// Dual-interface COM import, dispatchable and dual. The declaration lacks several of the
+  /// server's properties, so its order is not the server's vtable: calls bind through IDispatch by
+  /// DispId, and members must keep their ids.
   /// </summary>
   [ComImport()]
   [Guid("5DAFC314-673A-415E-81CB-C4ABD9F2394C")]
@@ -93,7 +93,7 @@ namespace CDRDATADBLib {
     void ReleasePixels();
     
     /// <summary>
-    /// TypeLibFunc 64 hides these lock, release and alloc members from browsers; calls still
+    /// FHidden hides these lock, release and alloc members from browsers; calls still
     /// reach them by DispId, so they must keep their ids.
     /// </summary>
     [TypeLibFunc(TypeLibFuncFlags.FHidden)]

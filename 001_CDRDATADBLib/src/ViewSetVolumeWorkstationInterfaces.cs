@@ -362,7 +362,7 @@ namespace CDRDATADBLib
         [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
         void PutPixelsTwoDims([In] short bitDepth, [In, MarshalAs(UnmanagedType.Struct)] ref object pVar);
         /// <summary>
-        /// TypeLibFunc 0x40 marks LockPixels, ReleasePixels and AllocPixelData as hidden members of
+        /// TypeLibFuncFlags.FHidden marks LockPixels, ReleasePixels and AllocPixelData as hidden members of
         /// the type library.
         /// </summary>
         [return: MarshalAs(UnmanagedType.I4)]
@@ -421,7 +421,7 @@ namespace CDRDATADBLib
     }
 
     /// <summary>
-    /// Coclass for database settings; ClassInterface 0 means no class interface is generated, so
+    /// Coclass for database settings; with ClassInterfaceType.None no class interface is generated, so
     /// members are reached through the declared interfaces.
     /// </summary>
     [TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("8F5C3135-0E79-41D9-84A6-61CFCA8C0391"), ClassInterface(ClassInterfaceType.None), ComImport]

@@ -121,29 +121,29 @@ unsafe internal partial class Module1
     /// <summary>
     /// Return the managed data held by a CZoomImageCtrl
     /// </summary>
-    private static CManagedData ManagedData(CZoomImageCtrl* e)
+    private static CManagedData ManagedData(CZoomImageCtrl* pZoomCtrl)
     {
         // The native control stores a GCHandle slot at byte offset 0x1e8; this offset must match
         // the native class layout or the wrong memory is read as a handle.
-        return Module1.GetManagedData(&e->m_ManagedData);
+        return Module1.GetManagedData(&pZoomCtrl->m_ManagedData);
     }
 
     /// <summary>
     /// Create the WPF Zoom control in a child window of the native control, hook its events and
     /// pair it with the mini zoom shown in the window hWndMiniZoom
     /// </summary>
-    static internal void CreateZoomControl(CZoomImageCtrl* e, int hWndParent, int hWndMiniZoom)
+    static internal void CreateZoomControl(CZoomImageCtrl* pZoomCtrl, int hWndParent, int hWndMiniZoom)
     {
         // The GCHandle slots are allocated once; DestroyZoomControl only clears their targets.
-        Module1.AllocSlot((int*)&e->m_ManagedData);
-        Module1.AllocSlot((int*)&e->m_MiniZoomWnd);
-        Module1.AssignManagedData(&e->m_ManagedData, new CManagedData(new IntPtr(e)));
+        Module1.AllocSlot((int*)&pZoomCtrl->m_ManagedData);
+        Module1.AllocSlot((int*)&pZoomCtrl->m_MiniZoomWnd);
+        Module1.AssignManagedData(&pZoomCtrl->m_ManagedData, new CManagedData(new IntPtr(pZoomCtrl)));
 
-        CManagedData data = ManagedData(e);
+        CManagedData data = ManagedData(pZoomCtrl);
         data.m_ZoomControlWPF = new ZoomControlWPF.ZoomControl();
         data.m_HwndSource = Module1.CreateHwndSource(hWndParent, data.m_ZoomControlWPF);
         // The native control sizes and shows the hosted window through this handle
-        e->m_hWndZoomControl = data.m_HwndSource.Handle.ToInt32();
+        pZoomCtrl->m_hWndZoomControl = data.m_HwndSource.Handle.ToInt32();
 
         // The same handlers that DestroyZoomControl removes
         data.m_ZoomControlWPF.PreviewMouseDown += data.OnPreviewMouseButtonEvent;
@@ -164,7 +164,7 @@ unsafe internal partial class Module1
         // The overview: its own ZoomControl, following the main one
         ZoomControlWPF.ZoomControl miniZoom = new ZoomControlWPF.ZoomControl();
         Module1.CreateHwndSource(hWndMiniZoom, miniZoom);
-        Module1.AssignMiniZoomWnd(&e->m_MiniZoomWnd, new MiniZoomWnd(data.m_ZoomControlWPF, miniZoom));
+        Module1.AssignMiniZoomWnd(&pZoomCtrl->m_MiniZoomWnd, new MiniZoomWnd(data.m_ZoomControlWPF, miniZoom));
     }
 
     /// <summary>
@@ -187,72 +187,72 @@ unsafe internal partial class Module1
     /// <summary>
     /// Close the WPF Zoom control and free all associated resources
     /// </summary>
-    static internal void DestroyZoomControl(CZoomImageCtrl* e)
+    static internal void DestroyZoomControl(CZoomImageCtrl* pZoomCtrl)
     {
         // If a WPF control was previously created, close it and free all
         // associated resources
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
             // Handlers are removed with new delegates built on the same target and method;
             // delegate equality matches these, so the subscriptions really are dropped.
-            ManagedData(e).m_ZoomControlWPF.PreviewMouseDown -= new System.Windows.Input.MouseButtonEventHandler(ManagedData(e).OnPreviewMouseButtonEvent);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.PreviewMouseDown -= new System.Windows.Input.MouseButtonEventHandler(ManagedData(pZoomCtrl).OnPreviewMouseButtonEvent);
             
             // Remove the handler from the WPF zoom control's ZoomScaleChanged event
-            ManagedData(e).m_ZoomControlWPF.ZoomScaleChanged -= new ZoomControlWPF.ZoomControl.ZoomScaleChangedHandler(ManagedData(e).OnZoomScaleChangedEvent);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.ZoomScaleChanged -= new ZoomControlWPF.ZoomControl.ZoomScaleChangedHandler(ManagedData(pZoomCtrl).OnZoomScaleChangedEvent);
 
             // Remove the handler from the WPF zoom control's TranslateChanged event
-            ManagedData(e).m_ZoomControlWPF.TranslateChanged -= new ZoomControlWPF.ZoomControl.TranslateChangedHandler(ManagedData(e).OnTranslateChangedEvent);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.TranslateChanged -= new ZoomControlWPF.ZoomControl.TranslateChangedHandler(ManagedData(pZoomCtrl).OnTranslateChangedEvent);
 
             // Remove the handler from the WPF zoom control's BrightnessContrastChanged event
-            ManagedData(e).m_ZoomControlWPF.BrightnessContrastChanged -= new ZoomControlWPF.ZoomControl.BrightnessContrastChangedHandler(ManagedData(e).OnBrightnessContrastChangedEvent);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.BrightnessContrastChanged -= new ZoomControlWPF.ZoomControl.BrightnessContrastChangedHandler(ManagedData(pZoomCtrl).OnBrightnessContrastChangedEvent);
 
             // Remove the handler from the WPF zoom control's MeasurePixelEvent event
-            ManagedData(e).m_ZoomControlWPF.MeasurePixelEvent -= new ZoomControlWPF.ZoomControl.MeasurePixelHandler(ManagedData(e).OnMeasurePixelValue);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.MeasurePixelEvent -= new ZoomControlWPF.ZoomControl.MeasurePixelHandler(ManagedData(pZoomCtrl).OnMeasurePixelValue);
 
             // Remove the handler from the ZoomControl's underlying Measurements' PropertyChanged event
-            ManagedData(e).m_ZoomControlWPF.Measurements.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ManagedData(e).OnMeasurementsPropertyChangedEvent);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.Measurements.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ManagedData(pZoomCtrl).OnMeasurementsPropertyChangedEvent);
 
             // Remove the handler from the ZoomControl's image change event
-            ManagedData(e).m_ZoomControlWPF.ImageChanged -= new ZoomControlWPF.ZoomControl.ImageChangedHandler(ManagedData(e).OnImageChangedEvent);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.ImageChanged -= new ZoomControlWPF.ZoomControl.ImageChangedHandler(ManagedData(pZoomCtrl).OnImageChangedEvent);
 
             // Remove the handler from the ZoomControl's MouseModeChanged event
-            ManagedData(e).m_ZoomControlWPF.MouseModeChanged -= new ZoomControlWPF.ZoomControl.MouseModeChangedHandler(ManagedData(e).OnMouseModeChangedEvent);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.MouseModeChanged -= new ZoomControlWPF.ZoomControl.MouseModeChangedHandler(ManagedData(pZoomCtrl).OnMouseModeChangedEvent);
 
             // Remove the handler from the ZoomControl's ImageSaved event
-            ManagedData(e).m_ZoomControlWPF.ImageSaved -= new ZoomControlWPF.ZoomControl.ImageSavedHandler(ManagedData(e).OnImageSavedEvent);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.ImageSaved -= new ZoomControlWPF.ZoomControl.ImageSavedHandler(ManagedData(pZoomCtrl).OnImageSavedEvent);
 
             // Remove the handler from the ZoomControl's PropertyChanged event
-            ManagedData(e).m_ZoomControlWPF.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ManagedData(e).OnPropertyChangedEvent);
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ManagedData(pZoomCtrl).OnPropertyChangedEvent);
 
             // UserProfiles can be null, unlike the other event sources here, so its handler is
             // detached only when it exists.
-            if (ManagedData(e).m_ZoomControlWPF.UserProfiles != null)
+            if (ManagedData(pZoomCtrl).m_ZoomControlWPF.UserProfiles != null)
             {
-                ManagedData(e).m_ZoomControlWPF.UserProfiles.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ManagedData(e).OnUserProfilesPropertyChangedEvent);
+                ManagedData(pZoomCtrl).m_ZoomControlWPF.UserProfiles.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ManagedData(pZoomCtrl).OnUserProfilesPropertyChangedEvent);
             }
 
             // Dispose runs only after every handler above is detached, so nothing from this object
             // can call back into native code while it is being torn down.
-            ManagedData(e).m_ZoomControlWPF.Dispose();
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.Dispose();
         }
 
         // Free the previous instance
-        ManagedData(e).m_ZoomControlWPF = null;
+        ManagedData(pZoomCtrl).m_ZoomControlWPF = null;
 
-        ManagedData(e).m_HwndSource = null;
+        ManagedData(pZoomCtrl).m_HwndSource = null;
 
         // Clears the GCHandle target but keeps the handle slot at offset 0x1e8 allocated; later
         // ManagedData calls then return null, so callers that read members straight through it
         // would throw after teardown.
-        Module1.AssignManagedData(&e->m_ManagedData, null);
-        e->m_hWndZoomControl = 0;
+        Module1.AssignManagedData(&pZoomCtrl->m_ManagedData, null);
+        pZoomCtrl->m_hWndZoomControl = 0;
 
         // Release GDI objects, etc.
-        GCHandle miniZoomHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)&e->m_MiniZoomWnd));
+        GCHandle miniZoomHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)&pZoomCtrl->m_MiniZoomWnd));
         ((MiniZoomWnd)miniZoomHandle.Target).FreeResources();
         // Clearing the target releases the mini zoom window to the collector only after
         // FreeResources has already run on it.
-        Module1.AssignMiniZoomWnd(&e->m_MiniZoomWnd, null);
+        Module1.AssignMiniZoomWnd(&pZoomCtrl->m_MiniZoomWnd, null);
 
         // Two collections around WaitForPendingFinalizers let objects freed by the detached
         // control and its finalizers be reclaimed before native code continues.
@@ -261,13 +261,13 @@ unsafe internal partial class Module1
         GC.WaitForPendingFinalizers();
     }
 
-    static internal void InitializeAnnotations(CZoomImageCtrl* e)
+    static internal void InitializeAnnotations(CZoomImageCtrl* pZoomCtrl)
     {
         try
         {
             // Errors from annotation setup are shown to the user rather than let through to the
             // native caller.
-            ManagedHandleRef* managedData = &e->m_ManagedData;
+            ManagedHandleRef* managedData = &pZoomCtrl->m_ManagedData;
             if (Module1.GetManagedData(managedData).m_ZoomControlWPF != null)
             {
                 Module1.GetManagedData(managedData).m_ZoomControlWPF.InitializeAnnotations();
@@ -284,134 +284,134 @@ unsafe internal partial class Module1
     /// Load the image of a dispatch wrapper into the WPF Zoom control
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    static internal bool LoadCDRImage(CZoomImageCtrl* e, cdrdata_disp.ICDRImage* pImage)
+    static internal bool LoadCDRImage(CZoomImageCtrl* pZoomCtrl, cdrdata_disp.ICDRImage* pImage)
     {
         bool value = false;
-        if (ManagedData(e).m_ZoomControlWPF != null && Module1.IsDispatchValid((COleDispatchDriver*)pImage))
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null && Module1.IsDispatchValid((COleDispatchDriver*)pImage))
         {
-            value = ManagedData(e).m_ZoomControlWPF.LoadCDRImage(Marshal.GetObjectForIUnknown(new IntPtr(((COleDispatchDriver*)pImage)->m_lpDispatch)));
+            value = ManagedData(pZoomCtrl).m_ZoomControlWPF.LoadCDRImage(Marshal.GetObjectForIUnknown(new IntPtr(((COleDispatchDriver*)pImage)->m_lpDispatch)));
         }
         return value;
     }
 
-    static internal void ResetCalibration(CZoomImageCtrl* e)
+    static internal void ResetCalibration(CZoomImageCtrl* pZoomCtrl)
     {
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
-            ManagedData(e).m_ZoomControlWPF.ResetCalibration();
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.ResetCalibration();
         }
     }
 
-    static internal void ToggleFlipHorizontal(CZoomImageCtrl* e)
+    static internal void ToggleFlipHorizontal(CZoomImageCtrl* pZoomCtrl)
     {
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
             // Each call inverts the current state, so two calls return the image to its original
             // orientation.
-            ManagedData(e).m_ZoomControlWPF.FlipHorizontal = !ManagedData(e).m_ZoomControlWPF.FlipHorizontal;
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.FlipHorizontal = !ManagedData(pZoomCtrl).m_ZoomControlWPF.FlipHorizontal;
         }
     }
 
-    static internal void SetSeriesFlipped(CZoomImageCtrl* e, [MarshalAs(UnmanagedType.U1)] bool bVal)
+    static internal void SetSeriesFlipped(CZoomImageCtrl* pZoomCtrl, [MarshalAs(UnmanagedType.U1)] bool bVal)
     {
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
-            ManagedData(e).m_ZoomControlWPF.SeriesFlipped = bVal;
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.SeriesFlipped = bVal;
         }
     }
 
-    static internal void ReleaseNoteList(cdrdata_disp.ICDRNoteList* e)
+    static internal void ReleaseNoteList(cdrdata_disp.ICDRNoteList* pNoteList)
     {
-        Module1.ReleaseDispatch((COleDispatchDriver*)e);
+        Module1.ReleaseDispatch((COleDispatchDriver*)pNoteList);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    static internal bool GetAnnotationsMode(CZoomImageCtrl* e)
+    static internal bool GetAnnotationsMode(CZoomImageCtrl* pZoomCtrl)
     {
         // Returns false when no WPF control exists, so callers cannot tell "no control" from
         // "annotations off".
         bool value = false;
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
-            value = ManagedData(e).m_ZoomControlWPF.AnnotationsModeVisibility;
+            value = ManagedData(pZoomCtrl).m_ZoomControlWPF.AnnotationsModeVisibility;
         }
         return value;
     }
 
-    static internal void SetAnnotationsMode(CZoomImageCtrl* e, [MarshalAs(UnmanagedType.U1)] bool AnnotationsMode)
+    static internal void SetAnnotationsMode(CZoomImageCtrl* pZoomCtrl, [MarshalAs(UnmanagedType.U1)] bool AnnotationsMode)
     {
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
-            ManagedData(e).m_ZoomControlWPF.AnnotationsModeVisibility = AnnotationsMode;
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.AnnotationsModeVisibility = AnnotationsMode;
         }
     }
 
-    static internal void SetAnnotationsPenWidth(CZoomImageCtrl* e, int penWidth)
+    static internal void SetAnnotationsPenWidth(CZoomImageCtrl* pZoomCtrl, int penWidth)
     {
         // Convert passed value into one used by WPF Skywriter
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
             // Only 4, 6 and 8 map to a brush size; any other width leaves the current pen width
             // unchanged. For example 6 selects PAINT_MEDIUM.
             switch (penWidth)
             {
                 case 4:
-                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.PAINT_SMALL;
+                    ManagedData(pZoomCtrl).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.PAINT_SMALL;
                     break;
                 case 6:
-                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.PAINT_MEDIUM;
+                    ManagedData(pZoomCtrl).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.PAINT_MEDIUM;
                     break;
                 case 8:
-                    ManagedData(e).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.PAINT_BIG;
+                    ManagedData(pZoomCtrl).m_ZoomControlWPF.AnnotationsPenWidth = PAINTBRUSH_SIZE.PAINT_BIG;
                     break;
             }
         }
     }
 
-    static internal void EraseAnnotations(CZoomImageCtrl* e)
+    static internal void EraseAnnotations(CZoomImageCtrl* pZoomCtrl)
     {
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
-            ManagedData(e).m_ZoomControlWPF.EraseAnnotationsPicture();
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.EraseAnnotationsPicture();
         }
     }
 
-    static internal void SetAnnotationsColor(CZoomImageCtrl* e, int skywriterPaintColor)
+    static internal void SetAnnotationsColor(CZoomImageCtrl* pZoomCtrl, int skywriterPaintColor)
     {
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
             // The color value is passed through unchanged; no range check is done here.
-            ManagedData(e).m_ZoomControlWPF.AnnotationsColor = skywriterPaintColor;
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.AnnotationsColor = skywriterPaintColor;
         }
     }
 
     /// <summary>
     /// Display the change list dialog of the WPF Zoom control
     /// </summary>
-    static internal void DisplayChangeList(CZoomImageCtrl* e)
+    static internal void DisplayChangeList(CZoomImageCtrl* pZoomCtrl)
     {
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
-            ManagedData(e).m_ZoomControlWPF.DisplayChangeListDlg();
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.DisplayChangeListDlg();
         }
     }
 
     /// <summary>
     /// Display the list of all notes of the WPF Zoom control
     /// </summary>
-    static internal void DisplayListAllNotes(CZoomImageCtrl* e)
+    static internal void DisplayListAllNotes(CZoomImageCtrl* pZoomCtrl)
     {
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
-            ManagedData(e).m_ZoomControlWPF.DisplayListAllNotesDlg();
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.DisplayListAllNotesDlg();
         }
     }
 
-    static internal int GlobalNote(CZoomImageCtrl* e)
+    static internal int GlobalNote(CZoomImageCtrl* pZoomCtrl)
     {
-        if (ManagedData(e).m_ZoomControlWPF != null)
+        if (ManagedData(pZoomCtrl).m_ZoomControlWPF != null)
         {
-            ManagedData(e).m_ZoomControlWPF.GlobalNoteWPF();
+            ManagedData(pZoomCtrl).m_ZoomControlWPF.GlobalNoteWPF();
         }
         // Always returns 0, whether or not a control exists.
         return 0;
@@ -427,21 +427,21 @@ unsafe internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool LoadBSTRString(ATL.CComBSTR* e, uint nID)
+    internal static bool LoadBSTRString(ATL.CComBSTR* pBstr, uint nID)
     {
         // Any earlier string is freed first so reloading into the same CComBSTR does not leak it.
-        Module1.SysFreeString(e->m_str);
+        Module1.SysFreeString(pBstr->m_str);
 
-        e->m_str = null;
+        pBstr->m_str = null;
         // The resource image holds a 16-bit length followed by the characters; for example a
         // length of 5 copies 5 UTF-16 characters.
         ATL.ATLSTRINGRESOURCEIMAGE* image = Module1.AtlGetStringResourceImage(nID);
         if (image != null)
         {
-            e->m_str = Module1.SysAllocStringLen(&image->achString, image->nLength);
+            pBstr->m_str = Module1.SysAllocStringLen(&image->achString, image->nLength);
         }
         // False when the resource is missing, and the BSTR is then left null.
-        return e->m_str != null;
+        return pBstr->m_str != null;
     }
 
     [DllImport("oleaut32.dll")]
@@ -465,31 +465,31 @@ unsafe internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static MiniZoomHandleRef* AssignMiniZoomWnd(MiniZoomHandleRef* e, MiniZoomWnd t)
+    internal static MiniZoomHandleRef* AssignMiniZoomWnd(MiniZoomHandleRef* slot, MiniZoomWnd value)
     {
         // The handle value is read as a 32-bit int, so this layout assumes a 32-bit process.
-        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*((int*)e)));
-        handle.Target = t;
-        return e;
+        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*((int*)slot)));
+        handle.Target = value;
+        return slot;
     }
 
     /// <summary>
     /// Return a CZoomImagectrl's managed data
     /// </summary>
-    internal static CManagedData GetManagedData(ManagedHandleRef* e)
+    internal static CManagedData GetManagedData(ManagedHandleRef* slot)
     {
         // Throws InvalidCastException if the slot holds something other than CManagedData; a
         // cleared slot yields null.
-        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*((int*)e)));
+        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*((int*)slot)));
         return (CManagedData)handle.Target;
     }
 
     [DebuggerStepThrough]
-    internal static ManagedHandleRef* AssignManagedData(ManagedHandleRef* e, CManagedData t)
+    internal static ManagedHandleRef* AssignManagedData(ManagedHandleRef* slot, CManagedData value)
     {
-        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*((int*)e)));
-        handle.Target = t;
-        return e;
+        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*((int*)slot)));
+        handle.Target = value;
+        return slot;
     }
 
     #endregion

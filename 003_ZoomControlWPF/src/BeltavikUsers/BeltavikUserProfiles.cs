@@ -145,9 +145,9 @@ namespace ZoomControlWPF.BeltavikUsers
             // what is iterated.
             foreach (Task task in Tasks)
             {
-                UserTaskPreference exList = FindPreference(defaultUser, task);
-                if (exList != null)
-                    AddPreference(new UserTaskPreference(newUser, task, exList.Map, exList.Sharpen));
+                UserTaskPreference defaultPref = FindPreference(defaultUser, task);
+                if (defaultPref != null)
+                    AddPreference(new UserTaskPreference(newUser, task, defaultPref.Map, defaultPref.Sharpen));
             }
             newUser.PropertyChanged += new PropertyChangedEventHandler(User_PropertyChanged);
 
@@ -167,9 +167,9 @@ namespace ZoomControlWPF.BeltavikUsers
 
             foreach (Task task in Tasks)
             {
-                UserTaskPreference exList = FindPreference(curUser, task);
-                if (exList != null)
-                    DeletePreference(exList);
+                UserTaskPreference preference = FindPreference(curUser, task);
+                if (preference != null)
+                    DeletePreference(preference);
             }
             // After the last preference is removed the user drops out of Users, so CurrentUser may
             // still hold a user that is no longer listed.
@@ -208,18 +208,18 @@ namespace ZoomControlWPF.BeltavikUsers
         /// </summary>
         public UserTaskPreference FindPreference(User user, Task task)
         {
-            UserTaskPreference exList = null;
+            UserTaskPreference preference = null;
             try
             {
-                exList = (from UserTaskPreference p in Preferences
-                          where p.User == user && p.Task == task
-                          select p).FirstOrDefault();
+                preference = (from UserTaskPreference p in Preferences
+                              where p.User == user && p.Task == task
+                              select p).FirstOrDefault();
             }
             catch (Exception)
             {
             }
 
-            return exList;
+            return preference;
         }
 
         /// <summary>
@@ -228,8 +228,8 @@ namespace ZoomControlWPF.BeltavikUsers
         /// </summary>
         public bool AddPreference(UserTaskPreference newPref)
         {
-            UserTaskPreference exList = FindPreference(newPref.User, newPref.Task);
-            if (exList == null)
+            UserTaskPreference storedPref = FindPreference(newPref.User, newPref.Task);
+            if (storedPref == null)
             {
                 // Counts are taken before the add so Users/Tasks are raised only when the add
                 // brought in a new user or task.
@@ -251,8 +251,8 @@ namespace ZoomControlWPF.BeltavikUsers
 
         public bool DeletePreference(UserTaskPreference existingPref)
         {
-            UserTaskPreference exList = FindPreference(existingPref.User, existingPref.Task);
-            if (exList != null)
+            UserTaskPreference storedPref = FindPreference(existingPref.User, existingPref.Task);
+            if (storedPref != null)
             {
                 // Removes the passed instance; if only an equal copy is stored and the instance is
                 // not in the list, nothing is removed and false is returned.
@@ -272,13 +272,13 @@ namespace ZoomControlWPF.BeltavikUsers
 
         public bool UpdatePreference(UserTaskPreference existingPref, string newMap, double newSharpen)
         {
-            UserTaskPreference exList = FindPreference(existingPref.User, existingPref.Task);
-            if (exList != null)
+            UserTaskPreference storedPref = FindPreference(existingPref.User, existingPref.Task);
+            if (storedPref != null)
             {
                 // Changes the stored preference, which can be a different instance from the
                 // argument, on the same (user, task) pair.
-                exList.Map = newMap;
-                exList.Sharpen = newSharpen;
+                storedPref.Map = newMap;
+                storedPref.Sharpen = newSharpen;
                 OnPropertyChanged("Preferences");
                 return true;
             }

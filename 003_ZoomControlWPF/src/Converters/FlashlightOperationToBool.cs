@@ -35,7 +35,7 @@ namespace ZoomControlWPF.Converters
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
 
-            FLASHLIGHT_OPERATION size = FLASHLIGHT_OPERATION.FLASHLIGHT_MAXCONTRAST;
+            FLASHLIGHT_OPERATION operation = FLASHLIGHT_OPERATION.FLASHLIGHT_MAXCONTRAST;
             try
             {
 
@@ -44,7 +44,7 @@ namespace ZoomControlWPF.Converters
                     // The cast does not check the range, so a parameter such as "9" yields an
                     // undefined FLASHLIGHT_OPERATION value instead of the MAXCONTRAST fallback.
                     int i = int.Parse(parameter.ToString());
-                    size = (FLASHLIGHT_OPERATION)i;
+                    operation = (FLASHLIGHT_OPERATION)i;
                 }
 
             }
@@ -52,7 +52,7 @@ namespace ZoomControlWPF.Converters
             {
 
             }
-            return size;
+            return operation;
         }
 
     }

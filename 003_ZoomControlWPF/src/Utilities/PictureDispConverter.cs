@@ -238,7 +238,7 @@ namespace ZoomControlWPF.Utilities
         /// No OLE picture is made here. The caller owns the returned handle and frees it with
         /// DeleteObject.
         /// </summary>
-        public IntPtr ToHBtimap(BitmapSource bitmapSource)
+        public IntPtr ToHBitmap(BitmapSource bitmapSource)
         {
             IntPtr hBitmap = IntPtr.Zero;
             PICTDESC.Bitmap pictBmp = new PICTDESC.Bitmap();

@@ -118,11 +118,11 @@ namespace ZoomControlWPF.Utilities
 
                     var bi = new BITMAPINFO();
                     // Forty is the size of the header fields only, without the colour table.
-                    bi.biSize = (uint)40;
-                    bi.biWidth = (int)width;
+                    bi.biSize = 40;
+                    bi.biWidth = width;
                     // A negative height makes GDI treat the rows as top-down, the order CopyPixels gives.
-                    bi.biHeight = -(int)height;
-                    bi.biPlanes = (short)1;
+                    bi.biHeight = -height;
+                    bi.biPlanes = 1;
                     bi.biBitCount = (short)bitsPerPixel;
                     bi.biCompression = BI_RGB;
                     // The padded rows times the height. Width 100 and height 10 at one bit per
@@ -131,7 +131,7 @@ namespace ZoomControlWPF.Utilities
                     bi.biXPelsPerMeter = 0xf4240;
                     bi.biYPelsPerMeter = 0xf4240;
                     // Only formats of up to 8 bits per pixel have a colour table.
-                    var clrUsed = (bitsPerPixel <= 8) ? (UInt32)(1 << (int)(bitsPerPixel)) : 0;
+                    var clrUsed = (bitsPerPixel <= 8) ? (UInt32)(1 << bitsPerPixel) : 0;
                     bi.biClrUsed = clrUsed;
                     bi.biClrImportant = clrUsed;
 

@@ -99,8 +99,6 @@ namespace ZoomControlWPF.Utilities
                 /// <returns></returns>  
                 public IntPtr ConvertBitmapSourceToBitmap(BitmapSource bitmapSource)
                 {
-                    IntPtr hBitmap = IntPtr.Zero;
-
                     var bitsPerPixel = bitmapSource.Format.BitsPerPixel;
                     var width = bitmapSource.PixelWidth;
                     var height = bitmapSource.PixelHeight;
@@ -169,9 +167,7 @@ namespace ZoomControlWPF.Utilities
                             }
                         }
                     }
-                    hBitmap = hbm;
-
-                    return hBitmap;
+                    return hbm;
                 }
             }
         }
@@ -240,10 +236,8 @@ namespace ZoomControlWPF.Utilities
         /// </summary>
         public IntPtr ToHBitmap(BitmapSource bitmapSource)
         {
-            IntPtr hBitmap = IntPtr.Zero;
             PICTDESC.Bitmap pictBmp = new PICTDESC.Bitmap();
-            hBitmap = pictBmp.ConvertBitmapSourceToBitmap(bitmapSource);
-            return hBitmap;
+            return pictBmp.ConvertBitmapSourceToBitmap(bitmapSource);
         }
     }
 }

@@ -138,7 +138,7 @@ namespace ZoomControlWPF
                 histogram[i] += histogram[i - 1];
 
             //transform range 5-250
-            double total = (double)histogram[249];
+            double total = histogram[249];
             if (total == 0)
                 return null;
 

@@ -40,8 +40,7 @@ namespace ZoomControlWPF.Converters
 
                 if (parameter != null)
                 {
-                    int i = int.Parse(parameter.ToString());
-                    sldrPosition = i;
+                    sldrPosition = int.Parse(parameter.ToString());
                 }
 
             }

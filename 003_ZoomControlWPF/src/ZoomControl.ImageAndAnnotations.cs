@@ -1,6 +1,5 @@
 namespace ZoomControlWPF
 {
-    // ZoomControl.xaml.cs
     using System;
     using System.ComponentModel;
     using System.Windows;

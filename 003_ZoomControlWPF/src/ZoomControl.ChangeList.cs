@@ -265,9 +265,9 @@ namespace ZoomControlWPF
                     case PROCESS_OP.CONTRAST_BRIGHTNESS_OP:
                     case PROCESS_OP.CONTRAST_BRIGHTNESS_NORMAL_OP:
 
-                        var pG = (CONTRAST_BRIGHTNESS_DATA)data;
-                        nSize = Marshal.SizeOf(pG);
-                        byteArray = getBrightnessContrastBytes(pG);
+                        var contrastBrightnessData = (CONTRAST_BRIGHTNESS_DATA)data;
+                        nSize = Marshal.SizeOf(contrastBrightnessData);
+                        byteArray = getBrightnessContrastBytes(contrastBrightnessData);
 
                         dataArray = byteArray;
 
@@ -486,8 +486,8 @@ namespace ZoomControlWPF
 
                 // clear the note list before copying
                 ICDRNoteList pList = new CDRNoteList();
-                ICDRNoteList pHowdy = CDRImage.GetNoteList();
-                pList.CopyFrom((CDRNoteList)pHowdy);
+                ICDRNoteList pImageNoteList = CDRImage.GetNoteList();
+                pList.CopyFrom((CDRNoteList)pImageNoteList);
                 ICDRNoteList pNoteList = imageVersion.GetNoteList();
                 if (pNoteList != null)
                 {
@@ -540,8 +540,8 @@ namespace ZoomControlWPF
 
                         try
                         {
-                            var imageSource2 = GetDisplayPicture(viewBoxPanelColorize);
-                            BitmapSource bitmapSource = (BitmapSource)imageSource2.Source;
+                            var displayPicture = GetDisplayPicture(viewBoxPanelColorize);
+                            BitmapSource bitmapSource = (BitmapSource)displayPicture.Source;
                             IntPtr hBitsource = GetHBitmapFromBitmapSource(bitmapSource);
 
                             var picConverterSource = new Utilities.PictureDispConverter();

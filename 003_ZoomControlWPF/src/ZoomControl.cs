@@ -314,12 +314,12 @@ namespace ZoomControlWPF
                         // Gives screen pixels per image pixel along the larger axis. The sample
                         // step is clamped to at least 1 so a zoomed-out image is never sampled
                         // finer than its own pixels.
-                        double micronsPerScreenPixel = Math.Max(rect.Width / CDRImage.Width, rect.Height / CDRImage.Height);
+                        double screenPixelsPerImagePixel = Math.Max(rect.Width / CDRImage.Width, rect.Height / CDRImage.Height);
 
                         // set a hopeful pixel distance of etween sample points of (1. this would be a mistake
 						// as if the image is zoomed out the line will be cast between samples
 						// over sampling a small image can crash so do not allow this
-                        profileData.AddData(Math.Max(micronsPerScreenPixel, 1.0), new Point(0, ptImageGridClick.Y), new Point(CDRImage.Width - 1, ptImageGridClick.Y), CDRImage.Height, CDRImage.Width);
+                        profileData.AddData(Math.Max(screenPixelsPerImagePixel, 1.0), new Point(0, ptImageGridClick.Y), new Point(CDRImage.Width - 1, ptImageGridClick.Y), CDRImage.Height, CDRImage.Width);
 
                         profileData.LoadPixels(imageSourceSmooth, this);
 
@@ -345,9 +345,9 @@ namespace ZoomControlWPF
                         GeneralTransform xfrm = imageGrid.TransformToVisual(canvasTicks);
                         Rect rect = xfrm.TransformBounds(new Rect(0, 0, CDRImage.Width, CDRImage.Height));
 
-                        double micronsPerScreenPixel = Math.Max(rect.Width / CDRImage.Width, rect.Height / CDRImage.Height);
+                        double screenPixelsPerImagePixel = Math.Max(rect.Width / CDRImage.Width, rect.Height / CDRImage.Height);
 
-                        profileData.AddData(Math.Max(micronsPerScreenPixel, 1.0), new Point(ptImageGridClick.X, 0), new Point(ptImageGridClick.X, CDRImage.Height - 1), CDRImage.Height, CDRImage.Width);
+                        profileData.AddData(Math.Max(screenPixelsPerImagePixel, 1.0), new Point(ptImageGridClick.X, 0), new Point(ptImageGridClick.X, CDRImage.Height - 1), CDRImage.Height, CDRImage.Width);
                         profileData.LoadPixels(imageSourceSmooth, this);
 
                         GeneralTransform xfrmProfile = imageGrid.TransformToVisual(canvasProfile);
@@ -573,20 +573,20 @@ namespace ZoomControlWPF
                                 {
                                     Point p = oPoints.ElementAt(i);
 
-                                    Color x = GetPixelColor(imageSourceSmooth, p.X, p.Y, true, false);
+                                    Color color = GetPixelColor(imageSourceSmooth, p.X, p.Y, true, false);
 
 
                                     double dBrightness = 0;
-                                    if (x.R == x.G && x.R == x.B)
+                                    if (color.R == color.G && color.R == color.B)
                                     {
-                                        dBrightness = x.R;
+                                        dBrightness = color.R;
                                     }
                                     else
                                     {
                                         // Grey pixels are written out as their single channel
                                         // value. Coloured pixels are weighted with the RGB luma
                                         // weights.
-                                        dBrightness = (x.R * 0.299) + (x.G * 0.587) + (x.B * 0.114);
+                                        dBrightness = (color.R * 0.299) + (color.G * 0.587) + (color.B * 0.114);
                                     }
                                     outputFile.WriteLine("{0},{1},{2}", Convert.ToInt32(p.X).ToString(), Convert.ToInt32(p.Y).ToString(), Convert.ToInt32(dBrightness).ToString());
                                 }
@@ -658,9 +658,9 @@ namespace ZoomControlWPF
 
                     InteropHelpers.SetWindowOwnerToVisual(dialog, this);
 
-                    bool? renamed = dialog.ShowDialog();
+                    bool? result = dialog.ShowDialog();
 
-                    if ((renamed ?? false))
+                    if ((result ?? false))
                     {
                         // The length the user enters, in mm, divided by the pixel length gives mm
                         // per pixel. For example, 12 mm over 200 px gives 0.06 mm/px, which is
@@ -941,10 +941,10 @@ namespace ZoomControlWPF
                         GeneralTransform xfrm = imageGrid.TransformToVisual(canvasTicks);
                         Rect rect = xfrm.TransformBounds(new Rect(0, 0, CDRImage.Width, CDRImage.Height));
 
-                        double micronsPerScreenPixel = Math.Max(rect.Width / CDRImage.Width, rect.Height / CDRImage.Height);
+                        double screenPixelsPerImagePixel = Math.Max(rect.Width / CDRImage.Width, rect.Height / CDRImage.Height);
 
                         // the sample distance must not be less than one pixel
-                        profileData.AddData(Math.Max(micronsPerScreenPixel, 1.0), m_StartImageGrid, ptGrid, CDRImage.Height, CDRImage.Width);
+                        profileData.AddData(Math.Max(screenPixelsPerImagePixel, 1.0), m_StartImageGrid, ptGrid, CDRImage.Height, CDRImage.Width);
                         profileData.LoadPixels(imageSourceSmooth, this);
 
 

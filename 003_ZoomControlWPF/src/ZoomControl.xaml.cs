@@ -542,10 +542,10 @@ namespace ZoomControlWPF
                 // Only the ScaleX write runs with SuppressZoomScaleEvents set. The earlier value
                 // is put back before ScaleY is written, so a caller that had already set the flag
                 // keeps it, and the ScaleY write runs under the caller's own setting.
-                bool bTemp = ctrl.SuppressZoomScaleEvents;
+                bool bWasSuppressed = ctrl.SuppressZoomScaleEvents;
                 ctrl.SuppressZoomScaleEvents = true;
                 scaleTransform.ScaleX = NewValue;
-                ctrl.SuppressZoomScaleEvents = bTemp;
+                ctrl.SuppressZoomScaleEvents = bWasSuppressed;
                 scaleTransform.ScaleY = NewValue;
             }
         }

@@ -515,7 +515,7 @@ namespace ZoomControlWPF
                     IPictureDisp picDisp = GetAnnotationsIPictureDisp();
                     if (picDisp != null)
                     {
-                        imageVersion3.AnnotationsBitmap = (IPictureDisp)picDisp;
+                        imageVersion3.AnnotationsBitmap = picDisp;
                     }
                     else
                     {

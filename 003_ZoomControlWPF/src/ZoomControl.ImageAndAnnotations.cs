@@ -462,7 +462,7 @@ namespace ZoomControlWPF
 
                     //Colored background palette colors
                     FormatConvertedBitmap fcb = new FormatConvertedBitmap(imageForExportBS, PixelFormats.Indexed1, pal, 10);
-                    imageForExportBS = fcb as BitmapSource;
+                    imageForExportBS = fcb;
 
                     if (imageForExportBS != null)
                     {

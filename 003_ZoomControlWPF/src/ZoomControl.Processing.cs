@@ -199,11 +199,11 @@ namespace ZoomControlWPF
             GeneralTransform generalTransform = imageGrid.TransformToVisual(canvasTicks);
             Rect imageRectTransformed = generalTransform.TransformBounds(new Rect(0, 0, CDRImage.Width, CDRImage.Height));
             
-            double dxTransformedRatio = ((double)imageRectTransformed.Width/(double) CDRImage.Width);
-            double dyTransformedRatio = ((double)imageRectTransformed.Height/(double) CDRImage.Height);
+            double dxTransformedRatio = imageRectTransformed.Width / CDRImage.Width;
+            double dyTransformedRatio = imageRectTransformed.Height / CDRImage.Height;
             // How many ticks are we showing?
-            double dxTransformedPitch = ((double)dxTransformedRatio * dxPitch);
-            double dyTransformedPitch = ((double)dyTransformedRatio * dxPitch);
+            double dxTransformedPitch = dxTransformedRatio * dxPitch;
+            double dyTransformedPitch = dyTransformedRatio * dxPitch;
 
             // What is the increment? Start with one second of a centimeter
             double dxIncrement = 0;
@@ -367,14 +367,14 @@ namespace ZoomControlWPF
                 ICDRImageLUT imageLUT = image.GetImageLUT();
                 if (imageLUT != null)
                 {
-                    ushort[] lutData = (ushort[])(object)imageLUT.LutData;
+                    ushort[] lutData = (ushort[])imageLUT.LutData;
                     short lutEntries = imageLUT.NumEntries;
                     Polyline polylineLut = new Polyline();
                     polylineLut.Stroke = Brushes.Crimson;
                     polylineLut.StrokeThickness = 2;
                     polylineLut.FillRule = FillRule.EvenOdd;
                     PointCollection pointsLut = new PointCollection();
-                    for (int i = 0; i < (int)lutEntries; i++)
+                    for (int i = 0; i < lutEntries; i++)
                     {
                         // A table with a single entry divides by zero here.
                         double dx = (double)i / (double)(lutEntries - 1) * width;
@@ -522,10 +522,10 @@ namespace ZoomControlWPF
             ICDRImageProcessor imageProcessor = new CDRImageProcessorClass();
             if (imageProcessor != null)
             {
-                imageProcessor.SpotRemover((object)CDRImageSmooth);
+                imageProcessor.SpotRemover(CDRImageSmooth);
                 if (CDRImageSharp != null)
                 {
-                    imageProcessor.SpotRemover((object)CDRImageSharp);
+                    imageProcessor.SpotRemover(CDRImageSharp);
                 }
             }
         }
@@ -556,10 +556,10 @@ namespace ZoomControlWPF
             ICDRImageProcessor imageProcessor = new CDRImageProcessorClass();
             if(imageProcessor != null)
             {
-                imageProcessor.MaxContrast((object)CDRImageSmooth);
+                imageProcessor.MaxContrast(CDRImageSmooth);
                 if (CDRImageSharp != null)
                 {
-                    imageProcessor.MaxContrast((object)CDRImageSharp);
+                    imageProcessor.MaxContrast(CDRImageSharp);
                 }
             }
         }
@@ -587,10 +587,10 @@ namespace ZoomControlWPF
             ICDRImageProcessor imageProcessor = new CDRImageProcessorClass();
             if (imageProcessor != null)
             {
-                imageProcessor.Sharpen((object)CDRImageSmooth);
+                imageProcessor.Sharpen(CDRImageSmooth);
                 if (CDRImageSharp != null)
                 {
-                    imageProcessor.Sharpen((object)CDRImageSharp);
+                    imageProcessor.Sharpen(CDRImageSharp);
                 }
             }
         }
@@ -618,10 +618,10 @@ namespace ZoomControlWPF
             ICDRImageProcessor imageProcessor = new CDRImageProcessorClass();
             if (imageProcessor != null)
             {
-                imageProcessor.Equalize((object)CDRImageSmooth);
+                imageProcessor.Equalize(CDRImageSmooth);
                 if (CDRImageSharp != null)
                 {
-                    imageProcessor.Equalize((object)CDRImageSharp);
+                    imageProcessor.Equalize(CDRImageSharp);
                 }
             }
         }
@@ -699,8 +699,8 @@ namespace ZoomControlWPF
         {
             // The positions are copied to locals before the lambda runs, so the posted work uses
             // the values as they were at call time.
-            Int64 cpos = (Int64)data.cpos;
-            Int64 bpos = (Int64)data.bpos;
+            Int64 cpos = data.cpos;
+            Int64 bpos = data.bpos;
 
             zoomControl.Dispatcher.BeginInvoke(new ThreadStart(() =>
             {
@@ -746,10 +746,10 @@ namespace ZoomControlWPF
             ICDRImageProcessor imageProcessor = new CDRImageProcessorClass();
             if (imageProcessor != null)
             {
-                imageProcessor.Emboss((object)CDRImageSmooth);
+                imageProcessor.Emboss(CDRImageSmooth);
                 if (CDRImageSharp != null)
                 {
-                    imageProcessor.Emboss((object)CDRImageSharp);
+                    imageProcessor.Emboss(CDRImageSharp);
                 }
             }
         }
@@ -885,10 +885,10 @@ namespace ZoomControlWPF
                 {
                     // The settings are read again for each image, so the smooth and sharp images
                     // each get their own parse of the settings file.
-                    imageProcessor.Revealer((object)CDRImageSmooth, getRevealerData());
+                    imageProcessor.Revealer(CDRImageSmooth, getRevealerData());
                     if (CDRImageSharp != null)
                     {
-                        imageProcessor.Revealer((object)CDRImageSharp, getRevealerData());
+                        imageProcessor.Revealer(CDRImageSharp, getRevealerData());
                     }
                 }
 
@@ -1264,10 +1264,10 @@ namespace ZoomControlWPF
                                 ICDRImageProcessor imageProcessor = new CDRImageProcessorClass();
                                 if (imageProcessor != null)
                                 {
-                                    imageProcessor.Revealer((object)CDRImageSmooth, revealerData);
+                                    imageProcessor.Revealer(CDRImageSmooth, revealerData);
                                     if (CDRImageSharp != null)
                                     {
-                                        imageProcessor.Revealer((object)CDRImageSharp, revealerData);
+                                        imageProcessor.Revealer(CDRImageSharp, revealerData);
                                     }
                                 }
 
@@ -1382,13 +1382,13 @@ namespace ZoomControlWPF
                                 // smooth returned first
                                 if (CDRImageSmooth != null)
                                 {
-                                    CDRImageSmooth.CopyFrom((object)imageList[1], 0);
+                                    CDRImageSmooth.CopyFrom(imageList[1], 0);
 
                                 }
                                 if (CDRImageSharp != null)
                                 {
                                     // sharp returned second
-                                    CDRImageSharp.CopyFrom((object)imageList[2], 0);
+                                    CDRImageSharp.CopyFrom(imageList[2], 0);
                                     // The smooth image takes the sharp image's lookup table, so
                                     // both display with the same tone mapping.
                                     CDRImageSmooth.GetImageLUT().CopyFrom(CDRImageSharp.GetImageLUT());
@@ -1406,7 +1406,7 @@ namespace ZoomControlWPF
                 else
                 {
                     // Processing not available so just copy the image
-                    CDRImageSmooth.CopyFrom((object)CDRImage, 0);
+                    CDRImageSmooth.CopyFrom(CDRImage, 0);
 
                 }
 

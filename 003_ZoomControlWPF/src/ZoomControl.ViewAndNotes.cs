@@ -248,7 +248,7 @@ namespace ZoomControlWPF
                 {
                     // Release the Animation control from the instance being curretly animated...and let the instance retain its last value...
                     // NOTE: Mark this call to not trigger any event loop...
-                    double zoomScaleTo = (double)m_ZoomScaleAnimation.To.Value;
+                    double zoomScaleTo = m_ZoomScaleAnimation.To.Value;
                     // The same suppress, detach and reassign order as in DisableZoomAnimation, so
                     // listeners see one change to the final value and not a jump to the old base
                     // value.
@@ -332,7 +332,7 @@ namespace ZoomControlWPF
                 if (m_TranslateXAnimation != null)
                 {
                     // Release the Animation control from the instance being curretly animated...and let the instance retain its last value...
-                    double transXFinal = (double)m_TranslateXAnimation.To.Value;
+                    double transXFinal = m_TranslateXAnimation.To.Value;
                     SuppressTranslateEvents = true;
                     translateTransform.BeginAnimation(TranslateTransform.XProperty, null);
                     SuppressTranslateEvents = false;
@@ -351,7 +351,7 @@ namespace ZoomControlWPF
                 if (m_TranslateYAnimation != null)
                 {
                     // Release the Animation control from the instance being curretly animated...and let the instance retain its last value...
-                    double transYFinal = (double)m_TranslateYAnimation.To.Value;
+                    double transYFinal = m_TranslateYAnimation.To.Value;
                     SuppressTranslateEvents = true;
                     translateTransform.BeginAnimation(TranslateTransform.YProperty, null);
                     SuppressTranslateEvents = false;

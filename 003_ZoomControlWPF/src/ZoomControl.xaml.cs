@@ -627,7 +627,7 @@ namespace ZoomControlWPF
 
             set
             {
-                SetValue(NotesExtProperty, (NOTES_MODE)value);
+                SetValue(NotesExtProperty, value);
             }
         }
 

@@ -485,7 +485,7 @@ namespace ZoomControlWPF
 
             // The positive toggle is recorded with op code 11. On replay it is matched against
             // PROCESS_OP.POSITIVE_OP.
-            AddChangeItem(11, null);
+            AddChangeItem((short)PROCESS_OP.POSITIVE_OP, null);
         }
         private void DoPositive()
         {

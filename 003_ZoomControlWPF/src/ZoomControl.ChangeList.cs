@@ -668,7 +668,7 @@ namespace ZoomControlWPF
 
                 bStatus = true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // don't fail if this update fails, not end of the world
             }

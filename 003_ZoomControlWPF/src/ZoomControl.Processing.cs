@@ -421,8 +421,6 @@ namespace ZoomControlWPF
         #region Skywriter Notes
         private void SkyWriterColor()
         {
-            CHOOSECOLORWPF ccc = new CHOOSECOLORWPF();
-
             CHOOSECOLORWPF.CHOOSECOLOR cc = new CHOOSECOLORWPF.CHOOSECOLOR();
 
             cc.lStructSize = Marshal.SizeOf(cc);

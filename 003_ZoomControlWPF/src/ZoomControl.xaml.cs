@@ -1432,10 +1432,6 @@ namespace ZoomControlWPF
 
         #region Threading
         private bool m_bProcessingChangeList;
-        /// <summary>
-        /// Static, so shared by every ZoomControl instance.
-        /// </summary>
-        private static ThreadStart m_staticThreadStart;
         private Thread m_thread;
         #endregion Threading
 

@@ -477,10 +477,10 @@ namespace ZoomControlWPF
                 {
                     // Calculate stide of source.
                     byte[] pixels = new byte[1];
-                    int stride1 = (bitmapWhole.PixelWidth * bitmapWhole.Format.BitsPerPixel + 3) / 4;
+                    int stride = (bitmapWhole.PixelWidth * bitmapWhole.Format.BitsPerPixel + 3) / 4;
 
                     // Extract pixel from sourceImage.
-                    bitmapWhole.CopyPixels(new Int32Rect((int)x, (int)y, 1, 1), pixels, stride1, 0);
+                    bitmapWhole.CopyPixels(new Int32Rect((int)x, (int)y, 1, 1), pixels, stride, 0);
                     // Only the upper four bits of the copied byte are used as the palette index.
                     colorPixel = bitmapWhole.Palette.Colors[pixels[0] >> 4];
                 }
@@ -490,10 +490,10 @@ namespace ZoomControlWPF
                     byte[] pixels = new byte[1];
                     // The stride is the row size in bytes rounded up to whole bytes. For example,
                     // a width of 1000 at 8 bits per pixel gives (8000 + 7) / 8 = 1000.
-                    int stride1 = (bitmapWhole.PixelWidth * bitmapWhole.Format.BitsPerPixel + 7) / 8;
+                    int stride = (bitmapWhole.PixelWidth * bitmapWhole.Format.BitsPerPixel + 7) / 8;
 
                     // Extract pixel from sourceImage.
-                    bitmapWhole.CopyPixels(new Int32Rect((int)x, (int)y, 1, 1), pixels, stride1, 0);
+                    bitmapWhole.CopyPixels(new Int32Rect((int)x, (int)y, 1, 1), pixels, stride, 0);
                     colorPixel = bitmapWhole.Palette.Colors[pixels[0]];
                 }
                 else

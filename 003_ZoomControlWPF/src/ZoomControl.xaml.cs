@@ -542,10 +542,10 @@ namespace ZoomControlWPF
                 // Only the ScaleX write runs with SuppressZoomScaleEvents set. The earlier value
                 // is put back before ScaleY is written, so a caller that had already set the flag
                 // keeps it, and the ScaleY write runs under the caller's own setting.
-                bool bTemp = ctrl.SuppressZoomScaleEvents;
+                bool bWasSuppressed = ctrl.SuppressZoomScaleEvents;
                 ctrl.SuppressZoomScaleEvents = true;
                 scaleTransform.ScaleX = NewValue;
-                ctrl.SuppressZoomScaleEvents = bTemp;
+                ctrl.SuppressZoomScaleEvents = bWasSuppressed;
                 scaleTransform.ScaleY = NewValue;
             }
         }
@@ -627,7 +627,7 @@ namespace ZoomControlWPF
 
             set
             {
-                SetValue(NotesExtProperty, (NOTES_MODE)value);
+                SetValue(NotesExtProperty, value);
             }
         }
 
@@ -1432,10 +1432,6 @@ namespace ZoomControlWPF
 
         #region Threading
         private bool m_bProcessingChangeList;
-        /// <summary>
-        /// Static, so shared by every ZoomControl instance.
-        /// </summary>
-        private static ThreadStart m_staticThreadStart;
         private Thread m_thread;
         #endregion Threading
 

@@ -248,7 +248,7 @@ namespace ZoomControlWPF
                 {
                     // Release the Animation control from the instance being curretly animated...and let the instance retain its last value...
                     // NOTE: Mark this call to not trigger any event loop...
-                    double zoomScaleTo = (double)m_ZoomScaleAnimation.To.Value;
+                    double zoomScaleTo = m_ZoomScaleAnimation.To.Value;
                     // The same suppress, detach and reassign order as in DisableZoomAnimation, so
                     // listeners see one change to the final value and not a jump to the old base
                     // value.
@@ -332,7 +332,7 @@ namespace ZoomControlWPF
                 if (m_TranslateXAnimation != null)
                 {
                     // Release the Animation control from the instance being curretly animated...and let the instance retain its last value...
-                    double transXFinal = (double)m_TranslateXAnimation.To.Value;
+                    double transXFinal = m_TranslateXAnimation.To.Value;
                     SuppressTranslateEvents = true;
                     translateTransform.BeginAnimation(TranslateTransform.XProperty, null);
                     SuppressTranslateEvents = false;
@@ -351,7 +351,7 @@ namespace ZoomControlWPF
                 if (m_TranslateYAnimation != null)
                 {
                     // Release the Animation control from the instance being curretly animated...and let the instance retain its last value...
-                    double transYFinal = (double)m_TranslateYAnimation.To.Value;
+                    double transYFinal = m_TranslateYAnimation.To.Value;
                     SuppressTranslateEvents = true;
                     translateTransform.BeginAnimation(TranslateTransform.YProperty, null);
                     SuppressTranslateEvents = false;
@@ -477,10 +477,10 @@ namespace ZoomControlWPF
                 {
                     // Calculate stide of source.
                     byte[] pixels = new byte[1];
-                    int stride1 = (bitmapWhole.PixelWidth * bitmapWhole.Format.BitsPerPixel + 3) / 4;
+                    int stride = (bitmapWhole.PixelWidth * bitmapWhole.Format.BitsPerPixel + 3) / 4;
 
                     // Extract pixel from sourceImage.
-                    bitmapWhole.CopyPixels(new Int32Rect((int)x, (int)y, 1, 1), pixels, stride1, 0);
+                    bitmapWhole.CopyPixels(new Int32Rect((int)x, (int)y, 1, 1), pixels, stride, 0);
                     // Only the upper four bits of the copied byte are used as the palette index.
                     colorPixel = bitmapWhole.Palette.Colors[pixels[0] >> 4];
                 }
@@ -490,10 +490,10 @@ namespace ZoomControlWPF
                     byte[] pixels = new byte[1];
                     // The stride is the row size in bytes rounded up to whole bytes. For example,
                     // a width of 1000 at 8 bits per pixel gives (8000 + 7) / 8 = 1000.
-                    int stride1 = (bitmapWhole.PixelWidth * bitmapWhole.Format.BitsPerPixel + 7) / 8;
+                    int stride = (bitmapWhole.PixelWidth * bitmapWhole.Format.BitsPerPixel + 7) / 8;
 
                     // Extract pixel from sourceImage.
-                    bitmapWhole.CopyPixels(new Int32Rect((int)x, (int)y, 1, 1), pixels, stride1, 0);
+                    bitmapWhole.CopyPixels(new Int32Rect((int)x, (int)y, 1, 1), pixels, stride, 0);
                     colorPixel = bitmapWhole.Palette.Colors[pixels[0]];
                 }
                 else

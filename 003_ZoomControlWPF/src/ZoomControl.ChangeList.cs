@@ -218,7 +218,7 @@ namespace ZoomControlWPF
         /// item is compared: a change made right after one of its kind replaces it, and one made
         /// after another change is a step of its own, so each replay ends as the screen showed.
         /// </summary>
-        private int IsChangeOpInChangeList(short processOp)
+        private int FindChangeOpInChangeList(short processOp)
         {
             int nSize = 0;
             int nRet = 0;
@@ -277,7 +277,7 @@ namespace ZoomControlWPF
                             byteArray = new byte[nSize];
                             dataT.CopyTo(byteArray, 0);
                         }
-                        nPosition = IsChangeOpInChangeList(processOp);
+                        nPosition = FindChangeOpInChangeList(processOp);
                         break;
 
                     case PROCESS_OP.REVEALER_OP:

@@ -85,7 +85,7 @@ namespace CDRDATADBLib
         void PutPixelsTwoDims([System.Runtime.InteropServices.InAttribute()] short bitDepth, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object pVar);
         
         /// <summary>
-        /// LockPixels, ReleasePixels and AllocPixelData carry TypeLibFunc flag 64, which marks them
+        /// LockPixels, ReleasePixels and AllocPixelData carry TypeLibFuncFlags.FHidden, which marks them
         /// hidden in the type library, so they do not show in object browsers; calls still reach
         /// them by DispId, so they must keep their ids.
         /// </summary>
